@@ -11,7 +11,7 @@ using LoanCenter;
 
 namespace AccountingEngin
 {
-    public class DocWorker
+    public partial class DocWorker
     {
         #region PrintPlusDoc-PrintPlusDocVariz-PrintPlusDocPishpardakht
         /// <summary>

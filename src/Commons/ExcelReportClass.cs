@@ -28,7 +28,6 @@ namespace Commons
         public bool CreateExcle()
         {
             // The license context is static. Each entry point sets it before EPPlus is used.
-            OfficeOpenXml.ExcelPackage.LicenseContext = LicenseContext.Commercial;
             try
             {
                 bool status = false;
@@ -508,7 +507,6 @@ namespace Commons
         /// </summary>
         public static DataTable ReadExcelFile(string FileName)
         {
-            OfficeOpenXml.ExcelPackage.LicenseContext = LicenseContext.Commercial;
             ExcelPackage excelPackage = new ExcelPackage(new FileInfo(FileName));
             ExcelWorksheet wsheet = excelPackage.Workbook.Worksheets[0];
             DataTable dt = new DataTable("Data");
@@ -537,7 +535,6 @@ namespace Commons
         /// </summary>
         public static DataTable GetDataTableFromExcel(string path, bool hasHeader = true)
         {
-            OfficeOpenXml.ExcelPackage.LicenseContext = LicenseContext.Commercial;
             using (ExcelPackage pck = new ExcelPackage())
             {
                 using (var stream = File.OpenRead(path))

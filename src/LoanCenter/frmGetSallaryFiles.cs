@@ -97,7 +97,6 @@ namespace LoanCenter
         DataTable dtVaras = new DataTable();
         int month = 0;
         int year = 0;
-        private System.ComponentModel.IContainer components = null;
 
         void LoadBankAccounts()
         {

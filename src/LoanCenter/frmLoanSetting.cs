@@ -455,12 +455,12 @@ namespace LoanCenter
 
         private void txtMaxLoanAmount_TextChanged(object sender, EventArgs e)
         {
-            LoanCenter.Common.CF.repairTextBoxToCurency(txtMaxLoanAmount);
+            Common.CF.repairTextBoxToCurency(txtMaxLoanAmount);
         }
 
         private void txtMinPareSaham_TextChanged(object sender, EventArgs e)
         {
-            LoanCenter.Common.CF.repairTextBoxToCurency(txtMinPareSaham);
+            Common.CF.repairTextBoxToCurency(txtMinPareSaham);
         }
 
         private void dgv1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -527,13 +527,13 @@ namespace LoanCenter
 
         private void txtMinWaiteAfterEsterdad_TextChanged(object sender, EventArgs e)
         {
-            LoanCenter.Common.CF.repairTextBoxToCurency(txtMinWaiteAfterEsterdad);
+            Common.CF.repairTextBoxToCurency(txtMinWaiteAfterEsterdad);
         }
 
         private void frmLoanSetting_KeyDown(object sender, KeyEventArgs e)
         {
             string keycode = e.KeyCode.ToString().ToUpper();
-            LoanCenter.Common.CF.HandleKeyDown(this,sender,e);
+            Common.CF.HandleKeyDown(this,sender,e);
         }
 
         private void rdoUseSingleQueue_CheckedChanged(object sender, EventArgs e)
@@ -615,17 +615,17 @@ namespace LoanCenter
 
         private void txtSahmAmount_TextChanged(object sender, EventArgs e)
         {
-            LoanCenter.Common.CF.repairTextBoxToCurency(txtSahmAmount);
+            Common.CF.repairTextBoxToCurency(txtSahmAmount);
         }
 
         private void txtSarmayeSabti_TextChanged(object sender, EventArgs e)
         {
-            LoanCenter.Common.CF.repairTextBoxToCurency(txtSarmayeSabti);
+            Common.CF.repairTextBoxToCurency(txtSarmayeSabti);
         }
 
         private void txtSarmayeSabtiAlalHesab_TextChanged(object sender, EventArgs e)
         {
-            LoanCenter.Common.CF.repairTextBoxToCurency(txtSarmayeSabtiAlalHesab);
+            Common.CF.repairTextBoxToCurency(txtSarmayeSabtiAlalHesab);
         }
 
         private void chkNahveyeDaryaftKarmozd_CheckedChanged(object sender, EventArgs e)

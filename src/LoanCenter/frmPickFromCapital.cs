@@ -6,10 +6,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using common.classes;
 using common;
 using Common;
 using AccountingEngin;
+using LoanCenter.sms;
 
 namespace LoanCenter
 {
@@ -430,7 +430,7 @@ namespace LoanCenter
 
                 string messages = "صدور چک به منزله خاتمه عمليات است\nآيا مي خواهيد پرداخت را انجام دهيد؟";
                 if (common.FarsiMSGBox.Show(messages, "", common.FarsiMSGBoxButtons.YES_NO, common.FarsiMSGBoxDefaultButtons.NO) != DialogResult.Yes) return;
-                AccountingEngin.frmIssueCheque frm2 = new AccountingEngin.frmIssueCheque(common.classes.AppSetting.LoanCenterID);
+                AccountingEngin.frmIssueCheque frm2 = new AccountingEngin.frmIssueCheque(AppSetting.LoanCenterID);
 
                 frm2.amount.Text = txtAmount.Value.ToString();
                 frm2.amount.Enabled = false;
@@ -451,7 +451,7 @@ namespace LoanCenter
 
             //***************
             AccountingEngin.docClass doc = null;
-            AccountingEngin.LoanCenterDocWorker cdw = new AccountingEngin.LoanCenterDocWorker(common.classes.AppSetting.LoanCenterID);
+            AccountingEngin.LoanCenterDocWorker cdw = new AccountingEngin.LoanCenterDocWorker(AppSetting.LoanCenterID);
             // The withdrawal is charged to the creditor (capital) account of the heir or of the
             // member.
             long pickAccountId = chkVoras.Checked ? CurrentHeir.CreditorACID : CurrentMember.CreditorAccountId;
@@ -465,7 +465,7 @@ namespace LoanCenter
 
             //***************
             //فرم3
-            AccountingEngin.BalanceManager bm = new AccountingEngin.BalanceManager(common.classes.AppSetting.LoanCenterID);
+            AccountingEngin.BalanceManager bm = new AccountingEngin.BalanceManager(AppSetting.LoanCenterID);
             common.DBAccess db = common.commonFunction.getDB();
 
             AccountingEngin.AccountBalanceClass creditorBalance = null;
@@ -835,7 +835,7 @@ namespace LoanCenter
 
                 string messages = "صدور چک به منزله خاتمه عمليات است\nآيا مي خواهيد پرداخت را انجام دهيد؟";
                 if (common.FarsiMSGBox.Show(messages, "", common.FarsiMSGBoxButtons.YES_NO, common.FarsiMSGBoxDefaultButtons.NO) != DialogResult.Yes) return;
-                AccountingEngin.frmIssueCheque frm2 = new AccountingEngin.frmIssueCheque(common.classes.AppSetting.LoanCenterID);
+                AccountingEngin.frmIssueCheque frm2 = new AccountingEngin.frmIssueCheque(AppSetting.LoanCenterID);
 
                 frm2.amount.Text = amount.ToString();
                 frm2.amount.Enabled = false;
@@ -855,7 +855,7 @@ namespace LoanCenter
 
 
             AccountingEngin.docClass doc = null;
-            AccountingEngin.LoanCenterDocWorker cdw = new AccountingEngin.LoanCenterDocWorker(common.classes.AppSetting.LoanCenterID);
+            AccountingEngin.LoanCenterDocWorker cdw = new AccountingEngin.LoanCenterDocWorker(AppSetting.LoanCenterID);
             List<AccountingEngin.PickFromCapitalClass> capitals = new List<AccountingEngin.PickFromCapitalClass>();
             foreach (DataGridViewRow dr in dgv1.Rows)
             {
@@ -868,7 +868,7 @@ namespace LoanCenter
 
             //***************
             //فرم3
-            AccountingEngin.BalanceManager bm = new AccountingEngin.BalanceManager(common.classes.AppSetting.LoanCenterID);
+            AccountingEngin.BalanceManager bm = new AccountingEngin.BalanceManager(AppSetting.LoanCenterID);
             Common.Form3Manager form3Mgr = new Common.Form3Manager();
 
             Common.Form3Class form3Row = null;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
-using common = Common;
 
 namespace LoanCenter
 {
@@ -279,7 +278,7 @@ namespace LoanCenter
                     {
                         if (common.FarsiMSGBox.Show("آیا از ثبت شماره حساب بانک تجارت این عضو مطمئن هستید؟", "ثبت اطلاعات", common.FarsiMSGBoxButtons.YES_NO, common.FarsiMSGBoxDefaultButtons.YES) == System.Windows.Forms.DialogResult.Yes)
                         {
-                            Common.DBAccess db = common.commonFunction.getDB("Personnel");
+                            common.DBAccess db = common.commonFunction.getDB("Personnel");
                             db.SetCondition(" PersonnelCode= " + Convert.ToInt64(dgv1.CurrentRow.Cells["PersonelCode"].Value.ToString()).ToString());
                             db.AddString("AcountNum", dgv1.CurrentRow.Cells["AccountNumber"].Value.ToString());
                             db.Update();
@@ -295,7 +294,7 @@ namespace LoanCenter
                 {
                     if (common.FarsiMSGBox.Show("آیا از ثبت شماره تلفن همراه این عضو مطمئن هستید؟", "ثبت اطلاعات", common.FarsiMSGBoxButtons.YES_NO, common.FarsiMSGBoxDefaultButtons.YES) == System.Windows.Forms.DialogResult.Yes)
                     {
-                        Common.DBAccess db = common.commonFunction.getDB("Personnel");
+                        common.DBAccess db = common.commonFunction.getDB("Personnel");
                         db.SetCondition(" PersonnelCode= " + Convert.ToInt64(dgv1.CurrentRow.Cells["PersonelCode"].Value.ToString()).ToString());
                         db.AddString("PhoneNum", dgv1.CurrentRow.Cells["Phone"].Value.ToString());
                         db.Update();
@@ -327,7 +326,7 @@ namespace LoanCenter
                 loanRequest.txtPayAbleAmount.Text = dgv1.CurrentRow.Cells["PayVamAmount"].Value.ToString();
                 if (!dgv1.CurrentRow.Cells["ZamenID"].Value.ToString().Equals(""))
                 {
-                    Common.DBAccess db = common.commonFunction.getDB("Personnel");
+                    common.DBAccess db = common.commonFunction.getDB("Personnel");
                     db.SetCondition(" PersonnelCode= " + long.Parse(dgv1.CurrentRow.Cells["ZamenID"].Value.ToString()).ToString());
                     System.Data.DataSet ds = db.GetDataSet();
                     // The guarantor grid is cleared and filled only when exactly one Personnel row

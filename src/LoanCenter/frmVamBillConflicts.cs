@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
+using Common;
 
 namespace LoanCenter
 {

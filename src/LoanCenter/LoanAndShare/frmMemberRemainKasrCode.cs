@@ -37,7 +37,7 @@ namespace LoanCenter.LoanAndShare
             cmbRegion.Items.Clear();
             cmbRegion.DisplayMember = "";
             cmbRegion.ValueMember = "";
-            RegionClass[] r = LoanCenter.LoanAndShare.Regions.GetAllRegions();
+            RegionClass[] r = LoanCenter.Regions.GetAllRegions();
             DataTable t = new DataTable("aaa");
             t.Columns.Add("Title", Type.GetType("System.String"));
             t.Columns.Add("RegionCode", Type.GetType("System.Int64"));
@@ -108,7 +108,7 @@ namespace LoanCenter.LoanAndShare
                 return;
             }
 
-            LoanCenter.common.frmProgress frm = new LoanCenter.common.frmProgress();
+            common.frmProgress frm = new common.frmProgress();
             frm.progressBar1.Maximum = 4;
             frm.TopLevel = true;
             frm.Show();
@@ -428,7 +428,7 @@ namespace LoanCenter.LoanAndShare
                 return;
             }
 
-            LoanCenter.common.frmProgress frm = new LoanCenter.common.frmProgress();
+            common.frmProgress frm = new common.frmProgress();
             frm.progressBar1.Maximum = 4;
             frm.TopLevel = true;
             frm.Show();

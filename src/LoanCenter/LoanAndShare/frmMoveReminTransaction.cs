@@ -435,7 +435,7 @@ namespace LoanCenter.LoanAndShare
             // -1 marks a new document. The number is taken before saving from the next free number
             // for this org and fiscal year.
             doc.docId = -1;
-            doc.orgId = LoanCenter.Models.AppSetting.LoanCenterID;
+            doc.orgId = LoanCenter.AppSetting.LoanCenterID;
             doc.docNo = dw1.getProperDocNo(doc.orgId, AccountingEngin.AccountingVariables.FiscalYearId);
             doc.attachment = "";
             // The document type follows the source kind. VerifyData has already required source

@@ -6,6 +6,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using AccountingEngin;
+using LoanCenter.sms;
 using Common;
 using common;
 #endregion
