@@ -6,7 +6,6 @@ using System.Linq;
 
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using spGridExtentions;
 using LoanCenter;
 
 namespace AccountingEngin

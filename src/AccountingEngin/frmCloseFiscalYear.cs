@@ -4,7 +4,6 @@ using LoanCenter;
 using System.Data;
 using System.Data.SqlClient;
 using Common;
-using spz;
 namespace AccountingEngin
 {
     public partial class frmCloseFiscalYear : WeifenLuo.WinFormsUI.Docking.DockContent

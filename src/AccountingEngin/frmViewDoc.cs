@@ -2,17 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using spProgressBar;
 using Stimulsoft.Report.Engine;
 
-using DataManager;
-using database;
 using common;
-using androidObject;
-using Accounting.Classes;
-using databaseManager;
-using Accounting.androidObject;
-using GeneralAccounting.classes;
 
 namespace AccountingEngin
 {

@@ -5,8 +5,6 @@ using common;
 using System.Data;
 using System.Drawing;
 using LoanCenter;
-using CreditManagement;
-using loanCenterSystem;
 
 namespace AccountingEngin
 {

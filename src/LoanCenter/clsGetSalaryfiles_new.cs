@@ -4,10 +4,6 @@ using System.Data.SqlClient;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Net.NetworkInformation;
 using System.Web;
-using InternetManager.clsWebService;
-using InternetManager;
-using InternetManager.clsMelliBankWebService;
-using CommonManager.View;
 using System.Linq.Expressions;
 
 namespace LoanCenter

@@ -1,13 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using spz;
 using System.Data;
 using AccountingEngin;
 using Common;
 using LoanCenter;
 using System.Data.OleDb;
-using FarsiLibrary.Utils;
 using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
 

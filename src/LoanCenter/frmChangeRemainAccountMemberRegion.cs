@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using common;
-using AccountingEngin.DB;
 using AccountingEngin;
 using Common;
 using LoanCenter.SystemSettings;

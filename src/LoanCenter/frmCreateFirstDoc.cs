@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using AccountingEngin;
 using common;
-using LetterManager;
 using WeifenLuo.WinFormsUI.Docking;
-using DateManager;
 using Common;
 
 

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using WeifenLuo.WinFormsUI.Docking;
 using Common;
-using Common.DTO;
-using Common.Entities;
 
 
 namespace LoanCenter

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using DataAccess= common.DBAccess;
-using LoanCenter.Sallary_Work;
 using AccountingEngin;
 
 

@@ -5,8 +5,6 @@ using System.IO;
 using common;
 using Common;
 using System.Collections.Generic;
-using Personnel;
-using DataEntry;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Text;
 

@@ -7,7 +7,6 @@ using System.Data;
 using Janus.Windows.GridEX;
 using AccountingEngin;
 using Common;
-using ExcelManager;
 using WeifenLuo.WinFormsUI.Docking;
 using LoanCenter.Properties;
 using LoanCenter.Models;

@@ -6,7 +6,6 @@ using System.IO;
 using Common;
 using AccountingEngin;
 using LoanCenter.LoanAndShare;
-using norsarexCommonDll;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 using WeifenLuo.WinFormsUI.Docking;

@@ -6,9 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using WeifenLuo.WinFormsUI.Docking;
-using Renvibex;
 using common;
-using Potential.GlobalVariables;
 using Janus.Windows.GridEX;
 using AccountingEngin;
 

@@ -12,7 +12,6 @@ using Janus.Windows.ExplorerBar;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml;
-using FaDateTime;
 
 namespace LoanCenter
 {

@@ -8,15 +8,11 @@ using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using common;
-using PrintingManager;
 using ReaportGenerator;
-using reportType;
 using System.Web.UI.WebControls;
 using System.Data.OleDb;
-using WCommons;
 using Janus.Windows.GridEX;
 using Stimulsoft.Report;
-using LoanCenter.Report;
 using MessageBox = common.FarsiMSGBox;
 
 namespace LoanCenter

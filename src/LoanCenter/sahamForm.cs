@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using CommonManager;
 using Stimulsoft.Report;
 
 namespace LoanCenter

@@ -8,10 +8,8 @@ using System.Web;
 using System.Web.UI;
 using System.Text.RegularExpressions;
 
-using WCommons;
 using common;
 using LoanCenter;
-using LoanCenter.AccountingInterfaces;
 using AccountingEngin;
 
 using System.Linq;

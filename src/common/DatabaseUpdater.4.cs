@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using common;
 using LoanCenter;
-using DocManage;
 
 namespace common
 {

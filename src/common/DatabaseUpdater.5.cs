@@ -2,11 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using FDB;
-using commonDB;
-using commonLib;
-using FarsiLibrary.Utils;
-using loaning;
 
 
 namespace common

@@ -23,6 +23,8 @@ namespace Common
     /// </summary>
     public class LoanManager
     {
+        public enum LoanStates { FinalPaid = 32 }
+
         /// <summary>
         /// Default fee rate. GetLoans passes it straight into CalcVamKarmozd as the per-year
         /// multiplier.

@@ -8,7 +8,6 @@ using Janus.Windows.GridEX;
 using DBAccess=spDataAccess.DataAccess;
 using common;
 using Common;
-using ReportManager;
 using ReaportGenerator;
 
 namespace common

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Common;
 using LoanCenter.SystemSettings;
 using LoanCenter.Properties;
-using CommonManager;
-using WCommons;
 
 namespace common
 {

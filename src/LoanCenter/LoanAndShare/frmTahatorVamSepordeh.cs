@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using LoanCenter.Class;
 using Common;
 using ListItem = System.Web.UI.WebControls.ListItem;
 

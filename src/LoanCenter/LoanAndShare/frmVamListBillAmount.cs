@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using common;
 using AccountingEngin;
-using spz;
 
 namespace LoanCenter.LoanAndShare
 {

@@ -3,9 +3,7 @@ using System.Drawing.Printing;
 using common;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using DataBaseManager;
 using System.Windows.Forms;
-using CommonManager;
 using AccountingEngin;
 
 namespace accounting.report

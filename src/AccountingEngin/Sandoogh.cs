@@ -1,0 +1,10 @@
+namespace AccountingEngin
+{
+    /// <summary>
+    /// نوع صندوق، مقایسه شده با AppSetting.SandooghType
+    /// </summary>
+    public enum Sandoogh
+    {
+        Eghtesad,
+    }
+}

@@ -1,0 +1,9 @@
+namespace LoanCenter
+{
+    /// <summary>
+    /// مرحله فعالیت منطقه؛ مقدار ستون ActivityStep
+    /// </summary>
+    public enum Activity
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace LoanCenter
+{
+    /// <summary>
+    /// وضعیت وام؛ مقدار ستون LoanState جدول Vams
+    /// </summary>
+    public enum EnumLoanState
+    {
+        PAID = 8,
+    }
+}

@@ -1,0 +1,10 @@
+namespace LoanCenter
+{
+    /// <summary>
+    /// نمونه فایل اکسل
+    /// </summary>
+    public enum ExcelFileSamples
+    {
+        PersonCapital,
+    }
+}

@@ -1,0 +1,10 @@
+namespace common
+{
+    /// <summary>
+    /// نوع بانک اطلاعاتی
+    /// </summary>
+    public enum DatabaseType
+    {
+        SqlExpress,
+    }
+}

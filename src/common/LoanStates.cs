@@ -1,0 +1,10 @@
+namespace Common
+{
+    /// <summary>
+    /// وضعیت وام؛ مقدار ستون LoanState جدول Vams
+    /// </summary>
+    public enum LoanStates
+    {
+        Pardakhte_Shode = 8,
+    }
+}

@@ -1,0 +1,11 @@
+namespace common
+{
+    /// <summary>
+    /// نوع کاربر فایل تنظیمات
+    /// </summary>
+    public enum UserType
+    {
+        NormalUser,
+        Admin,
+    }
+}
