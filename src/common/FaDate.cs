@@ -49,7 +49,7 @@ namespace System
                 Text = "";
                 return;
             }
-            SetDate(calendar.GetYear(date) * 10000L + calendar.GetMonth(date) * 100L + calendar.GetDayOfMonth(date));
+            SetDate(DateTimeManager.GetDateLong(date));
         }
 
         private static bool IsValid(long date)
@@ -61,9 +61,7 @@ namespace System
 
         private static string Format(long date)
         {
-            return (date / 10000).ToString("0000", CultureInfo.InvariantCulture) + "/" +
-                   (date / 100 % 100).ToString("00", CultureInfo.InvariantCulture) + "/" +
-                   (date % 100).ToString("00", CultureInfo.InvariantCulture);
+            return DateTimeManager.ChangeDate(date);
         }
 
         /// <summary>
