@@ -26,15 +26,6 @@ namespace common
         private SqlConnection connection;
         private bool keepConnection;
 
-        public DBAccess()
-        {
-        }
-
-        public DBAccess(string tableName)
-        {
-            SetTableName(tableName);
-        }
-
         /// <summary>
         /// دستور SELECT دلخواه؛ تا SetTableName یا Clear بعدی به کار می رود
         /// </summary>
