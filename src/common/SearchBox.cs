@@ -435,7 +435,7 @@ namespace common
             if (!IsHandleCreated) return;
             BeginInvoke(new MethodInvoker(delegate
             {
-                if (txt.Focused || lst.Focused) return;
+                if (IsDisposed || txt.Focused || lst.Focused) return;
                 HideList();
                 if (txt.Text.Trim().Length == 0 && current != null)
                     Choose(null);
