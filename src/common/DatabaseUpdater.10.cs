@@ -6,7 +6,7 @@ namespace common
     partial class DatabaseUpdater
     {
         /// <summary>
-        /// Creates Heir (one row per heir of a deceased personnel code, keyed by ID) when it is
+        /// Creates Heir (one row per heir of a personnel code, keyed by ID) when it is
         /// missing, adds every column the program reads or writes, and then makes the pair
         /// (ParentPersonnelCode, HeirRow) unique. Returns false when that constraint cannot be
         /// added because duplicate heirs exist; StartUpdate then runs RemoveDuplicateHeirs, which
@@ -136,6 +136,10 @@ namespace common
         private void EsterdadRequestList_View_Repair(DBAccess db)
         {
             string View = "EsterdadRequestList";
+            // A view can only be created over tables that exist, and MemberHeirDeductionsCodes
+            // comes later in StartUpdate; on a new database it is created here first.
+            if (!ExistTable("MemberHeirDeductionsCodes"))
+                MemberDeductionsCodeRepair(db);
             db.RemoveCondition();
             db.ResetFieldCount();
             db.RemoveOrderBy();

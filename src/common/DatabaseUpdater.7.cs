@@ -508,10 +508,15 @@ namespace common
             db.ExecuteSQL("UPDATE Menus SET Title=N'فیش های پرداخت شده' , ToolTipText=N'مدیریت فیش های پرداخت شده رسیده از پایگاه' , GroupKey=N'RequestGroup' ,RowOrder=5" +
                                         " WHERE MenuKey=N'FishPaid'");
             //منوهای مربوط به برقراری ارتباط
+            // On a new database frmLogin builds the grant tables only after this step.
+            bool grantTablesExist = ExistTable("RuleDefaultMenus") && ExistTable("UserMenus");
+            if (grantTablesExist)
+            {
             db.ExecuteSQL("delete from  RuleDefaultMenus WHERE MenuKey=N'TeamViewer'");
             db.ExecuteSQL("delete from  UserMenus WHERE MenuKey=N'TeamViewer'");
             db.ExecuteSQL("delete from  RuleDefaultMenus WHERE MenuKey=N'AnyDesk'");
             db.ExecuteSQL("delete from  UserMenus WHERE MenuKey=N'AnyDesk'");
+            }
 
         //VamsGroup:
             db.ExecuteSQL("UPDATE Menus SET Title=N'ثبت تقاضای وام' , " +
@@ -564,8 +569,11 @@ namespace common
                             " WHERE MenuKey=N'KarmozdAmountInFiscalYear'");
 
             //حذف منوي اعضاء هيئت مديره
+            if (grantTablesExist)
+            {
             db.ExecuteSQL("Delete from  UserMenus WHERE MenuKey=N'BoardofDirectors'");
             db.ExecuteSQL("delete from RuleDefaultMenus where menukey=N'BoardofDirectors'");
+            }
             // The menu row itself is deleted last. On later runs all three deletes match nothing
             // and do nothing.
             db.ExecuteSQL("Delete from  Menus WHERE MenuKey=N'BoardofDirectors'");
