@@ -512,10 +512,10 @@ namespace common
             bool grantTablesExist = ExistTable("RuleDefaultMenus") && ExistTable("UserMenus");
             if (grantTablesExist)
             {
-            db.ExecuteSQL("delete from  RuleDefaultMenus WHERE MenuKey=N'TeamViewer'");
-            db.ExecuteSQL("delete from  UserMenus WHERE MenuKey=N'TeamViewer'");
-            db.ExecuteSQL("delete from  RuleDefaultMenus WHERE MenuKey=N'AnyDesk'");
-            db.ExecuteSQL("delete from  UserMenus WHERE MenuKey=N'AnyDesk'");
+                db.ExecuteSQL("delete from  RuleDefaultMenus WHERE MenuKey=N'TeamViewer'");
+                db.ExecuteSQL("delete from  UserMenus WHERE MenuKey=N'TeamViewer'");
+                db.ExecuteSQL("delete from  RuleDefaultMenus WHERE MenuKey=N'AnyDesk'");
+                db.ExecuteSQL("delete from  UserMenus WHERE MenuKey=N'AnyDesk'");
             }
 
         //VamsGroup:
@@ -571,8 +571,8 @@ namespace common
             //حذف منوي اعضاء هيئت مديره
             if (grantTablesExist)
             {
-            db.ExecuteSQL("Delete from  UserMenus WHERE MenuKey=N'BoardofDirectors'");
-            db.ExecuteSQL("delete from RuleDefaultMenus where menukey=N'BoardofDirectors'");
+                db.ExecuteSQL("Delete from  UserMenus WHERE MenuKey=N'BoardofDirectors'");
+                db.ExecuteSQL("delete from RuleDefaultMenus where menukey=N'BoardofDirectors'");
             }
             // The menu row itself is deleted last. On later runs all three deletes match nothing
             // and do nothing.
