@@ -10,7 +10,7 @@ namespace SqlServerStandIn.Engine
 {
     internal static class CompatSql
     {
-        public const int Version = 3;
+        public const int Version = 4;
 
         public static string Script()
         {
@@ -65,19 +65,22 @@ CREATE OR REPLACE FUNCTION public.tsql_trunc(int4) RETURNS int4 LANGUAGE sql IMM
 CREATE OR REPLACE FUNCTION public.tsql_trunc(int2) RETURNS int2 LANGUAGE sql IMMUTABLE STRICT AS 'SELECT $1';
 CREATE OR REPLACE FUNCTION public.tsql_trunc(text) RETURNS text LANGUAGE sql IMMUTABLE STRICT AS 'SELECT $1';
 
+-- ISNULL(x, literal): the type of x, a domain (tinyint, bit) too; COALESCE would give the domain's base type.
+CREATE OR REPLACE FUNCTION public.tsql_isnull(anyelement, anyelement) RETURNS anyelement LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2)';
+
 -- T-SQL functions that PostgreSQL lacks.
 CREATE OR REPLACE FUNCTION public.str(float8, int4 DEFAULT 10, int4 DEFAULT 0) RETURNS varchar LANGUAGE sql IMMUTABLE STRICT AS $f$
   SELECT CASE WHEN length(s) > $2 THEN repeat('*', $2) ELSE lpad(s, $2) END
   FROM (SELECT round($1::numeric, least(greatest($3, 0), 16))::text AS s) x $f$;
 CREATE OR REPLACE FUNCTION public.parsename(text, int4) RETURNS varchar LANGUAGE sql IMMUTABLE STRICT AS $f$
   SELECT CASE WHEN n > 4 OR $2 < 1 OR $2 > n THEN NULL ELSE nullif(p[n - $2 + 1], '') END
-  FROM (SELECT string_to_array($1, '.') AS p, array_length(string_to_array($1, '.'), 1) AS n) x $f$;
+  FROM (SELECT string_to_array($1 COLLATE ""default"", '.') AS p, array_length(string_to_array($1 COLLATE ""default"", '.'), 1) AS n) x $f$;
 CREATE OR REPLACE FUNCTION public.stuff(text, int4, int4, text) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
   SELECT CASE WHEN $1 IS NULL OR $2 IS NULL OR $3 IS NULL OR $2 < 1 OR $2 > length($1) OR $3 < 0 THEN NULL
               ELSE overlay($1 PLACING coalesce($4, '') FROM $2 FOR $3) END $f$;
 CREATE OR REPLACE FUNCTION public.charindex(text, text, int4 DEFAULT 1) RETURNS int4 LANGUAGE sql IMMUTABLE STRICT AS $f$
   SELECT CASE WHEN p = 0 THEN 0 ELSE p + greatest($3, 1) - 1 END
-  FROM (SELECT strpos(substr($2, greatest($3, 1)), $1) AS p) x $f$;
+  FROM (SELECT strpos(substr($2, greatest($3, 1)) COLLATE ""default"", $1) AS p) x $f$;
 -- Object names: brackets, schema and database parts go; names are folded to lower case as the translator does.
 CREATE OR REPLACE FUNCTION public.tsql_objname(text) RETURNS text LANGUAGE sql IMMUTABLE STRICT AS $f$
   SELECT lower(regexp_replace(replace(replace(replace($1, '[', ''), ']', ''), '""', ''), '^.*\.', '')) $f$;
@@ -117,6 +120,20 @@ CREATE OR REPLACE FUNCTION public.tsql_relname(oid) RETURNS text LANGUAGE sql ST
                     sb.Append("  CREATE OPERATOR public." + op + " (LEFTARG = text, RIGHTARG = " + num + ", FUNCTION = public.tsql_" + name + "_text_" + num + ");\n");
                     sb.Append("END IF;\n");
                 }
+            }
+            // number + string is a number in T-SQL: the string is converted when the row is computed ('' is 0 for int and float).
+            // plpgsql, so that PostgreSQL does not convert a constant string already when the statement is made.
+            string[] addNums = { "int2", "int4", "int8", "numeric", "float8" };
+            foreach (string num in addNums)
+            {
+                string conv = num == "numeric" ? "$2::numeric" : "(CASE WHEN btrim($2) = '' THEN '0' ELSE $2 END)::" + num;
+                string conv1 = conv.Replace("$2", "$1");
+                sb.Append("CREATE OR REPLACE FUNCTION public.tsql_add_" + num + "_text(" + num + ", text) RETURNS " + num + " LANGUAGE plpgsql IMMUTABLE STRICT AS $f$ BEGIN RETURN $1 + " + conv + "; END $f$;\n");
+                sb.Append("CREATE OR REPLACE FUNCTION public.tsql_add_text_" + num + "(text, " + num + ") RETURNS " + num + " LANGUAGE plpgsql IMMUTABLE STRICT AS $f$ BEGIN RETURN " + conv1 + " + $2; END $f$;\n");
+                sb.Append("IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprleft = '" + num + "'::regtype AND oprright = 'text'::regtype) THEN\n");
+                sb.Append("  CREATE OPERATOR public.+ (LEFTARG = " + num + ", RIGHTARG = text, FUNCTION = public.tsql_add_" + num + "_text);\n");
+                sb.Append("  CREATE OPERATOR public.+ (LEFTARG = text, RIGHTARG = " + num + ", FUNCTION = public.tsql_add_text_" + num + ");\n");
+                sb.Append("END IF;\n");
             }
             // Strings stored into number columns (INSERT/UPDATE) are converted as T-SQL does.
             string[] strs = { "text", "varchar", "bpchar" };

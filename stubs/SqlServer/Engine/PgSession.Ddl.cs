@@ -227,7 +227,7 @@ namespace SqlServerStandIn.Engine
                 {
                     List<SavedView> views = DependentViews(table);
                     DropViews(views);
-                    NonQuery("ALTER TABLE " + table + " ALTER COLUMN " + q + " TYPE " + type + " USING " + q + "::" + type);
+                    NonQuery("ALTER TABLE " + table + " ALTER COLUMN " + q + " TYPE " + type + Translator.Collate(type) + " USING " + q + "::" + type);
                     RestoreViews(views);
                 }
                 if (nullPart != null) NonQuery("ALTER TABLE " + table + " " + nullPart);

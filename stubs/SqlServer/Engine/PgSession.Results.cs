@@ -24,12 +24,14 @@ namespace SqlServerStandIn.Engine
             public bool NotNull;
         }
 
-        /// <summary>Runs a query; names = SQL Server's names of the select list (null for *, "" unnamed).</summary>
-        private StatementResult Query(NpgsqlCommand c, List<string> names)
+        /// <summary>Runs a query; names = SQL Server's names of the select list (null for *, "" unnamed); aliases: see Translator.AliasNames.</summary>
+        private StatementResult Query(NpgsqlCommand c, List<string> names, Dictionary<string, string> aliases = null)
         {
             StatementResult res = new StatementResult();
             ReadOnlyCollection<NpgsqlDbColumn> schema;
             List<object[]> raw = new List<object[]>();
+            string sql = c.CommandText;
+            List<NpgsqlParameter> parameters = c.Parameters.Select(p => p.Clone()).ToList();
             using (c)
             using (NpgsqlDataReader r = c.ExecuteReader())
             {
@@ -43,16 +45,18 @@ namespace SqlServerStandIn.Engine
             }
             LoadRelations(schema);
             int n = schema.Count;
-            string[] outNames = AssignNames(schema, names);
+            string[] outNames = AssignNames(schema, names, aliases);
+            uint[] types = new uint[n];
+            for (int i = 0; i < n; i++) types[i] = Decl(schema[i]) != null ? Decl(schema[i]).TypeOid : schema[i].TypeOID;
+            ExpressionDomains(sql, parameters, types);
             res.Columns = new List<ColumnInfo>();
             Func<object, object>[] conv = new Func<object, object>[n];
             for (int i = 0; i < n; i++)
             {
                 NpgsqlDbColumn col = schema[i];
                 ColumnDecl decl = Decl(col);
-                uint type = decl != null ? decl.TypeOid : (col.TypeOID);
                 ColumnInfo info = new ColumnInfo { Name = outNames[i], Nullable = decl == null || !decl.NotNull };
-                conv[i] = Describe(info, type, col, raw, i);
+                conv[i] = Describe(info, types[i], col, raw, i);
                 res.Columns.Add(info);
             }
             foreach (object[] row in raw)
@@ -63,6 +67,34 @@ namespace SqlServerStandIn.Engine
             }
             res.RecordsAffected = noCount ? -1 : raw.Count;
             return res;
+        }
+
+        /// <summary>
+        /// PostgreSQL sends a domain's base type, so a computed column (UNION, CASE, ISNULL, CAST) that is tinyint or bit comes
+        /// as smallint; its type is asked with pg_typeof over the same query, which is planned and not run.
+        /// </summary>
+        private void ExpressionDomains(string sql, List<NpgsqlParameter> parameters, uint[] types)
+        {
+            List<int> ask = Enumerable.Range(0, types.Length).Where(i => types[i] == 21).ToList();   // 21: int2
+            if (ask.Count == 0 || (tinyintOid == 0 && bitOid == 0)) return;
+            string q = "SELECT " + string.Join(", ", ask.Select(i => "pg_typeof(\"tsql_d\".\"c" + i + "\")::oid")) + " FROM (VALUES (1)) AS \"tsql_one\" LEFT JOIN ("
+                + sql + ") AS \"tsql_d\" (" + string.Join(", ", Enumerable.Range(0, types.Length).Select(i => "\"c" + i + "\"")) + ") ON false";
+            if (inTransaction) Command("SAVEPOINT tsql_types");
+            try
+            {
+                using (NpgsqlCommand c = new NpgsqlCommand(q, conn))
+                {
+                    foreach (NpgsqlParameter p in parameters) c.Parameters.Add(p);
+                    using (NpgsqlDataReader r = c.ExecuteReader())
+                        if (r.Read())
+                            for (int k = 0; k < ask.Count; k++) types[ask[k]] = (uint)r.GetValue(k);
+                }
+                if (inTransaction) Command("RELEASE SAVEPOINT tsql_types");
+            }
+            catch (PostgresException)
+            {
+                if (inTransaction) { Command("ROLLBACK TO SAVEPOINT tsql_types"); Command("RELEASE SAVEPOINT tsql_types"); }
+            }
         }
 
         private ColumnDecl Decl(NpgsqlDbColumn col)
@@ -96,7 +128,7 @@ namespace SqlServerStandIn.Engine
         }
 
         /// <summary>Result column names: SQL Server's name for each select-list item; the declared name for columns of *.</summary>
-        private string[] AssignNames(ReadOnlyCollection<NpgsqlDbColumn> schema, List<string> names)
+        private string[] AssignNames(ReadOnlyCollection<NpgsqlDbColumn> schema, List<string> names, Dictionary<string, string> aliases)
         {
             int n = schema.Count;
             string[] result = new string[n];
@@ -115,17 +147,26 @@ namespace SqlServerStandIn.Engine
                 while (j < end)
                 {
                     if (remainingStars > 0 && j > i && schema[j].TableOID != table) break;
-                    ColumnDecl d = Decl(schema[j]);
-                    result[j] = d != null ? d.Name : schema[j].ColumnName;
+                    result[j] = StarName(schema[j], aliases);
                     j++;
                 }
                 i = j;
             }
-            for (; i < n; i++) result[i] = schema[i].ColumnName;
+            for (; i < n; i++) result[i] = StarName(schema[i], aliases);
             if (names.Count == 0)
-                for (int k = 0; k < n; k++) { ColumnDecl d = Decl(schema[k]); result[k] = d != null ? d.Name : schema[k].ColumnName; }
+                for (int k = 0; k < n; k++) result[k] = StarName(schema[k], aliases);
             for (int k = 0; k < n; k++) if (result[k] == "?column?") result[k] = "";
             return result;
+        }
+
+        /// <summary>The name of a column of *: the declared name of its table column, unless a derived table renamed it (alias as written).</summary>
+        private string StarName(NpgsqlDbColumn col, Dictionary<string, string> aliases)
+        {
+            ColumnDecl d = Decl(col);
+            string alias;
+            if (d != null && string.Equals(d.Name, col.ColumnName, StringComparison.OrdinalIgnoreCase)) return d.Name;
+            if (aliases != null && aliases.TryGetValue(col.ColumnName, out alias)) return alias;
+            return d != null ? d.Name : col.ColumnName;
         }
 
         /// <summary>Fills the type of a result column and returns the conversion of its values.</summary>

@@ -5,11 +5,13 @@
 // so a failure undoes only that statement, as in SQL Server.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Text;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Npgsql;
+using Npgsql.Schema;
 
 namespace SqlServerStandIn.Engine
 {
@@ -410,11 +412,12 @@ namespace SqlServerStandIn.Engine
                 return;
             }
             List<string> names = first == null ? new List<string>() : first.SelectElements.Select(Translator.OutputName).ToList();
+            Dictionary<string, string> aliases = Translator.AliasNames(st);
             StatementResult res = WithUnionFix(st, t, () =>
             {
                 string sql = t.Query(st.QueryExpression);
                 if (fmtOnly) sql = "SELECT * FROM (" + sql + ") AS tsql_fmtonly WHERE false";
-                return Atomic(false, () => Query(NewCommand(sql), names));
+                return Atomic(false, () => Query(NewCommand(sql), names, aliases));
             });
             results.Add(res);
         }
@@ -525,20 +528,24 @@ namespace SqlServerStandIn.Engine
  List<string> commands = new List<string> { null };
             commands.Add("COMMENT ON TABLE " + table + " IS " + Translator.Literal(into.BaseIdentifier.Value));
             QuerySpecification first = Translator.FirstSpec(st.QueryExpression);
-            HashSet<string> seen = new HashSet<string>();
-            if (first != null)
-                foreach (SelectElement e in first.SelectElements)
-                {
-                    string n = Translator.OutputName(e);
-                    if (!string.IsNullOrEmpty(n) && seen.Add(n.ToLowerInvariant()))
-                        commands.Add("COMMENT ON COLUMN " + table + "." + Translator.Q(n) + " IS " + Translator.Literal(n));
-                }
+            List<string> names = first == null ? new List<string>() : first.SelectElements.Select(Translator.OutputName).ToList();
+            Dictionary<string, string> aliases = Translator.AliasNames(st);
             long count = WithUnionFix(st, t, () => Atomic(true, () =>
             {
+                string query;
                 inlineVariables = true;
-                try { commands[0] = "CREATE " + kind + "TABLE " + table + " AS " + t.Query(st.QueryExpression); }
+                try { query = t.Query(st.QueryExpression); }
                 finally { inlineVariables = false; }
+                commands[0] = "CREATE " + kind + "TABLE " + table + " AS " + query;
                 foreach (string c in commands) NonQuery(c);
+                // the columns take SQL Server's names (those of * too: declared names of the source columns)
+                ReadOnlyCollection<NpgsqlDbColumn> schema;
+                using (NpgsqlCommand c = new NpgsqlCommand("SELECT * FROM (" + query + ") AS \"tsql_d\" WHERE false", conn))
+                using (NpgsqlDataReader r = c.ExecuteReader()) schema = r.GetColumnSchema();
+                LoadRelations(schema);
+                string[] declared = AssignNames(schema, names, aliases);
+                for (int i = 0; i < schema.Count; i++)
+                    if (declared[i] != "") NonQuery("COMMENT ON COLUMN " + table + "." + Translator.Q(schema[i].ColumnName) + " IS " + Translator.Literal(declared[i]));
                 return Convert.ToInt64(ScalarText("SELECT count(*) FROM " + table));
             }));
             if (Translator.IsGlobalTemp(into)) globalTemps.Add(table);

@@ -78,6 +78,8 @@ namespace SqlServerStandIn.Engine
         public static bool IsTemp(SchemaObjectName n) { return n.BaseIdentifier.Value.StartsWith("#") && !n.BaseIdentifier.Value.StartsWith("##"); }
         public static bool IsGlobalTemp(SchemaObjectName n) { return n.BaseIdentifier.Value.StartsWith("##"); }
 
+        private bool setOrderBy;
+
         private string ColumnRef(ColumnReferenceExpression c)
         {
             if (c.ColumnType == ColumnType.Wildcard)
@@ -89,7 +91,7 @@ namespace SqlServerStandIn.Engine
             int n = ids.Count;
             string col = c.ColumnType == ColumnType.Wildcard ? "*" : Q(ids[n - 1].Value);
             int qn = c.ColumnType == ColumnType.Wildcard ? n : n - 1;   // number of qualifier parts
-            if (qn <= 0) return col;
+            if (qn <= 0 || setOrderBy) return col;
             string table = ids[qn - 1].Value;
             string schema = qn >= 2 ? ids[qn - 2].Value.ToLowerInvariant() : "";
             if (schema == "sys") return "sys." + Q(table) + "." + col;
@@ -108,6 +110,31 @@ namespace SqlServerStandIn.Engine
             if (c != null && c.MultiPartIdentifier != null && c.ColumnType == ColumnType.Regular)
                 return c.MultiPartIdentifier.Identifiers[c.MultiPartIdentifier.Identifiers.Count - 1].Value;
             return "";
+        }
+
+        /// <summary>The result-column names a statement writes (aliases, column names, derived-table column lists) by their lower case,
+        /// which PostgreSQL gives back: SQL Server keeps the case they were written in.</summary>
+        public static Dictionary<string, string> AliasNames(TSqlFragment root)
+        {
+            AliasCollector c = new AliasCollector();
+            root.Accept(c);
+            return c.Names;
+        }
+
+        private sealed class AliasCollector : TSqlFragmentVisitor
+        {
+            public readonly Dictionary<string, string> Names = new Dictionary<string, string>();
+            private void Add(string n) { if (!string.IsNullOrEmpty(n) && !Names.ContainsKey(n.ToLowerInvariant())) Names[n.ToLowerInvariant()] = n; }
+            public override void ExplicitVisit(SelectScalarExpression node)
+            {
+                if (node.ColumnName == null || node.ColumnName.Identifier != null || node.ColumnName.ValueExpression is StringLiteral) Add(OutputName(node));
+                base.ExplicitVisit(node);
+            }
+            public override void ExplicitVisit(QueryDerivedTable node)
+            {
+                foreach (Identifier i in node.Columns) Add(i.Value);
+                base.ExplicitVisit(node);
+            }
         }
 
         public static QuerySpecification FirstSpec(QueryExpression q)
@@ -165,6 +192,12 @@ namespace SqlServerStandIn.Engine
                 case "binary": case "varbinary": case "image": case "timestamp": case "rowversion": return "bytea";
                 default: throw new EngineException(2715, "Column, parameter, or variable: Cannot find data type " + name + ".");
             }
+        }
+
+        /// <summary>The collation of a string column: case-insensitive, as SQL Server's default collation (..._CI_AS).</summary>
+        public static string Collate(string pgType)
+        {
+            return Values.BaseType(pgType) == "text" ? " COLLATE public.tsql_ci" : "";
         }
 
         /// <summary>'S' string, 'N' number, '?' other, for a T-SQL type name.</summary>
@@ -348,7 +381,9 @@ namespace SqlServerStandIn.Engine
             if (f is LikePredicate)
             {
                 LikePredicate l = (LikePredicate)f;
-                return "CAST(" + Emit(l.FirstExpression) + " AS text)" + (l.NotDefined ? " NOT" : "") + " ILIKE " + Emit(l.SecondExpression)
+                // ILIKE refuses the case-insensitive (nondeterministic) collation of string columns: it runs in the
+                // database's own collation and gives the case-insensitivity itself
+                return "CAST(" + Emit(l.FirstExpression) + " AS text) COLLATE \"default\"" + (l.NotDefined ? " NOT" : "") + " ILIKE " + Emit(l.SecondExpression)
                     + (l.EscapeExpression != null ? " ESCAPE " + Emit(l.EscapeExpression) : "");
             }
             if (f is BooleanComparisonExpression)
@@ -360,6 +395,14 @@ namespace SqlServerStandIn.Engine
             }
             if (f is BinaryExpression && ((BinaryExpression)f).BinaryExpressionType == BinaryExpressionType.BitwiseXor)
                 return Emit(((BinaryExpression)f).FirstExpression) + " # " + Emit(((BinaryExpression)f).SecondExpression);
+            if (f is BinaryExpression && ((BinaryExpression)f).BinaryExpressionType == BinaryExpressionType.Add
+                && (((BinaryExpression)f).FirstExpression is StringLiteral || ((BinaryExpression)f).SecondExpression is StringLiteral))
+            {
+                // a string literal in + is typed text: with a number the string is converted when a row is computed
+                // (T-SQL), where PostgreSQL would read an untyped literal as a number when the statement is made
+                BinaryExpression b = (BinaryExpression)f;
+                return AddOperand(b.FirstExpression) + " + " + AddOperand(b.SecondExpression);
+            }
             if (f is ExistsPredicate)   // ScriptDom may leave the EXISTS keyword out of the predicate's tokens
                 return (tokens[f.FirstTokenIndex].TokenType == TSqlTokenType.Exists ? "EXISTS " : "") + "(" + Query(((ExistsPredicate)f).Subquery.QueryExpression) + ")";
             if (f is ScalarSubquery) return "(" + Query(((ScalarSubquery)f).QueryExpression) + ")";
@@ -408,6 +451,11 @@ namespace SqlServerStandIn.Engine
             return null;
         }
 
+        private string AddOperand(ScalarExpression e)
+        {
+            return e is StringLiteral ? "CAST(" + Literal(((StringLiteral)e).Value) + " AS text)" : Emit(e);
+        }
+
         private string Cast(ScalarExpression value, DataTypeReference type)
         {
             string pg = PgType(type, true);
@@ -430,14 +478,21 @@ namespace SqlServerStandIn.Engine
             switch (name)
             {
                 case "isnull":
-                    if (p.Count == 2) return "COALESCE(" + Emit(p[0]) + ", " + Fallback(p[0], p[1]) + ")";
+                    if (p.Count == 2)
+                    {
+                        // with an untyped fallback, public.tsql_isnull keeps the first argument's type even when it is tinyint or bit
+                        // (COALESCE would give their base type smallint), as T-SQL's ISNULL does
+                        string fallback = Fallback(p[0], p[1]);
+                        bool typed = !(p[0] is Literal) && fallback.StartsWith("'");
+                        return (typed ? "public.tsql_isnull(" : "COALESCE(") + Emit(p[0]) + ", " + fallback + ")";
+                    }
                     break;
                 case "len":
                     return "length(rtrim(CAST(" + Emit(p[0]) + " AS text)))";
                 case "ltrim": case "rtrim": case "upper": case "lower": case "reverse":
                     return name + "(CAST(" + Emit(p[0]) + " AS text))";
                 case "replace":
-                    return "replace(CAST(" + Emit(p[0]) + " AS text), " + Emit(p[1]) + ", " + Emit(p[2]) + ")";
+                    return "replace(CAST(" + Emit(p[0]) + " AS text) COLLATE \"default\", " + Emit(p[1]) + ", " + Emit(p[2]) + ")";   // substring search: not in the CI collation
                 case "substring":
                     return "substring(CAST(" + Emit(p[0]) + " AS text), " + Emit(p[1]) + ", " + Emit(p[2]) + ")";
                 case "left": case "right":
@@ -504,7 +559,9 @@ namespace SqlServerStandIn.Engine
                 string op = b.BinaryQueryExpressionType == BinaryQueryExpressionType.Union ? "UNION"
                     : b.BinaryQueryExpressionType == BinaryQueryExpressionType.Except ? "EXCEPT" : "INTERSECT";
                 string r = Branch(b.FirstQueryExpression) + " " + op + (b.All ? " ALL " : " ") + Branch(b.SecondQueryExpression);
-                if (b.OrderByClause != null) r += " " + Copy(b.OrderByClause);
+                // T-SQL lets the ORDER BY of a UNION name a column through a table of its first branch
+                // (Form3.RegionCode); PostgreSQL knows only the result's column names there.
+                if (b.OrderByClause != null) { setOrderBy = true; r += " " + Copy(b.OrderByClause); setOrderBy = false; }
                 return r;
             }
             QueryParenthesisExpression pq = q as QueryParenthesisExpression;
@@ -590,7 +647,7 @@ namespace SqlServerStandIn.Engine
         {
             if (s.SelectElements.Count != 1 || !(s.SelectElements[0] is SelectScalarExpression))
                 throw new EngineException(6819, "FOR XML is supported here only for PATH('') over one unnamed expression.");
-            string v = "CAST(" + Emit(((SelectScalarExpression)s.SelectElements[0]).Expression) + " AS text)";
+            string v = "CAST(" + Emit(((SelectScalarExpression)s.SelectElements[0]).Expression) + " AS text) COLLATE \"default\"";
             v = "replace(replace(replace(" + v + ", '&', '&amp;'), '<', '&lt;'), '>', '&gt;')";
             StringBuilder sb = new StringBuilder("SELECT string_agg(" + v + ", ''");
             if (s.OrderByClause != null) sb.Append(" ").Append(Copy(s.OrderByClause));
@@ -751,7 +808,7 @@ namespace SqlServerStandIn.Engine
                 throw new EngineException(102, "Computed columns are not supported.");
             string type = PgType(c.DataType, false);
             if (c.IdentityOptions != null && type.StartsWith("numeric")) type = "int8";
-            sb.Append(" ").Append(type);
+            sb.Append(" ").Append(type).Append(Collate(type));
             if (c.IdentityOptions != null)
             {
                 sb.Append(" GENERATED BY DEFAULT AS IDENTITY");

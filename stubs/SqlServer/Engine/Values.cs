@@ -136,7 +136,15 @@ namespace SqlServerStandIn.Engine
                 case "23514": return Err(547, 16, "The statement conflicted with the CHECK constraint \"" + (e.ConstraintName ?? "") + "\".");
                 case "23502":
                     return Err(515, 16, "Cannot insert the value NULL into column '" + (e.ColumnName ?? "") + "', table '" + Tsql(e.TableName ?? "") + "'; column does not allow nulls. INSERT fails.");
-                case "22P02": return Err(245, 16, "Conversion failed: " + m);
+                case "22P02":
+                    {
+                        Match v = Regex.Match(m, "^invalid input syntax for type (bigint|integer|smallint|numeric): \"(.*)\"$");
+                        if (v.Success && v.Groups[1].Value == "numeric") return Err(8114, 16, "Error converting data type varchar to numeric.");
+                        if (v.Success)
+                            return Err(245, 16, "Conversion failed when converting the varchar value '" + v.Groups[2].Value + "' to data type "
+                                + (v.Groups[1].Value == "integer" ? "int" : v.Groups[1].Value) + ".");
+                        return Err(245, 16, "Conversion failed: " + m);
+                    }
                 case "22003": return Err(8115, 16, "Arithmetic overflow error: " + m);
                 case "22012": return Err(8134, 16, "Divide by zero error encountered.");
                 case "22001": return Err(8152, 16, "String or binary data would be truncated.");
