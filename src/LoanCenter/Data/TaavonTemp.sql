@@ -219,6 +219,9 @@ CREATE TABLE Setting (
     InterestCoefficient float NULL
 );
 
+-- The one settings row: SettingRepair adds its columns, and the program only ever updates it.
+INSERT INTO Setting (fiscalYearId, InterestCoefficient) VALUES (NULL, NULL);
+
 CREATE TABLE LicenceType (
     ID bigint NOT NULL,
     Title nvarchar(150) NULL,
