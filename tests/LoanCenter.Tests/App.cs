@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace LoanCenter.Tests
+{
+    /// <summary>
+    /// Brings the program up as Program.Main and frmLogin do, in the test output folder (its install path), on the
+    /// stand-in SQL Server that tests/run-tests.sh starts. LoggedIn() then fills what frmLogin fills after a good
+    /// login: the licence check itself is not passed or changed, the test only stands behind it.
+    /// </summary>
+    public static class App
+    {
+        static bool started, loggedIn;
+
+        /// <summary>Program.Main's start-up work, then frmLogin's Load (menu tables, first user).</summary>
+        public static void Start()
+        {
+            if (started) return;
+            started = true;
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            common.commonFunction.setLanguageToFarsi();
+            Common.Functions.filename = Directory.GetCurrentDirectory() + "\\common.info";
+            string server = Environment.GetEnvironmentVariable("LOANCENTER_SQLSERVER");
+            if (!string.IsNullOrEmpty(server))
+            {
+                // run-tests.sh on another port than 1433: the settings file names that server.
+                common.ConnectionSetting.SQLServerName = server;
+                common.ConnectionSetting.SQLServerDatabaseName = "Taavon";
+                common.ConnectionSetting.SQLServerUsername = "sa";
+                common.ConnectionSetting.SQLServerPassword = "sa";
+                common.ConnectionSetting.CurrentDatabaseType = common.DatabaseType.SqlExpress;
+                new common.ConnectionManager(Common.Functions.filename).SaveSetting();
+            }
+            Program.CheckConnectionFile();
+            typeof(Program).GetMethod("InintializeVariabless", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            using (common.frmLogin login = new common.frmLogin(false))
+                Dialogs.Run(() => { login.Show(); login.Hide(); });
+        }
+
+        /// <summary>What a good login leaves behind: a fund row, the user "1" with its rules, the user settings.</summary>
+        public static void LoggedIn()
+        {
+            Start();
+            if (loggedIn) return;
+            loggedIn = true;
+            Sql("IF NOT EXISTS (SELECT * FROM LoanCenter) INSERT INTO LoanCenter (ID, Code, Name) VALUES (1, 9999, N'صندوق آزمایشی')");
+            common.Variables.User = new common.UserDetail { Username = "1", FirstName = "نا مشخص", LastName = "" };
+            foreach (DataRow r in Table("SELECT RuleId FROM UserRules WHERE Username=N'1'").Rows)
+                common.Variables.User.rules.Add((common.Rules)Convert.ToInt32(r["RuleId"]));
+            common.vars.username = "1";
+            LoanCenter.Properties.Settings.Default.LatestUserName = "1";
+        }
+
+        /// <summary>Runs the program's own query builder on raw SQL (test data and checks).</summary>
+        public static void Sql(string sql)
+        {
+            common.commonFunction.getDB().ExecuteSQL(sql);
+        }
+
+        public static DataTable Table(string sql)
+        {
+            common.DBAccess db = common.commonFunction.getDB();
+            db.SelectSql = sql;
+            return db.GetDataSet().Tables[0];
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            Type t = target as Type ?? target.GetType();
+            MethodInfo m = t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static)
+                .First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            try { return m.Invoke(target is Type ? null : target, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal windows (message boxes, dialogs) that the code under test opens on this thread, and keeps
+    /// the texts they showed. The answer for a window comes from the given function (default: OK/Yes).
+    /// </summary>
+    public static class Dialogs
+    {
+        public static List<string> Run(Action action, Func<Form, DialogResult> answer = null)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || seen.Contains(f)) continue;
+                    seen.Add(f);
+                    shown.Add(string.Join(" ", Texts(f)));
+                    f.DialogResult = answer == null ? DialogResult.Yes : answer(f);
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        static IEnumerable<string> Texts(Control c)
+        {
+            if (c is Label || c is Form || c is TextBoxBase) yield return c.Text;
+            foreach (Control child in c.Controls)
+                foreach (string s in Texts(child)) yield return s;
+        }
+    }
+}
