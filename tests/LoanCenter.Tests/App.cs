@@ -94,13 +94,21 @@ namespace LoanCenter.Tests
         {
             List<string> shown = new List<string>();
             HashSet<Form> seen = new HashSet<Form>();
+            Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!f.Modal || seen.Contains(f)) continue;
+                    if (!f.Modal) continue;
+                    if (seen.Contains(f))
+                    {
+                        // a window that refused its answer is closed the hard way, so no test hangs on it
+                        if ((DateTime.Now - opened[f]).TotalSeconds > 5) f.Dispose();
+                        continue;
+                    }
                     seen.Add(f);
+                    opened[f] = DateTime.Now;
                     shown.Add(string.Join(" ", Texts(f)));
                     f.DialogResult = answer == null ? DialogResult.Yes : answer(f);
                 }

@@ -220,7 +220,7 @@ CREATE TABLE Setting (
 );
 
 -- The one settings row: SettingRepair adds its columns, and the program only ever updates it.
-INSERT INTO Setting (fiscalYearId, InterestCoefficient) VALUES (NULL, NULL);
+INSERT INTO Setting (fiscalYearId, InterestCoefficient) VALUES (NULL, 10);
 
 CREATE TABLE LicenceType (
     ID bigint NOT NULL,
@@ -356,6 +356,11 @@ CREATE TABLE ActionType (
     Description nvarchar(100) NULL,
     CONSTRAINT PK_ActionType PRIMARY KEY (CodeID)
 );
+
+-- The Form 3 actions (Common.Form3ActionType): Form 3 rows are read back joined to these.
+INSERT INTO ActionType (CodeID, Description) VALUES (1, N'ايجاد');
+INSERT INTO ActionType (CodeID, Description) VALUES (2, N'ويرايش');
+INSERT INTO ActionType (CodeID, Description) VALUES (3, N'حذف');
 
 -- Created by DatabaseUpdater only in ways that need these tables to be there already:
 -- frmLogin drops Menus (no try) before MenusRepair creates it again; KossooratCodesRepair reads the old

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Janus.Windows.ExplorerBar;
+using Xunit;
+
+namespace LoanCenter.Tests
+{
+    /// <summary>The main window on a new database: start-up work, the granted menus, every key that has a case.</summary>
+    public class MainWindowTests
+    {
+        // Plain actions (a browser, a remote-desktop program, a folder to back up into), not forms.
+        static readonly string[] Actions = { "CompanyWebSite", "WebSiteVezarat", "WebSiteOstan", "AnyDesk", "CreateBackup", "RestoreBackup" };
+
+        [Fact]
+        public void MainWindowUpdatesTheDatabaseAndOpensTheFormOfEveryGrantedKey()
+        {
+            App.LoggedIn();
+            using (frmMain main = new frmMain { MustBeClose = true, ShowAccesAbleMessage = true })
+            {
+                Assert.Empty(Dialogs.Run(() => main.Show()));
+                Assert.Equal(common.Variables.dbVersion, new common.DatabaseUpdater().GetDatabaseVersion());
+                Assert.Equal(1, AppSetting.LoanCenterID);
+
+                ExplorerBar bar = App.Field<ExplorerBar>(main, "explorerBar1");
+                List<string> keys = new List<string>();
+                for (int g = 0; g < bar.Groups.Count; g++)
+                    for (int i = 0; i < bar.Groups[g].Items.Count; i++)
+                        keys.Add(bar.Groups[g].Items[i].Key);
+                Assert.Contains("AcountingDocsList", keys);
+                Assert.DoesNotContain("RestoreLoanRemain", keys);
+
+                List<string> failed = new List<string>();
+                foreach (string key in keys.Except(Actions))
+                {
+                    List<string> shown = Dialogs.Run(() => App.Call(main, "OpenMenu", key),
+                        f => f is common.FarsiMSGBox ? DialogResult.Yes : DialogResult.Cancel);
+                    if (shown.Any(t => t.Contains("خطا") || t.Contains("وجود ندارد")))
+                        failed.Add(key + ": " + string.Join(" | ", shown));
+                    main.CloseAllForms();
+                }
+                Assert.Empty(failed);
+            }
+        }
+    }
+}
