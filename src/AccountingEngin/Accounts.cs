@@ -585,12 +585,11 @@ namespace AccountingEngin
             properCode = db.GetProperValue("accountcode");
             // Any value other than 1 is returned as it stands, as a full account code. A value of
             // 1 means the new account is the first under the parent, so a code is built from the
-            // parent's code instead.
-            if (properCode != 1)
+            // parent's code instead; the first general account (no parent) is code 1.
+            if (properCode != 1 || parent == null)
                 return properCode;
             // The parent code is followed by a two-digit sequence. For example, parent code 21
-            // with value 1 gives 2101. This path reads parent.accountCode, so it expects a parent
-            // to be given.
+            // with value 1 gives 2101.
             return long.Parse(parent.accountCode.ToString() + (properCode < 10 ? "0" + properCode.ToString() : properCode.ToString()));
         }
         /// <summary>
