@@ -508,7 +508,8 @@ namespace Commons
         public static DataTable ReadExcelFile(string FileName)
         {
             ExcelPackage excelPackage = new ExcelPackage(new FileInfo(FileName));
-            ExcelWorksheet wsheet = excelPackage.Workbook.Worksheets[0];
+            // EPPlus 4.5 numbers worksheets from 1 (index 0 was the first sheet in EPPlus 5).
+            ExcelWorksheet wsheet = excelPackage.Workbook.Worksheets[1];
             DataTable dt = new DataTable("Data");
             // Dimension covers the used range of the sheet, so the first sheet must not be empty.
             for (int c_col = 1; c_col <= wsheet.Dimension.Columns; c_col++)

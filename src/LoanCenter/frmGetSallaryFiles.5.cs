@@ -192,7 +192,7 @@ namespace LoanCenter
             Int64 shredShare = 0;
 
             // The start date defaults to now unless column 5 has a value. A value shorter than 8
-            // characters gets "13" appended before non-digits are stripped.
+            // characters is a yymmdd date and gets the century "13" in front, as the loan dates do.
             String MembershipStartDate = DateTimeManager.GetNowDateLong().ToString();
 
             if (dr[5] != null)
@@ -200,7 +200,7 @@ namespace LoanCenter
                     MembershipStartDate = dr[5].ToString();
 
             if (MembershipStartDate.Length < 8)
-                MembershipStartDate += "13";
+                MembershipStartDate = "13" + MembershipStartDate;
 
             Int64 psCode = Convert.ToInt64(Row[0].ToString());
             int jj = FindTakedRow(psCode, nextPersonCode, 0, ref lastIndex);

@@ -81,7 +81,7 @@ namespace LoanCenter
                                 dt.Columns.Clear();
                                 dt.Clear();
                                 dt = null;
-                                var filepath = fileName.Substring(0, fileName.LastIndexOf(@"\")) + @"\vorasNewChange.txt";
+                                var filepath = Path.Combine(Path.GetDirectoryName(fileName), "vorasNewChange.txt");
                                 var bytes = System.IO.File.ReadAllBytes(fileName); //بايست های فایل را خواندم
                                 var res = Encoding.Convert(Encoding.GetEncoding("windows-1256"), Encoding.UTF8, bytes); //تبدیل بایت های فایل از عربی به فارسی
                                 System.IO.File.WriteAllBytes(filepath, res); //زخیره کردم بایست های فارسی را
@@ -113,7 +113,7 @@ namespace LoanCenter
                                             dt.Columns.Clear();
                                             dt.Clear();
                                             dt = null;
-                                            var filepath = fileName.Substring(0, fileName.LastIndexOf(@"\")) + @"\PersonNewChange.txt";
+                                            var filepath = Path.Combine(Path.GetDirectoryName(fileName), "PersonNewChange.txt");
                                             var bytes = System.IO.File.ReadAllBytes(fileName); //بايست های فایل را خواندم
                                             var res = Encoding.Convert(Encoding.GetEncoding("windows-1256"), Encoding.UTF8, bytes); //تبدیل بایت های فایل از عربی به فارسی
                                             System.IO.File.WriteAllBytes(filepath, res); //زخیره کردم بایست های فارسی را

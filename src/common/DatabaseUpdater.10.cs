@@ -249,6 +249,16 @@ namespace common
                     ")WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]" +
                     ") ON [PRIMARY] ";
                 db.ExecuteSQL(sql);
+                // The banks the bank files are made for (LoanCenter.BanksType), so a new database can list them.
+                string[] names = { "ملی", "صادرات", "ملت" };
+                for (int i = 0; i < names.Length; i++)
+                {
+                    db.SetTableName(Table);
+                    db.AddLong("ID", i + 1);
+                    db.AddString("Name", names[i]);
+                    db.Insert();
+                    db.ResetFieldCount();
+                }
             }
             else
             {

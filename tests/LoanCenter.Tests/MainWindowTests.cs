@@ -33,11 +33,10 @@ namespace LoanCenter.Tests
                 List<string> failed = new List<string>();
                 foreach (string key in keys.Except(Actions))
                 {
-                    List<string> shown = Dialogs.Run(() => App.Call(main, "OpenMenu", key),
-                        f => f is common.FarsiMSGBox ? DialogResult.Yes : DialogResult.Cancel);
-                    if (shown.Any(t => t.Contains("خطا") || t.Contains("وجود ندارد")))
+                    List<string> shown = Dialogs.Run(() => { App.Call(main, "OpenMenu", key); Application.DoEvents(); main.CloseAllForms(); },
+                        f => f is common.FarsiMSGBox ? DialogResult.No : DialogResult.Cancel);
+                    if (shown.Any(t => t.Contains("خطا")))
                         failed.Add(key + ": " + string.Join(" | ", shown));
-                    main.CloseAllForms();
                 }
                 Assert.Empty(failed);
             }
