@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using common;
 using LoanCenter;
@@ -10,7 +11,7 @@ namespace AccountingEngin
     /// <summary>
     /// تنظيمات حسابداري و وام صندوق که در جدول Setting نگهداري مي شوند.
     /// LoadSetting آنها را در AccountingVariables، LoanManager، Member و AppSetting مي گذارد و
-    /// LoadLoanRange بازه هاي تعداد اقساط وام (VamGhestRange) را مي خواند. فرم فقط مقادير ثبت شده را نشان مي دهد.
+    /// LoadLoanRange بازه هاي تعداد اقساط وام (VamGhestRange) را مي خواند. فرم حسابها و گزينه هاي حسابداري را ويرايش و ثبت مي کند.
     /// </summary>
     public partial class frmAccountingSetting : Form
     {
@@ -21,19 +22,139 @@ namespace AccountingEngin
         }
 
         /// <summary>
-        /// Lists every column of the Setting row with its stored value.
+        /// The settings this form edits: Setting column, title, and kind (a = account, f = 0/1 flag, t = text).
+        /// The loan settings are edited in frmLoanSetting.
+        /// </summary>
+        private static readonly string[,] Items = {
+            { "BedehkaranMotefaregheAccountId", "حساب بدهکاران متفرقه", "a" },
+            { "BestankaranMotefaregheAccountId", "حساب بستانکاران متفرقه", "a" },
+            { "SoodeAnbashtehAccountId", "حساب سود انباشته", "a" },
+            { "TarafHesabKarmozeAccountId", "طرف حساب درآمد کارمزد صندوق", "a" },
+            { "SayerManabeAccountId", "حساب ساير منابع", "a" },
+            { "BedehiNamoshakhasAccountId", "حساب بدهي نامشخص", "a" },
+            { "SarmayeNamoshakhasAccountId", "حساب سپرده نامشخص", "a" },
+            { "HazinehBelaAvazAccountId", "حساب هزينه وام هاي بلاعوض", "a" },
+            { "KarmozeTahaghoghNayafteSaleJari", "حساب کارمزد تحقق نيافته سال جاري", "a" },
+            { "KarmozeSaleJari", "حساب کارمزد دريافتني سال جاري", "a" },
+            { "KarmozeSalhayeAti", "حساب کارمزد دريافتني سال هاي آتي", "a" },
+            { "OperatorSalaryPaymentAccountId", "حساب پرداخت حق الزحمه هيات مديره", "a" },
+            { "StuffOvertimePaymentAccountId", "حساب پرداخت اضافه کار عوامل اجرائي", "a" },
+            { "TransferPreYearRemainAccountId", "حساب انتقال مانده سال قبل", "a" },
+            { "TransferKarmozdRemainAccountId", "حساب انتقال مانده کارمزد", "a" },
+            { "TransferCapitalRemainAccountId", "حساب انتقال مانده سپرده", "a" },
+            { "TransferLoanRemainAccountId", "حساب انتقال مانده وام", "a" },
+            { "KholaseHesabSoodZianAccountId", "حساب خلاصه سود و زيان", "a" },
+            { "TarazEftetahiehAccountId", "حساب تراز افتتاحيه", "a" },
+            { "TarazEkhtetahiehAccountId", "حساب تراز اختتاميه", "a" },
+            { "EntezamiAccountId", "حساب انتظامي", "a" },
+            { "KarmozdReduceFromVam", "کسر کارمزد از مبلغ وام", "f" },
+            { "ShowDocSameInput", "نمايش جداگانه رديف هاي هم حساب در سند", "f" },
+            { "DocNoMustBeshowInPrint", "نمايش شماره سند در چاپ", "f" },
+            { "UseVamNoorMemberNum", "استفاده از شماره وام به جاي شماره عضويت", "f" },
+            { "DisplayJozTitleAndAmount", "نمايش عنوان و مبلغ حساب جزء", "f" },
+            { "DocTitle_MainFirstDoc", "شرح سند افتتاحيه", "t" },
+            { "DocTitle_CloseFiscalYearDoc", "شرح سند اختتاميه", "t" },
+            { "OstanURL", "آدرس وب سايت استان", "t" } };
+
+        /// <summary>
+        /// "code - title" of every account, and the account id of each such text.
+        /// </summary>
+        private Dictionary<string, long> accountIds = new Dictionary<string, long>();
+
+        /// <summary>
+        /// One row per setting of Items with its stored value: accounts in a list of the fund's accounts,
+        /// flags as a check box, texts as text.
         /// </summary>
         private void LoadData()
         {
             dgv1.Rows.Clear();
             DBAccess db = commonFunction.getDB("Setting");
             DataSet ds = db.GetDataSet();
+            db.SetTableName("accounts");
+            db.SetOrderBy("accountCode");
+            DataSet accounts = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds)) return;
 
+            List<string> names = new List<string>();
+            names.Add("");
+            accountIds[""] = 0;
+            Dictionary<long, string> accountNames = new Dictionary<long, string>();
+            if (!commonFunction.isDataSetEmpty(accounts))
+            {
+                foreach (DataRow a in accounts.Tables[0].Rows)
+                {
+                    string name = a["accountCode"].ToString() + " - " + a["title"].ToString();
+                    accountIds[name] = Convert.ToInt64(a["accountId"]);
+                    accountNames[Convert.ToInt64(a["accountId"])] = name;
+                    names.Add(name);
+                }
+            }
+
             DataRow row = ds.Tables[0].Rows[0];
-            foreach (DataColumn column in ds.Tables[0].Columns)
-                dgv1.Rows.Add(column.ColumnName, row[column].ToString());
+            for (int i = 0; i < Items.GetLength(0); i++)
+            {
+                string column = Items[i, 0];
+                object value = row.Table.Columns.Contains(column) ? row[column] : DBNull.Value;
+                DataGridViewRow r = dgv1.Rows[dgv1.Rows.Add()];
+                if (Items[i, 2] == "a")
+                {
+                    DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
+                    cell.Items.AddRange(names.ToArray());
+                    long id = value == DBNull.Value ? 0 : Convert.ToInt64(value);
+                    r.Cells[colValue.Index] = cell;
+                    cell.Value = accountNames.ContainsKey(id) ? accountNames[id] : "";
+                    // A stored value that names no account (NULL or unset) is written back unchanged when left empty.
+                    if (!accountNames.ContainsKey(id))
+                        r.Tag = value;
+                }
+                else if (Items[i, 2] == "f")
+                {
+                    DataGridViewCheckBoxCell cell = new DataGridViewCheckBoxCell();
+                    r.Cells[colValue.Index] = cell;
+                    cell.Value = value != DBNull.Value && Convert.ToInt64(value) == 1;
+                }
+                else
+                    r.Cells[colValue.Index].Value = value.ToString();
+                // Set after the value cell is replaced: Mono empties the row's other cells then.
+                r.Cells[colTitle.Index].Value = Items[i, 1];
+                r.Cells[colKey.Index].Value = column;
+            }
+        }
+
+        /// <summary>
+        /// Writes every row back to the Setting row and loads the settings again.
+        /// </summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            dgv1.EndEdit();
+            List<string> sets = new List<string>();
+            using (SqlConnection con = new SqlConnection(SQLDB.SQL_SERVER_CONNECTION))
+            using (SqlCommand cmd = new SqlCommand())
+            {
+                foreach (DataGridViewRow r in dgv1.Rows)
+                {
+                    string column = r.Cells[colKey.Index].Value.ToString();
+                    string kind = Items[r.Index, 2];
+                    object cellValue = r.Cells[colValue.Index].Value;
+                    object value;
+                    if (kind == "a")
+                        value = Convert.ToString(cellValue) == "" && r.Tag != null ? r.Tag : (accountIds.ContainsKey(Convert.ToString(cellValue)) ? accountIds[Convert.ToString(cellValue)] : 0L);
+                    else if (kind == "f")
+                        value = cellValue is bool && (bool)cellValue ? 1 : 0;
+                    else
+                        value = Convert.ToString(cellValue);
+                    sets.Add(column + "=@p" + r.Index);
+                    cmd.Parameters.AddWithValue("@p" + r.Index, value);
+                }
+                cmd.CommandText = "UPDATE Setting SET " + string.Join(", ", sets);
+                cmd.Connection = con;
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+            LoadSetting(AppSetting.LoanCenterID);
+            EventsLogManager.SaveEvent(new EventsLogClass("تنظيمات حسابداري", "ويرايش تنظيمات حسابداري", 0L, 0L, EventLogOperation.Edit));
+            FarsiMSGBox.Show("با موفقيت ثبت گرديد");
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -313,18 +313,14 @@ namespace LoanCenter
             {
                 DataGridViewRow r = dgv1.Rows[e.RowIndex];
                 // An empty cell becomes "0" so the later conversions do not fail and validation
-                // rejects it.
-                if (r.Cells[NewGhestAmount.Name].Value.ToString().Equals(""))
-                    r.Cells[NewGhestAmount.Name].Value = "0";
-                else
-                {
-                    r.Cells[NewGhestAmount.Name].Value =
-                        commonFunction.changeToCurencyText(r.Cells[NewGhestAmount.Name].Value.ToString());
-                    // Formatting can return empty text, so the cell falls back to "0" in that case
-                    // too.
-                    if (r.Cells[NewGhestAmount.Name].Value.ToString().Equals(""))
-                        r.Cells[NewGhestAmount.Name].Value = "0";
-                }
+                // rejects it. Formatting can return empty text, so the cell falls back to "0" in
+                // that case too.
+                string text = commonFunction.changeToCurencyText(r.Cells[NewGhestAmount.Name].Value.ToString());
+                if (text.Equals(""))
+                    text = "0";
+                // Mono raises CellValueChanged again even for an equal value, so only a change is written.
+                if (!text.Equals(r.Cells[NewGhestAmount.Name].Value.ToString()))
+                    r.Cells[NewGhestAmount.Name].Value = text;
             }
 
         }

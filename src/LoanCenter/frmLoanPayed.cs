@@ -157,6 +157,32 @@ namespace LoanCenter
         }
         private void SetUpGEXPayedLoans()
         {
+            // The grid's designer layout is not in the source, so its columns are built here: the
+            // three row buttons LinkClicked dispatches on, RowIndex that FormattingRow fills, and
+            // the query fields the handlers and prints read (ID, HeirRow and OrderNumber hidden).
+            Janus.Windows.GridEX.GridEXTable t = new Janus.Windows.GridEX.GridEXTable();
+            System.Drawing.Bitmap[] images = { LoanCenter.Properties.Resources.print_16, LoanCenter.Properties.Resources.ViewN, LoanCenter.Properties.Resources.Edit };
+            string[] buttons = { "PrintFish", "ViewTaahod", "bookGhest" };
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                Janus.Windows.GridEX.GridEXColumn c = t.Columns.Add(buttons[i], Janus.Windows.GridEX.ColumnType.Image);
+                c.Caption = "";
+                c.Width = 25;
+                c.Image = images[i];
+            }
+            string[,] fields = { { "RowIndex", "رديف" }, { "PersonnelCode", "کد پرسنلي" }, { "NameAndFamily", "نام و نام خانوادگي" }, { "MemberNum", "شماره عضويت" },
+                { "RegionName", "منطقه" }, { "PaymentAmount", "مبلغ وام" }, { "KarmozdAmount", "کارمزد" }, { "VarizAmount", "مبلغ واريزي" }, { "RemainAmount", "مانده وام" },
+                { "GhestCode", "کد کسر" }, { "GhestAmount", "مبلغ قسط" }, { "GhestCount", "تعداد اقساط" }, { "PayDate", "تاريخ پرداخت" }, { "FinishDate", "تاريخ تسويه" },
+                { "AcountNum", "شماره حساب" }, { "KarmozdWayBankMarkaziTitle", "بانک مرکزي" }, { "ID", "" }, { "HeirRow", "" }, { "OrderNumber", "" } };
+            for (int i = 0; i < fields.GetLength(0); i++)
+            {
+                Janus.Windows.GridEX.GridEXColumn c = t.Columns.Add(fields[i, 0], Janus.Windows.GridEX.ColumnType.Text, Janus.Windows.GridEX.EditType.NoEdit);
+                c.Caption = fields[i, 1];
+                c.Visible = fields[i, 1] != "";
+                if (fields[i, 0].EndsWith("Amount"))
+                    c.FormatString = "###,###,###,###,###,###";
+            }
+            dgv1.RootTable = t;
         }
         /// <summary>
         /// Rebuilds the grid from the current filters. WhereSqlMember feeds the member branch and

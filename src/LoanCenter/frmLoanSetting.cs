@@ -510,7 +510,9 @@ namespace LoanCenter
                 else
                     s = "0";
                 long.TryParse(s, out num);
-                row.Cells[this.ToAmount.Name].Value = commonFunction.changeToCurencyText(num.ToString());
+                // Mono raises CellValueChanged again even for an equal value, so only a change is written.
+                if (!commonFunction.changeToCurencyText(num.ToString()).Equals(Convert.ToString(row.Cells[this.ToAmount.Name].Value)))
+                    row.Cells[this.ToAmount.Name].Value = commonFunction.changeToCurencyText(num.ToString());
             }
             else if (e.ColumnIndex == this.GhestCount.Index)
             {
@@ -521,7 +523,8 @@ namespace LoanCenter
                 // A count that does not parse as int, such as "2.5", becomes "0", and validation
                 // then rejects it.
                 int.TryParse(s, out num);
-                row.Cells[this.GhestCount.Name].Value = num.ToString();
+                if (!num.ToString().Equals(Convert.ToString(row.Cells[this.GhestCount.Name].Value)))
+                    row.Cells[this.GhestCount.Name].Value = num.ToString();
             }
         }
 

@@ -1137,7 +1137,7 @@ namespace LoanCenter
                     {
                         // The cheque path ends here. frm3 receives dgv2 and this form, and
                         // SavePayVam is not called from this method on this path.
-                        LoanCenter.AccountingEngin.frmIssueMultiChequesForLoan frm3 = new LoanCenter.AccountingEngin.frmIssueMultiChequesForLoan(AppSetting.LoanCenterID, dgv2, true, this, null);
+                        LoanCenter.frmIssueMultiChequesForLoan frm3 = new LoanCenter.frmIssueMultiChequesForLoan(AppSetting.LoanCenterID, dgv2, true, this, null);
                         frm3.Show();
                     }
                 }

@@ -1145,7 +1145,7 @@ namespace LoanCenter
                 newValue1 = Convert.ToInt64(commonFunction.removeNonNumericChar(dr.Cells[payAmount.Name].Value.ToString()));
                 if (newValue1 > 0)
                 {
-                    if (dr.Cells[payAmount.Name].Value.ToString() == "0")
+                    if (dr.Cells[KarmozdWayBankMarkazi.Name].Value.ToString() == "0")
                     {
                         dt.ResetFieldCount();
                         dt.RemoveCondition();

@@ -37,11 +37,36 @@ namespace LoanCenter
         public frmVamBillConflicts()
         {
             InitializeComponent();
+            SetUpGrid();
             this.LoadRegions();
             // The flag must be cleared before the radio is checked, because checking it raises
             // CheckedChanged and that event runs the first load.
             IsFirstTime2 = false;
             rdoPersonel.Checked = true;                      
+        }
+
+        /// <summary>
+        /// The grid's designer layout is not in the source, so its columns are built here: the edit
+        /// button LinkClicked dispatches on, RowIndex and DiffAmount that FormattingRow fills, and
+        /// the fields of LoadData's table (MemberID and RegionId hidden).
+        /// </summary>
+        private void SetUpGrid()
+        {
+            GridEXTable t = new GridEXTable();
+            GridEXColumn edit = t.Columns.Add("btnEdit", ColumnType.Image);
+            edit.Caption = "";
+            edit.Width = 25;
+            edit.Image = LoanCenter.Properties.Resources.Edit;
+            string[,] fields = { { "RowIndex", "رديف" }, { "PersonnelCode", "کد پرسنلي" }, { "HeirRow", "رديف ورثه" }, { "FirstName", "نام" },
+                { "LastName", "نام خانوادگي" }, { "KasrCode", "کد کسر" }, { "PaymentAmount", "مبلغ وام" }, { "RemainAmount", "مانده وام" },
+                { "BillAmount", "مانده صورتحساب" }, { "DiffAmount", "اختلاف" }, { "MemberID", "" }, { "RegionId", "" } };
+            for (int i = 0; i < fields.GetLength(0); i++)
+            {
+                GridEXColumn c = t.Columns.Add(fields[i, 0], ColumnType.Text, EditType.NoEdit);
+                c.Caption = fields[i, 1];
+                c.Visible = fields[i, 1] != "";
+            }
+            dgv1.RootTable = t;
         }
 
         private void LoadRegions()

@@ -95,7 +95,35 @@ namespace LoanCenter
         public frmViewZamenState()
         {
             InitializeComponent();
+            SetUpGrid();
             LoadData();
+        }
+
+        /// <summary>
+        /// The grid's designer layout is not in the source, so its columns are built here: the
+        /// commitment-form button LinkClicked dispatches on, RowIndex that FormattingRow fills, and
+        /// the fields of the four queries (ID and OrderNumber hidden).
+        /// </summary>
+        private void SetUpGrid()
+        {
+            GridEXTable t = new GridEXTable();
+            GridEXColumn taahod = t.Columns.Add("ViewTaahod", ColumnType.Image);
+            taahod.Caption = "";
+            taahod.Width = 25;
+            taahod.Image = LoanCenter.Properties.Resources.ViewN;
+            string[,] fields = { { "RowIndex", "رديف" }, { "PersonCode", "کد پرسنلي وام گيرنده" }, { "HeirRow", "رديف ورثه" }, { "FirstName", "نام" },
+                { "LastName", "نام خانوادگي" }, { "PaymentAmount", "مبلغ وام" }, { "PayDate", "تاريخ پرداخت" }, { "ZamenPersonCode", "کد پرسنلي ضامن" },
+                { "ZamenHeirRow", "رديف ورثه ضامن" }, { "ZamenFirstName", "نام ضامن" }, { "ZamenLastName", "نام خانوادگي ضامن" }, { "ZamenPaymentAmount", "مبلغ انتقالي به ضامن" },
+                { "ZamenRemainAmount", "مانده ضامن" }, { "TransferDate", "تاريخ انتقال" }, { "KasrAmount", "کسر شده از ضامن" }, { "ID", "" }, { "OrderNumber", "" } };
+            for (int i = 0; i < fields.GetLength(0); i++)
+            {
+                GridEXColumn c = t.Columns.Add(fields[i, 0], ColumnType.Text, EditType.NoEdit);
+                c.Caption = fields[i, 1];
+                c.Visible = fields[i, 1] != "";
+                if (fields[i, 0].EndsWith("Amount"))
+                    c.FormatString = "###,###,###,###,###,###";
+            }
+            dgv1.RootTable = t;
         }
 
         /// <summary>

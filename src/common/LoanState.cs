@@ -3,8 +3,10 @@ namespace Common
     /// <summary>
     /// وضعیت وام (ستون LoanState جدول Vams) و وضعیت عضویت (ستون SuspendState)
     /// Request queue 1, approved 2, payment list 4, paid 8, settled 32; 16 and 64 are the other
-    /// waiting states. Active and SuspendedState are the member states 1 and 32. Transfer, Topay
-    /// and SendToCenter have a bit of their own that no other state uses.
+    /// waiting states. Active and SuspendedState are the member states 1 and 32. A loan that
+    /// frmTransferDebtorToOther moves to another person is a paid loan of that person (Transfer is
+    /// 8: the Form 3 rebuild there counts only paid loans). Topay and SendToCenter have a bit of
+    /// their own that no other state uses.
     /// </summary>
     public enum LoanState
     {
@@ -22,7 +24,7 @@ namespace Common
         PaidOf = 32,
         SuspendedState = 32,
         Confirm = 64,
-        Transfer = 128,
+        Transfer = 8,
         Topay = 256,
         SendToCenter = 512,
     }

@@ -500,7 +500,7 @@ namespace LoanCenter.LoanAndShare
                     else
                         singleDocRows[0] = dw1.createDocRow(doc.orgId, dw.MemberAccId, true, -1 * (decimal)dw.RemainBalance, doc.issueDate, radifInDoc2 + 1, null, "");
 
-                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows);
+                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows, false);
                     radifInDoc2++;
 
 
@@ -509,7 +509,7 @@ namespace LoanCenter.LoanAndShare
                     else
                         singleDocRows[0] = dw1.createDocRow(doc.orgId, memebraccid, false, -1 * (decimal)dw.RemainBalance, doc.issueDate, radifInDoc2 + 1, null, "");
 
-                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows);
+                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows, false);
                     radifInDoc2++;
 
                     sum += -1 * (decimal)dw.RemainBalance;
@@ -523,7 +523,7 @@ namespace LoanCenter.LoanAndShare
                     else
                         singleDocRows[0] = dw1.createDocRow(doc.orgId, dw.MemberAccId, false, (decimal)dw.RemainBalance, doc.issueDate, radifInDoc2 + 1, null, "");
 
-                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows);
+                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows, false);
                     radifInDoc2++;
 
                     if (DestinationIsGhest == "0")
@@ -531,7 +531,7 @@ namespace LoanCenter.LoanAndShare
                     else
                         singleDocRows[0] = dw1.createDocRow(doc.orgId, memebraccid, true, (decimal)dw.RemainBalance, doc.issueDate, radifInDoc2 + 1, null, "");
 
-                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows);
+                    docrows2 = dw1.MergDocRows(docrows2, singleDocRows, false);
                     radifInDoc2++;
 
                     sum += (decimal)dw.RemainBalance;

@@ -1,0 +1,176 @@
+using System;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using Common;
+using common;
+
+namespace LoanCenter
+{
+    /// <summary>
+    /// ویرایش مانده وام های پرداخت شده یک عضو (یا وارث) در یک کد کسر، در برابر مانده صورتحساب همان کد در سال مالی جاری.
+    /// مانده صفر وام را تسویه (Finished) می کند و مانده بزرگتر از صفر آن را باز (Sanctioned) نگه می دارد.
+    /// winState فقط پس از ثبت NEXT_STATE می شود
+    /// </summary>
+    public partial class frmVamBillConflictsEdit : Form
+    {
+        public int winState = vars.CANCEL_STATE;
+        private long personCode;
+        private int heirRow;
+        private int ghestCode;
+        private long areaCodeID;
+
+        public frmVamBillConflictsEdit(long personCode, int heirRow, int ghestCode, long areaCodeID)
+        {
+            InitializeComponent();
+            this.personCode = personCode;
+            this.heirRow = heirRow;
+            this.ghestCode = ghestCode;
+            this.areaCodeID = areaCodeID;
+            LoadData();
+        }
+
+        private void LoadData()
+        {
+            LoanManager lm = new LoanManager();
+            string condition;
+            if (heirRow > 0)
+            {
+                HeirClass heir = lm.GetHeir(personCode, heirRow);
+                lblName.Text = heir.firstName + " " + heir.lastName;
+                condition = "(HeirId=" + heir.HeirId.ToString() + ")";
+            }
+            else
+            {
+                MemberClass member = lm.GetMember(personCode);
+                lblName.Text = member.firstName + " " + member.lastName;
+                condition = "(MemberID=" + member.MemberId.ToString() + ")";
+            }
+            lblPersonCode.Text = personCode.ToString() + (heirRow > 0 ? " / " + heirRow.ToString() : "");
+            lblGhestCode.Text = ghestCode.ToString();
+            condition += "AND(GhestCode=" + ghestCode.ToString() + ")AND((LoanState=" + ((int)LoanState.Sanctioned).ToString() +
+                ")OR(LoanState=" + ((int)LoanState.Finished).ToString() + "))";
+            DBAccess db = commonFunction.getDB();
+            LoanClass[] loans = lm.GetLoans(db, condition);
+            db.Clear();
+            dgv1.Rows.Clear();
+            if (loans != null)
+            {
+                foreach (LoanClass loan in loans)
+                {
+                    dgv1.Rows.Add(loan.ID.ToString(), loan.FinishDate.ToString(), loan.VamNumber.ToString(), DateTimeManager.ChangeDate(loan.PayDate),
+                        commonFunction.changeToCurencyText(loan.PaymentAmount.ToString()), commonFunction.changeToCurencyText(loan.GhestAmount.ToString()),
+                        loan.state == LoanState.Finished ? "تسويه شده" : "در حال پرداخت", commonFunction.changeToCurencyText(loan.RemainAmount.ToString()));
+                }
+            }
+            lblBillAmount.Text = commonFunction.changeToCurencyText(GetBillAmount().ToString());
+            ShowRemainSum();
+        }
+
+        /// <summary>
+        /// مانده صورتحساب (بدهکار منهای بستانکار) حساب های این کد کسر فرد در منطقه داده شده در سال مالی جاری
+        /// </summary>
+        private decimal GetBillAmount()
+        {
+            string sql;
+            if (heirRow > 0)
+                sql = "SELECT SUM(df.debtor) - SUM(df.creditor) FROM docFormals df INNER JOIN HeirAcountIDs ha ON df.accountId = ha.AccountID " +
+                      "INNER JOIN KossooratCodes k ON ha.KossoratCodeID = k.ID WHERE ha.HeirPersCode = @personCode AND ha.HeirRow = @heirRow " +
+                      "AND k.Code = @ghestCode AND k.RegionId = @regionId AND df.issueDate >= @startDate AND df.issueDate <= @endDate";
+            else
+                sql = "SELECT SUM(df.debtor) - SUM(df.creditor) FROM docFormals df INNER JOIN MemberAcountIDs ma ON df.accountId = ma.AccountID " +
+                      "INNER JOIN KossooratCodes k ON ma.KossoratCodeID = k.ID WHERE ma.PersonelCode = @personCode " +
+                      "AND k.Code = @ghestCode AND k.RegionId = @regionId AND df.issueDate >= @startDate AND df.issueDate <= @endDate";
+            object result;
+            using (SqlConnection con = new SqlConnection(SQLDB.SQL_SERVER_CONNECTION))
+            using (SqlCommand cmd = new SqlCommand(sql, con))
+            {
+                cmd.Parameters.AddWithValue("@personCode", personCode);
+                cmd.Parameters.AddWithValue("@heirRow", heirRow);
+                cmd.Parameters.AddWithValue("@ghestCode", ghestCode);
+                cmd.Parameters.AddWithValue("@regionId", areaCodeID);
+                cmd.Parameters.AddWithValue("@startDate", AccountingEngin.FiscalYears.getFiscalYearStartDate(AccountingEngin.AccountingVariables.FiscalYearId));
+                cmd.Parameters.AddWithValue("@endDate", AccountingEngin.FiscalYears.getFiscalYearEndDate(AccountingEngin.AccountingVariables.FiscalYearId));
+                con.Open();
+                result = cmd.ExecuteScalar();
+            }
+            if (result == null || result == DBNull.Value)
+                return 0;
+            return Convert.ToDecimal(result);
+        }
+
+        private long CellLong(DataGridViewRow row, string column)
+        {
+            long value;
+            long.TryParse(commonFunction.removeNonNumericChar(Convert.ToString(row.Cells[column].Value)), out value);
+            return value;
+        }
+
+        private void ShowRemainSum()
+        {
+            long sum = 0;
+            foreach (DataGridViewRow row in dgv1.Rows)
+                sum += CellLong(row, RemainAmount.Name);
+            lblRemainSum.Text = commonFunction.changeToCurencyText(sum.ToString());
+        }
+
+        private void dgv1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != RemainAmount.Index)
+                return;
+            ShowRemainSum();
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            dgv1.EndEdit();
+            foreach (DataGridViewRow row in dgv1.Rows)
+            {
+                string text = commonFunction.removeNonNumericChar(Convert.ToString(row.Cells[RemainAmount.Name].Value));
+                long remain;
+                if (!long.TryParse(text, out remain) || Convert.ToString(row.Cells[RemainAmount.Name].Value).Trim().StartsWith("-"))
+                {
+                    dgv1.CurrentCell = row.Cells[RemainAmount.Name];
+                    FarsiMSGBox.Show("مانده وام را بصورت عددي بزرگتر یا مساوی با 0 وارد کنيد");
+                    return;
+                }
+                if (remain > CellLong(row, PaymentAmount.Name))
+                {
+                    dgv1.CurrentCell = row.Cells[RemainAmount.Name];
+                    FarsiMSGBox.Show("مانده وام نمي تواند از مبلغ وام بيشتر باشد");
+                    return;
+                }
+            }
+            DBAccess db = commonFunction.getDB("Vams");
+            db.KeepConnection = true;
+            foreach (DataGridViewRow row in dgv1.Rows)
+            {
+                long remain = CellLong(row, RemainAmount.Name);
+                db.ResetFieldCount();
+                if (remain == 0)
+                {
+                    if (CellLong(row, FinishDate.Name) <= 0)
+                        db.AddLong("FinishDate", DateTimeManager.GetNowDateLong());
+                    db.AddInteger("LoanState", (int)LoanState.Finished);
+                }
+                else
+                {
+                    db.AddLong("FinishDate", 0);
+                    db.AddInteger("LoanState", (int)LoanState.Sanctioned);
+                }
+                db.AddLong("RemainAmount", remain);
+                db.SetCondition("ID=" + CellLong(row, VamId.Name).ToString());
+                db.Update();
+            }
+            db.DisConnect();
+            db.Clear();
+            winState = vars.NEXT_STATE;
+            Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            winState = vars.CANCEL_STATE;
+            Close();
+        }
+    }
+}
