@@ -166,13 +166,13 @@ namespace LoanCenter
             long ccId = AccountingVariables.SarmayeNamoshakhasAccountId;
             // Row 0 debits the SarmayeNamoshakhas account and row 1 credits the member account,
             // both by the same amount. This keeps debtorSum equal to creditorSum.
-            docrows[0] = dW.createDocRow(document.orgId, ccId, true, this.AddedCapital.Value, document.issueDate, docrowNumberIndex);
-            docRowsFamilyA = dW.MergDocRows(docRowsFamilyA, docrows);
+            docrows[0] = dW.createDocRow(document.orgId, ccId, true, this.AddedCapital.Value, document.issueDate, docrowNumberIndex, null, "");
+            docRowsFamilyA = dW.MergDocRows(docRowsFamilyA, docrows, false);
 
             docrowNumberIndex++;
             ccId = memberAccountId;
-            docrows[0] = dW.createDocRow(document.orgId, ccId, false, this.AddedCapital.Value, document.issueDate, docrowNumberIndex);
-            docRowsFamilyA = dW.MergDocRows(docRowsFamilyA, docrows);
+            docrows[0] = dW.createDocRow(document.orgId, ccId, false, this.AddedCapital.Value, document.issueDate, docrowNumberIndex, null, "");
+            docRowsFamilyA = dW.MergDocRows(docRowsFamilyA, docrows, false);
             
             document.docRows = docRowsFamilyA;            
             document = dW.SaveDoc(document);
