@@ -1,8 +1,9 @@
 #!/bin/bash
-# Builds the program, the stand-in SQL Server and the tests, starts PostgreSQL and the stand-in on this
-# machine, runs the tests under Mono and Xvfb, and ends with the line "N passed, N failed".
+# Builds the program, the stand-in SQL Server and SMS service and the tests, then runs each test class under Mono and Xvfb on a
+# database of its own: a fresh PostgreSQL and stand-in SQL Server on this machine for every class. Ends with the
+# line "N passed, N failed".
 # Optional: LOANCENTER_SQL_PORT (default 1433), LOANCENTER_PG_PORT (54339), LOANCENTER_PG_DIR, LOANCENTER_OUT (out),
-# and xunit's own arguments (e.g. -class LoanCenter.Tests.StartTests) after the command.
+# and test class names (e.g. StartTests) as arguments to run only those.
 set -u
 cd "$(dirname "$0")/.."
 root=$(pwd)
@@ -14,27 +15,39 @@ case "$out" in /*) ;; *) out="$root/$out" ;; esac
 export LANG=C.UTF-8 MONO_IOMAP=all MONO_ENV_OPTIONS=--debug
 [ "$sqlport" = 1433 ] || export LOANCENTER_SQLSERVER="127.0.0.1,$sqlport"
 dotnet build stubs/SqlServer/SqlServer.csproj -c Release -o "$out/sqlserver" -v:q -nologo || exit 1
+dotnet build stubs/SmsService/SmsService.csproj -c Release -o "$out/smsservice" -v:q -nologo || exit 1
 dotnet build tests/LoanCenter.Tests/LoanCenter.Tests.csproj -c Release -o "$out/tests" -v:q -nologo || exit 1
-stubs/SqlServer/postgres.sh stop "$pg" 2>/dev/null; rm -rf "$pg"
-stubs/SqlServer/postgres.sh start "$pg" "$pgport" || exit 1
-dotnet "$out/sqlserver/SqlServerStandIn.dll" --listen 127.0.0.1 --port "$sqlport" \
-  --pg "Host=127.0.0.1;Port=$pgport;Username=postgres" --template src/LoanCenter/Data/TaavonTemp.sql \
-  > "$pg.sqlserver.log" 2>&1 &
-srv=$!
-trap 'kill $srv 2>/dev/null; stubs/SqlServer/postgres.sh stop "$pg"' EXIT
-for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$sqlport) 2>/dev/null && break; sleep 0.2; done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-(cd "$out/tests" && xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" LoanCenter.Tests.dll -noshadow -parallel none \
-  -xml "$out/test-results.xml" "$@" 2>&1 | tee "$out/test-output.txt")
-python3 - "$out/test-results.xml" <<'PY'
-import sys, xml.etree.ElementTree as ET
-try:
-    r = ET.parse(sys.argv[1]).getroot()
-except Exception:
-    print("0 passed, 1 failed"); sys.exit(1)
+args=$(for a in "$@"; do [ "$a" = -class ] || echo "${a#LoanCenter.Tests.}"; done)
+classes=${args:-$(grep -ho "public class [A-Za-z]*Tests\b" tests/LoanCenter.Tests/*.cs | awk '{print $3}' | sort -u)}
+rm -f "$out"/results-*.xml "$out/test-output.txt"
+srv=
+stop() { [ -n "$srv" ] && kill $srv 2>/dev/null; wait $srv 2>/dev/null; srv=; stubs/SqlServer/postgres.sh stop "$pg" 2>/dev/null; }
+trap stop EXIT
+for c in $classes; do
+  stop; rm -rf "$pg"
+  stubs/SqlServer/postgres.sh start "$pg" "$pgport" || exit 1
+  dotnet "$out/sqlserver/SqlServerStandIn.dll" --listen 127.0.0.1 --port "$sqlport" \
+    --pg "Host=127.0.0.1;Port=$pgport;Username=postgres" --template src/LoanCenter/Data/TaavonTemp.sql \
+    >> "$out/sqlserver.log" 2>&1 &
+  srv=$!
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$sqlport) 2>/dev/null && break; sleep 0.2; done
+  rm -f "$out/tests/common.info" "$out/tests/"User_*.info
+  (cd "$out/tests" && timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" LoanCenter.Tests.dll -noshadow \
+    -parallel none -class "LoanCenter.Tests.$c" -xml "$out/results-$c.xml" 2>&1 | tee -a "$out/test-output.txt")
+done
+stop
+python3 - "$out" $classes <<'PY'
+import sys, os, xml.etree.ElementTree as ET
+out, classes = sys.argv[1], sys.argv[2:]
 p = f = s = 0
-for a in r.iter("assembly"):
-    p += int(a.get("passed", 0)); f += int(a.get("failed", 0)) + int(a.get("errors", 0) or 0); s += int(a.get("skipped", 0))
+for c in classes:
+    try:
+        r = ET.parse(os.path.join(out, "results-%s.xml" % c)).getroot()
+    except Exception:
+        print("%s: no result (crashed or timed out)" % c); f += 1; continue
+    for a in r.iter("assembly"):
+        p += int(a.get("passed", 0)); f += int(a.get("failed", 0)) + int(a.get("errors", 0) or 0); s += int(a.get("skipped", 0))
 print(f"{p} passed, {f} failed" + (f", {s} skipped" if s else ""))
 sys.exit(1 if f or p == 0 else 0)
 PY
