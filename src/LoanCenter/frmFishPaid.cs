@@ -339,6 +339,9 @@ namespace LoanCenter
                     }
                     // Unlike the debt branch, rows that do not match keep their ticked state.
                     // Every PickAmount is locked, including the one that receives payAmount.
+                    // The form leaves its first PickAmount open for editing; that edit is closed
+                    // first, or committing it later puts its 0 back over payAmount.
+                    frm.dgv1.EndEdit();
                     foreach (System.Windows.Forms.DataGridViewRow dgvr in frm.dgv1.Rows)
                     {
                         if (dgvr.Cells["KasrCode"].Value == null)

@@ -19,11 +19,39 @@ namespace LoanCenter
         public frmVarizList()
         {
             InitializeComponent();
+            SetColumns();
             faDate1.SetDate(DateTimeManager.subtractInteger(DateTimeManager.GetNowDateLong(), 30));
             faDate2.SetDate(DateTimeManager.GetNowDateLong());
             IsFirstTime2 = false;
             LoadData();
         }
+        /// <summary>
+        /// The grid's columns: the row number and print button that FormattingRow and LinkClicked
+        /// use by key, then the fields of LoadData's query.
+        /// </summary>
+        private void SetColumns()
+        {
+            GridEXTable t = new GridEXTable();
+            GridEXColumn c = t.Columns.Add("RowIndex", ColumnType.Text, EditType.NoEdit);
+            c.Caption = "ردیف";
+            c.Width = 40;
+            c = t.Columns.Add("PrintDoc", ColumnType.Image);
+            c.Width = 25;
+            c.Image = Properties.Resources.print_16;
+            string[] keys = { "docId", "docNo", "issueDate", "title", "Amount", "NameAndFamily", "FishNo" };
+            string[] captions = { "کد سند", "شماره سند", "تاریخ", "شرح سند", "مبلغ", "نام و نام خانوادگی", "شماره فیش" };
+            for (int i = 0; i < keys.Length; i++)
+            {
+                c = t.Columns.Add(keys[i], ColumnType.Text, EditType.NoEdit);
+                c.Caption = captions[i];
+                c.Visible = i > 0;
+            }
+            t.Columns["Amount"].FormatString = "#,##0";
+            t.Columns["title"].Width = 200;
+            t.Columns["NameAndFamily"].Width = 150;
+            dgv1.RootTable = t;
+        }
+
         private void LoadData()
         {
             if (IsFirstTime2)

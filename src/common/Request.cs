@@ -304,7 +304,7 @@ namespace common
             {
                 db.RemoveCondition();
                 db.RemoveOrderBy();
-                db.ExecuteSQL("create table RequestMemberShip (ID bigint  Not NULL,RegionID int ,PersonelCode bigint ,PareSahamAmount bigint ,Name nvarchar(50),Family nvarchar(50),EmployState smallint,NameHeir nvarchar(50),FamilyHeir nvarchar(50),Relation nvarchar(15),MemberShipDate int,AccountNum varchar(25))");
+                db.ExecuteSQL("create table RequestMemberShip (ID bigint  Not NULL,RegionID int ,PersonelCode bigint ,PareSahamAmount bigint ,Name nvarchar(50),Family nvarchar(50),EmployState smallint,NameHeir nvarchar(50),FamilyHeir nvarchar(50),Relation nvarchar(15),MemberShipDate int,AccountNum varchar(25),Phone nvarchar(20))");
             }
             else
             {

@@ -24,9 +24,31 @@ namespace LoanCenter.LoanAndShare
         public frmMemberRemainKasrCode()
         {
             InitializeComponent();
+            SetColumns();
             FillcmbRegion();
             faDate.SetDate(AccountingEngin.FiscalYears.getFiscalYearEndDate(AccountingEngin.AccountingVariables.FiscalYearId));
         }
+        /// <summary>
+        /// The grid's columns, one per field of btnOk_Click's query; KasrCode, GhestAmount and
+        /// ShredShareAmount are shown and hidden by key there.
+        /// </summary>
+        private void SetColumns()
+        {
+            GridEXTable t = new GridEXTable();
+            string[] keys = { "PersonnelCode", "FirstName", "LastName", "HeirRow", "KasrCode", "IsGhest", "KasrCodeComment", "remain", "Tashkhis", "GhestAmount", "ShredShareAmount" };
+            string[] captions = { "کد پرسنلی", "نام", "نام خانوادگی", "ردیف وارث", "کد کسر", "", "شرح", "مانده", "تشخیص", "مبلغ قسط", "مبلغ پاره سهام" };
+            for (int i = 0; i < keys.Length; i++)
+            {
+                GridEXColumn c = t.Columns.Add(keys[i], ColumnType.Text, EditType.NoEdit);
+                c.Caption = captions[i];
+                c.Visible = keys[i] != "IsGhest";
+            }
+            t.Columns["remain"].FormatString = "#,##0";
+            t.Columns["GhestAmount"].FormatString = "#,##0";
+            t.Columns["ShredShareAmount"].FormatString = "#,##0";
+            dgv1.RootTable = t;
+        }
+
         /// <summary>
         /// This builds an in-memory table of region titles and numeric codes for cmbRegion. A
         /// region whose Code is not a whole number makes Int64.Parse throw, and the window fails to

@@ -1066,9 +1066,8 @@ namespace LoanCenter.sms
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
 			LoanCenter.RenvebexSms.SmsesModel mm= new LoanCenter.RenvebexSms.SmsesModel();
-			// Rows are sent in batches of five. With 12 rows, t=2 and t2=2, and the array is sized
-			// 5 because t>0. The array is sized t2 only when there are fewer than five rows, and
-			// that path has no send loop.
+			// Rows are sent in batches of five, and the t2 rows left over in one last, smaller
+			// batch. With 12 rows, t=2 and t2=2: two calls of five, then one of two.
 			int t=dgv2.RowCount/5;
 			int t2=dgv2.RowCount%5;
 			if(t>0)
@@ -1085,15 +1084,17 @@ namespace LoanCenter.sms
 			mm.StartDate=(int)System.DateTimeManager.GetNowDateLong();
 			mm.EndDate=(int)System.DateTimeManager.GetNowDateLong();
 			common.DBAccess db=common.commonFunction.getDB("Smses");
-			if(t>0)
+			if(t>0 || t2>0)
 			{
-				for(int i=0;i<t;i++)
+				for(int i=0;i<t || (i==t && t2>0);i++)
 				{
+					if(i==t)
+						mm.Smses= new LoanCenter.RenvebexSms.SmsModel[t2];
 					// One LocalId is taken per batch, so all five texts in a call carry the same
 					// value. The LocalId grid cell, which is always 0, is not read. The column
 					// name "LoacalId" is passed exactly as written.
 					long l=db.GetProperValue("LoacalId");
-					for(int g=0;g<5;g++)
+					for(int g=0;g<mm.Smses.Length;g++)
 					{
 						LoanCenter.RenvebexSms.SmsModel m=new LoanCenter.RenvebexSms.SmsModel();
 						// j runs across batches, so batch i covers rows 5*i to 5*i+4. The same
