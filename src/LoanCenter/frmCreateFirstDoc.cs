@@ -834,8 +834,12 @@ namespace LoanCenter
                     c += cc;
                 }
             }
+           // Mono raises CellValueChanged for an unchanged value too, so the flag keeps these
+           // writes from re-entering dgv1_CellValueChanged and ShowSum without end.
+           IsFirstTime = true;
            dgv1.Rows[dgv1.Rows.Count-1].Cells[Debtor.Name].Value=d;
            dgv1.Rows[dgv1.Rows.Count - 1].Cells[Creditor.Name].Value = c;
+           IsFirstTime = false;
         }
 
         /// <summary>

@@ -545,8 +545,12 @@ namespace LoanCenter
             // The carried-over fee counts on the credit side because SaveDoc posts it as a credit
             // line. Example: debits 1,200,000, credits 900,000 and a fee of 300,000 balance.
             CSum += KarmozdAmount.Value;
+            // Mono raises CellValueChanged for an unchanged value too, so the flag keeps these
+            // writes from re-entering dgv1_CellValueChanged and ShowSum without end.
+            IsFirstTime = true;
             dgv1.Rows[dgv1.Rows.Count - 1].Cells[Debtor.Name].Value = DSum;
             dgv1.Rows[dgv1.Rows.Count - 1].Cells[Creditor.Name].Value = CSum;
+            IsFirstTime = false;
 
         }
 
