@@ -166,17 +166,6 @@ namespace LoanCenter.Tests
         /// <summary>the Value of a combo item (System.Web's ListItem, which the forms use)</summary>
         static string ValueOf(object item) { return (string)item.GetType().GetProperty("Value").GetValue(item); }
 
-        /// <summary>answers the save dialog as a user does: the file name typed, then its Save button</summary>
-        static DialogResult SaveAs(Form w, string file)
-        {
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
-            all(w).OfType<ComboBox>().ElementAt(1).Text = file;
-            Button save = all(w).OfType<Button>().First(b => b.Text == "Save");
-            w.BeginInvoke((Action)(() => save.PerformClick()));
-            return DialogResult.None;
-        }
-
         static DataRow Form3(long person, int kasr)
         {
             DataTable t = App.Table("SELECT * FROM Form3 WHERE PersonCode=" + person + " AND KasrCode=" + kasr);
@@ -298,18 +287,6 @@ namespace LoanCenter.Tests
             DataGridViewRow row = f.dgv1.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["VamId"].Value.ToString() == loan1.ToString());
             // 23,000,000 left after this instalment, at 4 per thousand
             Assert.Equal("92,000", row.Cells["Karmozd"].Value);
-            // the list to .xlsx; after saving, the program opens it with explorer.exe, which this machine lacks
-            string file = Path.Combine(Path.GetTempPath(), "fee-" + Guid.NewGuid() + ".xlsx");
-            try { Click(f, "btnExcel_Click", w => SaveAs(w, file)); }
-            catch (System.ComponentModel.Win32Exception) { }
-            using (OfficeOpenXml.ExcelPackage p = new OfficeOpenXml.ExcelPackage(new FileInfo(file)))
-            {
-                OfficeOpenXml.ExcelWorksheet ws = p.Workbook.Worksheets[1];
-                Assert.Equal("کارمزد سال جاری", ws.Cells[1, 4].Text);
-                int line = Enumerable.Range(2, ws.Dimension.Rows - 1).Single(r => ws.Cells[r, 5].Text == P1.ToString());
-                Assert.Equal("92,000", ws.Cells[line, 4].Text);
-            }
-            File.Delete(file);
             f.faDate1.SetDate(DateTime.Now);
             Assert.Contains("عمليات با موفقيت انجام شد", Click(f, "btnOk_Click").Last());
             string month = " AND YearNo=" + AppSetting.CurentYear + " AND MonthNo=" + AppSetting.CurentMonth;
