@@ -291,7 +291,6 @@ namespace LoanCenter
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
-            this.AutoSize = true;
             this.BackColor = System.Drawing.Color.FromArgb(241, 237, 225);
             this.ClientSize = new System.Drawing.Size(1162, 515);
             this.Controls.Add(this.label1);

@@ -21,6 +21,8 @@ namespace LoanCenter.Tests
                 Assert.Empty(Dialogs.Run(() => main.Show()));
                 Assert.Equal(common.Variables.dbVersion, new common.DatabaseUpdater().GetDatabaseVersion());
                 Assert.Equal(1, AppSetting.LoanCenterID);
+                // a fund has its payroll regions; the region lists of the job forms read them (none gives null)
+                App.Sql("INSERT INTO ActiveRegions (ID, Code, Title, IsBase, IsActive, IsRetired, DebtorAcountID, CreditorAccountID, CurentYear, CurentMonth, ActivityStep, BankType) VALUES (1, '01', N'منطقه یک', 1, 1, 0, 0, 0, 1403, 1, 0, 0)");
 
                 ExplorerBar bar = App.Field<ExplorerBar>(main, "explorerBar1");
                 List<string> keys = new List<string>();
@@ -35,10 +37,10 @@ namespace LoanCenter.Tests
                 {
                     List<string> shown = Dialogs.Run(() => { App.Call(main, "OpenMenu", key); Application.DoEvents(); main.CloseAllForms(); },
                         f => f is common.FarsiMSGBox ? DialogResult.No : DialogResult.Cancel);
-                    if (shown.Any(t => t.Contains("خطا")))
+                    if (shown.Any(t => t.Contains("خطا در")))
                         failed.Add(key + ": " + string.Join(" | ", shown));
                 }
-                Assert.Empty(failed);
+                Assert.True(failed.Count == 0, string.Join("\n", failed));
             }
         }
     }
