@@ -102,8 +102,8 @@ namespace AccountingEngin
             endDate = FiscalYears.getFiscalYearEndDate(AccountingVariables.FiscalYearId);
             faDate1.SetDate(startDate);
             faDate2.SetDate(endDate);
-            // This constructor does not fill the deduction code combo. LoadBill returns while that
-            // combo has no selection, until a statement-type radio change fills it.
+            // The deduction code combo is filled when a person (or heir) is chosen; LoadBill
+            // returns while that combo has no selection.
             isFirstTime2 = false;
         }
 
@@ -573,7 +573,7 @@ namespace AccountingEngin
             }
             else
             {
-                LoadBill();
+                FillKossoratCodeCombo();
             }
         }
 
@@ -586,7 +586,7 @@ namespace AccountingEngin
 
         private void cmbVoras_ItemSelected(object sender, ItemSelectedEventArgs e)
         {
-            LoadBill();
+            FillKossoratCodeCombo();
         }
 
         private void rdoVam_CheckedChanged(object sender, EventArgs e)

@@ -565,7 +565,7 @@ namespace LoanCenter
                     {
                         if (LC3.GhestCode == Temp.currentKasrCode)
                             loanAmount = loanAmount + LC3.GhestAmount;
-                        if (indexOnOldCORK >= 0)
+                        else if (indexOnOldCORK >= 0)
                         {
                             if (LC3.GhestCode == CORK[indexOnOldCORK].OldKasrCode)
                                 if (LC3.RemainAmount > 0)
@@ -601,7 +601,7 @@ namespace LoanCenter
 
                             if (indexOnOldCORK >= 0)
                             {
-                                if (MAC.KasrCode == CORK[indexOnOldCORK].OldKasrCode)
+                                if (MAC.KasrCode == CORK[indexOnOldCORK].OldKasrCode && MAC.RegionId == OldRegionId)
                                     ShRetAVugValue += MAC.ShredShareAmount;
                             }
                             else

@@ -443,7 +443,8 @@ namespace LoanCenter
             }
 
             DataGridViewRow mrc = dgv2.Rows[dgv2.Rows.Count - 1];
-            mrc.Cells[Amount2.Name].Value = common.commonFunction.changeToCurencyText(AmountSum.ToString());
+            if (!common.commonFunction.changeToCurencyText(AmountSum.ToString()).Equals(mrc.Cells[Amount2.Name].Value))
+                mrc.Cells[Amount2.Name].Value = common.commonFunction.changeToCurencyText(AmountSum.ToString());
         }
 
         bool IsValidData()
@@ -713,9 +714,10 @@ namespace LoanCenter
                 if (mrc.Cells[Amount2.Name].Value == null) mrc.Cells[Amount2.Name].Value = "0";
                 string svalue = common.commonFunction.removeNonNumericChar(mrc.Cells[Amount2.Name].Value.ToString());
                 if (svalue.Equals("")) svalue = "0";
-                // Writing the formatted text back raises this event again. On the second pass the
-                // text is already normalized, so the value comes out the same.
-                mrc.Cells[Amount2.Name].Value = common.commonFunction.changeToCurencyText(svalue);
+                // Writing the formatted text back raises this event again (Mono raises it even for
+                // an equal value), so it is written only when it differs.
+                if (!common.commonFunction.changeToCurencyText(svalue).Equals(mrc.Cells[Amount2.Name].Value))
+                    mrc.Cells[Amount2.Name].Value = common.commonFunction.changeToCurencyText(svalue);
 
                 long AmountSum = 0;
                 ShowAmountSum(ref AmountSum);

@@ -622,8 +622,8 @@ group by p.PersonnelCode, p.FirstName, p.LastName, ha.AccountID
                 // When loans exceed capital, the difference is debited to bedehiAccountId.
                 // Example: loans 500 and capital 300 give a 200 debit here. The capital rows then
                 // debit 300 and the loan rows credit 500, so each side totals 500.
-                docRowss[0] = dw.createDocRow(org: LoanCenter.AppSetting.LoanCenterID, acId: bedehiAccountId, deb: true, amount: vamRemain - capitalRemain, time: doc.issueDate, rowNo: rowCount + 1,
-                    groupIds: null, des: "");
+                docRowss[0] = dw.createDocRow(orgId: LoanCenter.AppSetting.LoanCenterID, accountId: bedehiAccountId, isDebtor: true, amount: vamRemain - capitalRemain, issueDate: doc.issueDate, rowOrder: rowCount + 1,
+                    chequeIds: null, paymentFishNo: "");
                 ddd = dw.MergDocRows(ddd, docRowss, false);
                 rowCount++;
             }
@@ -634,8 +634,8 @@ group by p.PersonnelCode, p.FirstName, p.LastName, ha.AccountID
             // blocks.
             foreach (DataRow dr in data2.Tables[0].Rows)
             {
-                docRowss[0] = dw.createDocRow(org: LoanCenter.AppSetting.LoanCenterID, acId: System.Convert.ToInt64(dr["AccountID"].ToString()), deb: true, amount: Convert.ToDecimal(dr["mandeh"].ToString()), time: doc.issueDate, rowNo: rowCount + 1,
-                    groupIds: null, des: "");
+                docRowss[0] = dw.createDocRow(orgId: LoanCenter.AppSetting.LoanCenterID, accountId: System.Convert.ToInt64(dr["AccountID"].ToString()), isDebtor: true, amount: Convert.ToDecimal(dr["mandeh"].ToString()), issueDate: doc.issueDate, rowOrder: rowCount + 1,
+                    chequeIds: null, paymentFishNo: "");
                 ddd = dw.MergDocRows(ddd, docRowss, false);
 
                 rowCount++;
@@ -643,8 +643,8 @@ group by p.PersonnelCode, p.FirstName, p.LastName, ha.AccountID
 
             foreach (DataRow dr in data.Tables[0].Rows)
             {
-                docRowss[0] = dw.createDocRow(org: LoanCenter.AppSetting.LoanCenterID, acId: System.Convert.ToInt64(dr["AccountID"].ToString()), deb: false, amount: Convert.ToDecimal(dr["mandeh"].ToString()), time: doc.issueDate, rowNo: rowCount + 1,
-                                            groupIds: null, des: "");
+                docRowss[0] = dw.createDocRow(orgId: LoanCenter.AppSetting.LoanCenterID, accountId: System.Convert.ToInt64(dr["AccountID"].ToString()), isDebtor: false, amount: Convert.ToDecimal(dr["mandeh"].ToString()), issueDate: doc.issueDate, rowOrder: rowCount + 1,
+                                            chequeIds: null, paymentFishNo: "");
                 ddd = dw.MergDocRows(ddd, docRowss, false);
 
                 rowCount++;
@@ -656,8 +656,8 @@ group by p.PersonnelCode, p.FirstName, p.LastName, ha.AccountID
                 // Example: loans 300 and capital 500 give capital debits of 500, loan credits of
                 // 300 and a 200 credit here. At most one of the two balancing rows is written, and
                 // neither is written when the totals are equal.
-                docRowss[0] = dw.createDocRow(org: LoanCenter.AppSetting.LoanCenterID, acId: sarmayeAccountId, deb: false, amount: capitalRemain - vamRemain, time: doc.issueDate, rowNo: rowCount + 1,
-                                        groupIds: null, des: "");
+                docRowss[0] = dw.createDocRow(orgId: LoanCenter.AppSetting.LoanCenterID, accountId: sarmayeAccountId, isDebtor: false, amount: capitalRemain - vamRemain, issueDate: doc.issueDate, rowOrder: rowCount + 1,
+                                        chequeIds: null, paymentFishNo: "");
                 ddd = dw.MergDocRows(ddd, docRowss, false);
                 rowCount++;
             }
