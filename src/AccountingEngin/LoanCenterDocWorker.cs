@@ -1523,7 +1523,7 @@ namespace AccountingEngin
             dw.db.KeepConnection = true;
             docClass doc = new docClass();
             doc.attachment = "";
-            doc.debtorSum = sum * 2;
+            doc.debtorSum = sum;
             doc.creditorSum = doc.debtorSum;
             doc.docId = -1;
             doc.docNo = dw.getProperDocNo(orgId, AccountingVariables.FiscalYearId);

@@ -467,6 +467,7 @@ namespace LoanCenter.Tests
                 Assert.Contains(Click(f, "button1_Click"), s => s.Contains("با موفقیت انجام شد"));
                 DataRow paid = App.Table("SELECT * FROM SallaryPayment WHERE PersonCode=" + boss).Rows[0];
                 Assert.Equal("750000", paid["Amount"].ToString());
+                Assert.Equal(750000m, Convert.ToDecimal(App.Table("SELECT debtorSum FROM docs WHERE docId=" + paid["docId"]).Rows[0][0]));
                 Assert.Equal(-750000, Balance(salary));
                 Assert.Equal(750000, Balance(creditors));
                 Assert.Equal("750000", App.Table("SELECT Amount FROM Form4 WHERE PersonCode=" + boss).Rows[0][0].ToString());
