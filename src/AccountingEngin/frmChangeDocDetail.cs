@@ -26,7 +26,8 @@ namespace AccountingEngin
             docId = docid;
 
             DBAccess db = commonFunction.getDB("docs");
-            db.SetCondition("docId=" + docId.ToString());
+            db.SetCondition("docId=@docId");
+            db.AddParameter("@docId", docId);
             DataSet ds = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))
@@ -88,16 +89,17 @@ namespace AccountingEngin
             db.AddString("title", txtTitle.Text.Trim());
             db.AddString("attachment", txtAttachment.Text.Trim());
             db.AddLong("issueDate", issueDate);
-            db.SetCondition("docId=" + docId.ToString());
+            db.SetCondition("docId=@docId");
+            db.AddParameter("@docId", docId);
             db.Update();
 
             if (issueDate != oldIssueDate)
             {
-                string rowIds = "SELECT docRowId FROM docRows WHERE docId=" + docId.ToString();
+                string rowIds = "SELECT docRowId FROM docRows WHERE docId=@docId";
                 db.ResetFieldCount();
                 db.AddLong("issueDate", issueDate);
                 db.SetTableName("docRows");
-                db.SetCondition("docId=" + docId.ToString());
+                db.SetCondition("docId=@docId");
                 db.Update();
                 db.SetTableName("docMiddles");
                 db.SetCondition("docRowId IN (" + rowIds + ")");

@@ -131,7 +131,8 @@ namespace AccountingEngin
             else
             {
                 // isActive is left as it is: editing does not change the current book.
-                db.SetCondition("chequeBookId=" + chequeBookId.ToString());
+                db.SetCondition("chequeBookId=@chequeBookId");
+                db.AddParameter("@chequeBookId", chequeBookId);
                 db.AddLong("bankAccountId", bankAccounts[cmbBankAccount.SelectedIndex].accountId);
                 db.AddString("title", txtTitle.Text.Trim());
                 db.AddLong("startSerialNo", startSerialNo.Value);

@@ -37,21 +37,21 @@ namespace AccountingEngin
             lblDocNo.Text = dw.getProperDocNo(AppSetting.LoanCenterID, AccountingVariables.FiscalYearId).ToString();
             lblDate.Text = DateTimeManager.ChangeDate(FiscalYears.getFiscalYearEndDate(AccountingVariables.FiscalYearId));
 
-            string fy = AccountingVariables.FiscalYearId.ToString();
             string sql = "SELECT accounts.accountId,accounts.accountCode,accounts.parentId, accounts.title ," +
                 "         accounts.isCost , accounts.isRevenue, accounts.accountType, accounts.accountLevel, accounts.accountBase" +
                 "         ,ISNULL((SELECT SUM(debtor-creditor) FROM docRows WHERE (docRows.accountId=accounts.accountId)AND" +
-                "(docRows.docId IN(SELECT Docs.docId FROM Docs WHERE fiscalYearId=" + fy + "))),0) AS Remain1" +
+                "(docRows.docId IN(SELECT Docs.docId FROM Docs WHERE fiscalYearId=@fiscalYearId))),0) AS Remain1" +
                 "         ,ISNULL((SELECT SUM(debtor-creditor) FROM docMiddles WHERE (docMiddles.accountId=accounts.accountId)AND" +
-                "(docMiddles.docRowId IN(SELECT docRowId FROM DocRows WHERE docRows.docId IN(SELECT Docs.docId FROM Docs WHERE fiscalYearId=" + fy + ")))),0) AS Remain2" +
+                "(docMiddles.docRowId IN(SELECT docRowId FROM DocRows WHERE docRows.docId IN(SELECT Docs.docId FROM Docs WHERE fiscalYearId=@fiscalYearId)))),0) AS Remain2" +
                 "         ,ISNULL((SELECT SUM(debtor-creditor) FROM docFormals WHERE (docFormals.accountId=accounts.accountId)AND" +
                 "(docFormals.docMiddleId IN(SELECT docMiddleId FROM docMiddles WHERE  docMiddles.docRowId IN(SELECT docRowId FROM DocRows WHERE " +
-                "docRows.docId IN(SELECT Docs.docId FROM Docs WHERE fiscalYearId=" + fy + "))))),0) AS Remain3" +
+                "docRows.docId IN(SELECT Docs.docId FROM Docs WHERE fiscalYearId=@fiscalYearId))))),0) AS Remain3" +
                 "  FROM accounts" +
                 "  WHERE((accounts.isCost = 1)OR(accounts.isRevenue = 1))AND(accounts.accountId NOT IN(SELECT T2.parentId FROM accounts T2))" +
                 "  ORDER BY isCost DESC, accountCode ";
             DBAccess db = commonFunction.getDB();
             db.SelectSql = sql;
+            db.AddParameter("@fiscalYearId", AccountingVariables.FiscalYearId);
             DataTable dt = db.GetDataSet().Tables[0];
 
             dgv1.Rows.Clear();

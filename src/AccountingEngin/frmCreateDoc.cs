@@ -65,7 +65,8 @@ namespace AccountingEngin
             tvAccounts.BeginUpdate();
             tvAccounts.Nodes.Clear();
             DBAccess db = commonFunction.getDB();
-            AccountClass[] accs = Accounts.getAccountsFromDB(db, "(orgId=" + orgId.ToString() + ")");
+            db.AddParameter("@orgId", orgId);
+            AccountClass[] accs = Accounts.getAccountsFromDB(db, "(orgId=@orgId)");
             db.Clear();
             Dictionary<long, TreeNode> nodes = new Dictionary<long, TreeNode>();
             if (accs != null)
@@ -379,7 +380,8 @@ namespace AccountingEngin
         {
             DBAccess db = commonFunction.getDB("docAttachments");
             db.KeepConnection = true;
-            db.SetCondition("docId=" + docId.ToString());
+            db.SetCondition("docId=@docId");
+            db.AddParameter("@docId", docId);
             db.Delete();
             db.RemoveCondition();
             if (attachmentFiles != null)

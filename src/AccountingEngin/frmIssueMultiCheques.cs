@@ -159,7 +159,9 @@ namespace AccountingEngin
         private bool IsUsedSerialNo(long bookId, long sno)
         {
             DBAccess db = commonFunction.getDB("cheques");
-            db.SetCondition("(chequeBookId=" + bookId.ToString() + ")and(serialNo=" + sno.ToString() + ")");
+            db.SetCondition("(chequeBookId=@chequeBookId)and(serialNo=@serialNo)");
+            db.AddParameter("@chequeBookId", bookId);
+            db.AddParameter("@serialNo", sno);
             bool used = db.GetCount() > 0;
             db.Clear();
             return used;

@@ -51,7 +51,8 @@ namespace AccountingEngin
             cmbChequeBook.Items.Clear();
             cmbChequeBook.Items.Add("همه دسته چک ها");
             DBAccess db = commonFunction.getDB("chequeBooks");
-            db.SetCondition("orgId=" + orgId.ToString());
+            db.SetCondition("orgId=@orgId");
+            db.AddParameter("@orgId", orgId);
             chequeBookIds = db.GetINTArray("chequeBookId");
             string[] titles = db.GetStringArray("title");
             db.Clear();

@@ -32,7 +32,9 @@ namespace AccountingEngin
             }
 
             DBAccess db = commonFunction.getDB("docs");
-            db.SetCondition("(orgId=" + orgId.ToString() + ")AND(fiscalYearId=" + AccountingVariables.FiscalYearId.ToString() + ")");
+            db.SetCondition("(orgId=@orgId)AND(fiscalYearId=@fiscalYearId)");
+            db.AddParameter("@orgId", orgId);
+            db.AddParameter("@fiscalYearId", AccountingVariables.FiscalYearId);
             db.SetOrderBy("issueDate, docNo");
             DataSet ds = db.GetDataSet();
             db.Clear();

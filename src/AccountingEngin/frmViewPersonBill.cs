@@ -68,7 +68,8 @@ namespace AccountingEngin
             if (!chkVoras.Checked || !(person.SelectedItem.ID > 0))
                 return;
             DBAccess db = commonFunction.getDB("Heir");
-            db.SetCondition("(ParentPersonnelCode=N'" + person.SelectedItem.Code.Replace("'", "''") + "')");
+            db.SetCondition("(ParentPersonnelCode=@parentPersonnelCode)");
+            db.AddParameter("@parentPersonnelCode", person.SelectedItem.Code);
             DataSet ds = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))

@@ -31,14 +31,18 @@ namespace LoanCenter
             DataSet ds;
             if (heirRow > 0)
             {
-                db.SelectSql = "SELECT FirstName, LastName, MembershipStartDate, HeirNum AS MemberNum, '' AS NationalCode FROM Heir WHERE (ParentPersonnelCode=" +
-                    prsCode.ToString() + ")AND(HeirRow=" + heirRow.ToString() + ")";
+                db.SelectSql = "SELECT FirstName, LastName, MembershipStartDate, HeirNum AS MemberNum, '' AS NationalCode FROM Heir WHERE (ParentPersonnelCode=@prsCode)AND(HeirRow=@heirRow)";
+                db.AddParameter("@prsCode", prsCode);
+                db.AddParameter("@heirRow", heirRow);
                 // Heirs have no national code of their own.
                 txtNationalCode.Enabled = false;
             }
             else
+            {
                 db.SelectSql = "SELECT Personnel.FirstName, Personnel.LastName, Member.MembershipStartDate, Member.MemberNum, Personnel.NationalCode " +
-                    "FROM Member INNER JOIN Personnel ON Member.PersonelCode=Personnel.PersonnelCode WHERE Member.PersonelCode=" + prsCode.ToString();
+                    "FROM Member INNER JOIN Personnel ON Member.PersonelCode=Personnel.PersonnelCode WHERE Member.PersonelCode=@prsCode";
+                db.AddParameter("@prsCode", prsCode);
+            }
             ds = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))
@@ -76,18 +80,22 @@ namespace LoanCenter
             if (heirRow > 0)
             {
                 db.AddString("HeirNum", txtMemberNum.Text.Trim());
-                db.SetCondition("(ParentPersonnelCode=" + prsCode.ToString() + ")AND(HeirRow=" + heirRow.ToString() + ")");
+                db.SetCondition("(ParentPersonnelCode=@prsCode)AND(HeirRow=@heirRow)");
+                db.AddParameter("@prsCode", prsCode);
+                db.AddParameter("@heirRow", heirRow);
                 db.Update();
             }
             else
             {
                 db.AddString("MemberNum", txtMemberNum.Text.Trim());
-                db.SetCondition("PersonelCode=" + prsCode.ToString());
+                db.SetCondition("PersonelCode=@prsCode");
+                db.AddParameter("@prsCode", prsCode);
                 db.Update();
                 db.ResetFieldCount();
                 db.SetTableName("Personnel");
                 db.AddString("NationalCode", txtNationalCode.Text.Trim());
-                db.SetCondition("PersonnelCode=" + prsCode.ToString());
+                db.SetCondition("PersonnelCode=@prsCode");
+                db.AddParameter("@prsCode", prsCode);
                 db.Update();
             }
             db.Clear();

@@ -123,7 +123,8 @@ namespace LoanCenter
             db.RemoveOrderBy();
             db.ResetFieldCount();
             db.SetTableName("Personnel");
-            db.SetCondition("PersonnelCode=" + exc.PrsId.ToString());
+            db.SetCondition("PersonnelCode=@prsId");
+            db.AddParameter("@prsId", exc.PrsId);
             exc.ExistPersonInDb = db.GetCount() > 0;
             if (!exc.ExistPersonInDb)
             {
@@ -146,7 +147,8 @@ namespace LoanCenter
 
             db.ResetFieldCount();
             db.SetTableName("Member");
-            db.SetCondition("PersonelCode=" + exc.PrsId.ToString());
+            db.SetCondition("PersonelCode=@prsId");
+            db.AddParameter("@prsId", exc.PrsId);
             exc.ExistMemberInDb = db.GetCount() > 0;
             if (exc.ExistMemberInDb)
                 exc.MemberId = db.GetLong("ID");
@@ -180,7 +182,9 @@ namespace LoanCenter
                 db.RemoveOrderBy();
                 db.ResetFieldCount();
                 db.SetTableName("MemberHeirDeductionsCodes");
-                db.SetCondition("(memberID=" + exc.MemberId.ToString() + ")AND(DeductionsCodeID=" + exc.PareSahamKasrCode.ToString() + ")");
+                db.SetCondition("(memberID=@memberId)AND(DeductionsCodeID=@kasrCode)");
+                db.AddParameter("@memberId", exc.MemberId);
+                db.AddParameter("@kasrCode", exc.PareSahamKasrCode);
                 db.AddLong("ShredShareAmount", exc.PareSahamAmount);
                 if (db.GetCount() > 0)
                     db.Update();

@@ -34,14 +34,17 @@ namespace LoanCenter
         private void FillPersonCombo()
         {
             SearchFormItems sfi;
+            DBAccess db = commonFunction.getDB();
             if (chkVoras.Checked)
             {
                 sfi = CF.GetAllPersonsHasHeirSearchSetting();
-                sfi.baseCondition = "(PersonnelCode IN (SELECT ParentPersonnelCode FROM Heir WHERE SuspendState=" + ((int)LoanState.SuspendedState).ToString() + "))";
+                // LoadItems keeps the parameters of db (SetCondition does not clear them).
+                sfi.baseCondition = "(PersonnelCode IN (SELECT ParentPersonnelCode FROM Heir WHERE SuspendState=@suspendState))";
+                db.AddParameter("@suspendState", (int)LoanState.SuspendedState);
             }
             else
                 sfi = CF.GetPersonsNotMemberSearchSetting();
-            person.FillFromDb(commonFunction.getDB(), sfi);
+            person.FillFromDb(db, sfi);
         }
 
         /// <summary>
@@ -53,7 +56,9 @@ namespace LoanCenter
             if (!chkVoras.Checked || person.SelectedItem.ID <= 0)
                 return;
             DBAccess db = commonFunction.getDB("Heir");
-            db.SetCondition("(ParentPersonnelCode=" + person.SelectedValue.ToString() + ")AND(SuspendState=" + ((int)LoanState.SuspendedState).ToString() + ")");
+            db.SetCondition("(ParentPersonnelCode=@prsCode)AND(SuspendState=@suspendState)");
+            db.AddParameter("@prsCode", person.SelectedValue);
+            db.AddParameter("@suspendState", (int)LoanState.SuspendedState);
             DataSet ds = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))
@@ -187,7 +192,8 @@ namespace LoanCenter
                 // Heir rows come from the payroll file, so an heir always has one to update.
                 if (!PhoneNum.Text.Trim().Equals("")) db.AddString("PhoneNum", PhoneNum.Text.Trim());
                 if (!txtAccountNo.Text.Trim().Equals("")) db.AddString("AccountNum", txtAccountNo.Text.Trim());
-                db.SetCondition("ID=" + id.ToString());
+                db.SetCondition("ID=@id");
+                db.AddParameter("@id", id);
                 db.Update();
             }
             else
@@ -195,7 +201,8 @@ namespace LoanCenter
                 // A former member keeps its Member row (PersonelCode is unique) and is activated again.
                 if (id > 0)
                 {
-                    db.SetCondition("ID=" + id.ToString());
+                    db.SetCondition("ID=@id");
+                    db.AddParameter("@id", id);
                     db.Update();
                 }
                 else
@@ -211,7 +218,8 @@ namespace LoanCenter
                 db.SetTableName("Personnel");
                 if (!PhoneNum.Text.Trim().Equals("")) db.AddString("PhoneNum", PhoneNum.Text.Trim());
                 if (!txtAccountNo.Text.Trim().Equals("")) db.AddString("AcountNum", txtAccountNo.Text.Trim());
-                db.SetCondition("PersonnelCode=" + code.ToString());
+                db.SetCondition("PersonnelCode=@code");
+                db.AddParameter("@code", code);
                 if (!PhoneNum.Text.Trim().Equals("") || !txtAccountNo.Text.Trim().Equals(""))
                     db.Update();
             }

@@ -65,7 +65,8 @@ namespace LoanCenter
                         cmbRegion.SelectedIndex = i;
 
             DBAccess db = commonFunction.getDB("Member");
-            db.SetCondition("PersonelCode=" + prsCode.ToString());
+            db.SetCondition("PersonelCode=@prsCode");
+            db.AddParameter("@prsCode", prsCode);
             DataSet ds = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))
@@ -89,7 +90,8 @@ namespace LoanCenter
             if (prsCode <= 0)
             {
                 DBAccess db = commonFunction.getDB("Personnel");
-                db.SetCondition("PersonnelCode=" + code.ToString());
+                db.SetCondition("PersonnelCode=@code");
+                db.AddParameter("@code", code);
                 int count = db.GetCount();
                 db.Clear();
                 if (count > 0)
@@ -147,7 +149,8 @@ namespace LoanCenter
             db.AddString("Address", txtAddress.Text.Trim());
             if (prsCode > 0)
             {
-                db.SetCondition("PersonnelCode=" + code.ToString());
+                db.SetCondition("PersonnelCode=@code");
+                db.AddParameter("@code", code);
                 db.Update();
             }
             else
@@ -176,7 +179,8 @@ namespace LoanCenter
             db.AddString("MemberNum", txtMemberNum.Text.Trim());
             if (prsCode > 0)
             {
-                db.SetCondition("PersonelCode=" + code.ToString());
+                db.SetCondition("PersonelCode=@code");
+                db.AddParameter("@code", code);
                 db.Update();
             }
             else

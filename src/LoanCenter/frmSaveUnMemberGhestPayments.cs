@@ -92,7 +92,8 @@ namespace LoanCenter
             db.SelectSql = "SELECT m.VamId, m.Amount, v.RemainAmount, v.GhestCode, p.PersonnelCode, p.FirstName, p.LastName " +
                 " FROM ManuallyPaymentLoanRemain m INNER JOIN Vams v ON v.ID = m.VamId " +
                 " INNER JOIN Member mb ON mb.ID = v.MemberID INNER JOIN Personnel p ON p.PersonnelCode = mb.PersonelCode";
-            db.SetCondition("m.DocId=" + doc.docId.ToString());
+            db.SetCondition("m.DocId=@docId");
+            db.AddParameter("@docId", doc.docId);
             DataSet ds = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))
@@ -308,7 +309,8 @@ namespace LoanCenter
                 dbVam.ResetFieldCount();
                 dbVam.RemoveCondition();
                 dbVam.SetTableName("Vams");
-                dbVam.SetCondition("ID=" + vamId.ToString());
+                dbVam.SetCondition("ID=@vamId");
+                dbVam.AddParameter("@vamId", vamId);
                 long remain = dbVam.GetLong("RemainAmount");
                 dbVam.AddLong("RemainAmount", remain - pay);
                 if (remain - pay <= 0)

@@ -117,7 +117,12 @@ namespace LoanCenter
             DBAccess db = commonFunction.getDB();
             db.SelectSql = "SELECT ma.AccountID, ma.PersonelCode, k.Code, p.FirstName, p.LastName FROM MemberAcountIDs ma " +
                 " INNER JOIN KossooratCodes k ON ma.KossoratCodeID = k.ID INNER JOIN Personnel p ON p.PersonnelCode = ma.PersonelCode";
-            db.SetCondition("ma.AccountID IN (" + string.Join(",", order.ConvertAll(x => x.ToString()).ToArray()) + ")");
+            List<string> names = new List<string>();
+            for (int i = 0; i < order.Count; i++)
+                names.Add("@id" + i);
+            db.SetCondition("ma.AccountID IN (" + string.Join(",", names.ToArray()) + ")");
+            for (int i = 0; i < order.Count; i++)
+                db.AddParameter("@id" + i, order[i]);
             DataSet ds = db.GetDataSet();
             db.Clear();
             if (commonFunction.isDataSetEmpty(ds))

@@ -36,8 +36,9 @@ namespace LoanCenter
 
             isLoading = true;
             DBAccess db = commonFunction.getDB("docs");
-            db.SetCondition("(fiscalYearId=" + AccountingVariables.FiscalYearId.ToString() + ")AND(DocType=N'" +
-                (isLoan ? AccountingVariables.DocType_TransferLoanRemain : AccountingVariables.DocType_TransferCapitalRemain) + "')");
+            db.SetCondition("(fiscalYearId=@fiscalYearId)AND(DocType=@docType)");
+            db.AddParameter("@fiscalYearId", AccountingVariables.FiscalYearId);
+            db.AddParameter("@docType", isLoan ? AccountingVariables.DocType_TransferLoanRemain : AccountingVariables.DocType_TransferCapitalRemain);
             db.SetOrderBy("docNo");
             DataSet ds = db.GetDataSet();
             db.Clear();
@@ -194,7 +195,8 @@ namespace LoanCenter
             // Saving a stored voucher deletes its SalaryFileDocs rows, which mark it as the
             // region's first payroll voucher; they are written back after the save.
             DBAccess db = commonFunction.getDB("SalaryFileDocs");
-            db.SetCondition("docId=" + doc.docId.ToString());
+            db.SetCondition("docId=@docId");
+            db.AddParameter("@docId", doc.docId);
             DataSet ds = db.GetDataSet();
             db.Clear();
 

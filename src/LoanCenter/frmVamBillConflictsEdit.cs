@@ -33,24 +33,29 @@ namespace LoanCenter
         {
             LoanManager lm = new LoanManager();
             string condition;
+            System.Collections.Generic.List<SqlParameter> parameters = new System.Collections.Generic.List<SqlParameter>();
             if (heirRow > 0)
             {
                 HeirClass heir = lm.GetHeir(personCode, heirRow);
                 lblName.Text = heir.firstName + " " + heir.lastName;
-                condition = "(HeirId=" + heir.HeirId.ToString() + ")";
+                condition = "(HeirId=@heirId)";
+                parameters.Add(new SqlParameter("@heirId", heir.HeirId));
             }
             else
             {
                 MemberClass member = lm.GetMember(personCode);
                 lblName.Text = member.firstName + " " + member.lastName;
-                condition = "(MemberID=" + member.MemberId.ToString() + ")";
+                condition = "(MemberID=@memberId)";
+                parameters.Add(new SqlParameter("@memberId", member.MemberId));
             }
             lblPersonCode.Text = personCode.ToString() + (heirRow > 0 ? " / " + heirRow.ToString() : "");
             lblGhestCode.Text = ghestCode.ToString();
-            condition += "AND(GhestCode=" + ghestCode.ToString() + ")AND((LoanState=" + ((int)LoanState.Sanctioned).ToString() +
-                ")OR(LoanState=" + ((int)LoanState.Finished).ToString() + "))";
+            condition += "AND(GhestCode=@ghestCode)AND((LoanState=@sanctioned)OR(LoanState=@finished))";
+            parameters.Add(new SqlParameter("@ghestCode", ghestCode));
+            parameters.Add(new SqlParameter("@sanctioned", (int)LoanState.Sanctioned));
+            parameters.Add(new SqlParameter("@finished", (int)LoanState.Finished));
             DBAccess db = commonFunction.getDB();
-            LoanClass[] loans = lm.GetLoans(db, condition);
+            LoanClass[] loans = lm.GetLoans(db, condition, parameters.ToArray());
             db.Clear();
             dgv1.Rows.Clear();
             if (loans != null)
@@ -158,7 +163,8 @@ namespace LoanCenter
                     db.AddInteger("LoanState", (int)LoanState.Sanctioned);
                 }
                 db.AddLong("RemainAmount", remain);
-                db.SetCondition("ID=" + CellLong(row, VamId.Name).ToString());
+                db.SetCondition("ID=@vamId");
+                db.AddParameter("@vamId", CellLong(row, VamId.Name));
                 db.Update();
             }
             db.DisConnect();

@@ -23,6 +23,7 @@ namespace common
         private List<string> fieldNames = new List<string>();
         private List<SqlDbType> fieldTypes = new List<SqlDbType>();
         private List<object> fieldValues = new List<object>();
+        private Dictionary<string, object> parameters = new Dictionary<string, object>();
         private SqlConnection connection;
         private bool keepConnection;
 
@@ -66,6 +67,15 @@ namespace common
         public void RemoveCondition()
         {
             condition = "";
+            parameters.Clear();
+        }
+
+        /// <summary>
+        /// مقدار پارامتر نام دار (مثل @docId) که شرط یا SelectSql به کار می برد؛ تا RemoveCondition یا Clear می ماند
+        /// </summary>
+        public void AddParameter(string name, object value)
+        {
+            parameters[name] = value ?? DBNull.Value;
         }
 
         public void SetOrderBy(string order)
@@ -186,7 +196,7 @@ namespace common
             SqlConnection conn = Open();
             try
             {
-                using (SqlCommand cmd = new SqlCommand(BuildSelect(), conn))
+                using (SqlCommand cmd = Command(BuildSelect(), conn))
                 using (SqlDataAdapter da = new SqlDataAdapter(cmd))
                 {
                     da.Fill(ds);
@@ -208,7 +218,7 @@ namespace common
             SqlConnection conn = Open();
             try
             {
-                using (SqlCommand cmd = new SqlCommand(BuildSelect(), conn))
+                using (SqlCommand cmd = Command(BuildSelect(), conn))
                 using (SqlDataReader reader = cmd.ExecuteReader())
                 {
                     while (reader.Read()) count++;
@@ -230,7 +240,7 @@ namespace common
             SqlConnection conn = Open();
             try
             {
-                using (SqlCommand cmd = new SqlCommand("SELECT MAX(" + column + ") FROM " + tableName + WhereClause(), conn))
+                using (SqlCommand cmd = Command("SELECT MAX(" + column + ") FROM " + tableName + WhereClause(), conn))
                 {
                     max = cmd.ExecuteScalar();
                 }
@@ -326,6 +336,7 @@ namespace common
             keepConnection = false;
             DisConnect();
             condition = "";
+            parameters.Clear();
             orderBy = "";
             selectSql = "";
             selectFields = "";
@@ -357,7 +368,7 @@ namespace common
             SqlConnection conn = Open();
             try
             {
-                using (SqlCommand cmd = new SqlCommand(sql, conn))
+                using (SqlCommand cmd = Command(sql, conn))
                 {
                     if (withFields)
                     {
@@ -371,6 +382,14 @@ namespace common
             {
                 Release();
             }
+        }
+
+        private SqlCommand Command(string sql, SqlConnection conn)
+        {
+            SqlCommand cmd = new SqlCommand(sql, conn);
+            foreach (KeyValuePair<string, object> p in parameters)
+                cmd.Parameters.AddWithValue(p.Key, p.Value);
+            return cmd;
         }
 
         private SqlConnection Open()

@@ -420,7 +420,7 @@ namespace Common
         /// Reads loans from the VamRequestList2 view with its own SqlConnection. The caller's db is
         /// only reset and then used for account lookups. Returns null when no row matches.
         /// </summary>
-        public LoanClass[] GetLoans(common.DBAccess db, string condition)
+        public LoanClass[] GetLoans(common.DBAccess db, string condition, params SqlParameter[] parameters)
         {
             string cs = SQLDB.SQL_SERVER_CONNECTION;
             SqlConnection sqlconnection = new SqlConnection(cs);
@@ -432,6 +432,7 @@ namespace Common
                 string sql = "";
                 sql = "SELECT * FROM VamRequestList2 where " + condition + " order by OrderNumber";
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sql.ToString(), sqlconnection, txn);
+                cmd.Parameters.AddRange(parameters);
                 System.Data.SqlClient.SqlDataAdapter sqlda = new System.Data.SqlClient.SqlDataAdapter(cmd);
                 // Large views can take long, so the timeout is 1800 seconds.
                 cmd.CommandTimeout = 1800;
