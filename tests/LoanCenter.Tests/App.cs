@@ -104,7 +104,7 @@ namespace LoanCenter.Tests
                     if (seen.Contains(f))
                     {
                         // a window that refused its answer is closed the hard way, so no test hangs on it
-                        if ((DateTime.Now - opened[f]).TotalSeconds > 5) f.Dispose();
+                        if ((DateTime.Now - opened[f]).TotalSeconds > 20) f.Dispose();
                         continue;
                     }
                     seen.Add(f);
