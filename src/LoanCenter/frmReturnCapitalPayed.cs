@@ -485,9 +485,9 @@ namespace LoanCenter
 				if(cmbEsterdadState.SelectedIndex==3)
 				{
 					if(chkVoras.Checked)
-					 SelectSQL=SelectSQL+" WHERE   (rr.issueDate >= "+faDate1.GetDateLong().ToString()+")AND(rr.issueDate <= "+faDate2.GetDateLong().ToString()+") and (KossooratCodes.IsGhest=0) AND(rr.debtor>0)"+groupbyHeir;
+					 SelectSQL=SelectSQL+" WHERE   (rr.issueDate >= "+faDate1.GetDateLong().ToString()+")AND(rr.issueDate <= "+faDate2.GetDateLong().ToString()+") and (KossooratCodes.IsGhest=0) AND(rr.debtor>0)";
 					else
-						SelectSQL=SelectSQL+" WHERE   (rr.issueDate >= "+faDate1.GetDateLong().ToString()+")AND(rr.issueDate <= "+faDate2.GetDateLong().ToString()+") and (KossooratCodes.IsGhest=0) AND(rr.debtor>0)"+groupbyMember;
+						SelectSQL=SelectSQL+" WHERE   (rr.issueDate >= "+faDate1.GetDateLong().ToString()+")AND(rr.issueDate <= "+faDate2.GetDateLong().ToString()+") and (KossooratCodes.IsGhest=0) AND(rr.debtor>0)";
 				}
 				else
 					SelectSQL=SelectSQL+" WHERE   (PayDate >= "+faDate1.GetDateLong().ToString()+")AND(PayDate <= "+faDate2.GetDateLong().ToString()+") AND(PaymentAmount>0)";
@@ -514,6 +514,8 @@ namespace LoanCenter
 					SelectSQL=SelectSQL+"AND(ActiveRegions.ID="+cmbRegion.selectedValue.ToString()+")";
 			
 				}
+				if(cmbEsterdadState.SelectedIndex==3)
+					SelectSQL+=chkVoras.Checked?groupbyHeir:groupbyMember;
 			}
 
 			DBAccess DB=commonFunction.getDB();

@@ -89,6 +89,32 @@ namespace LoanCenter.Tests
         }
 
         [Fact]
+        public void RegionInstalmentsFromAnExcelFileCreditEachLoanWithTheSheetsAmount()
+        {
+            Ready();
+            AddMember(91011, "نرگس", "نود");                   // a loan account of her own, so the other tests' balances stay as seeded
+            long code = 0;
+            long loan = Common.LoanManager.CreateMemberAccount(91011, 91011, 0, 0, 9101, "وام", 91, "VamAccount", common.commonFunction.getDB(), ref code, false);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "d2-region-ghest.xlsx");
+            using (OfficeOpenXml.ExcelPackage p = new OfficeOpenXml.ExcelPackage())
+            {
+                OfficeOpenXml.ExcelWorksheet ws = p.Workbook.Worksheets.Add("Sheet1");
+                object[] head = { "کد پرسنلي", "رديف ورثه", "نام", "نام خانوادگي", "مبلغ", "کد کسر" }, one = { 91011, 0, "نرگس", "نود", 700000, 9101 };
+                for (int c = 0; c < 6; c++) { ws.Cells[1, c + 1].Value = head[c]; ws.Cells[2, c + 1].Value = one[c]; }
+                p.SaveAs(new System.IO.FileInfo(file));
+            }
+            LoanAndShare.frmGetAllMemberGhest f = Open<LoanAndShare.frmGetAllMemberGhest>("GetAllMemberGhest");
+            App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
+            App.Field<RadioButton>(f, "rdoExcel").Checked = true;
+            App.Field<Label>(f, "lblFileName").Text = file;
+            App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(App.Field<AccountingEngin.AccountClass[]>(f, "accounts"));
+            App.Field<System.FaDate>(f, "faDate1").SetDate(day);
+            Run(f, "btnOK_Click");
+
+            Assert.Equal(new[] { "1:" + Bank + ":700000", "0:" + loan + ":700000" }, Rows(LastDoc("IncreaseAllMemberLoan")));
+        }
+
+        [Fact]
         public void DepositIncreasePostsTheSlipAndTheNewBalanceForTheDeductionFile()
         {
             Ready();
@@ -291,6 +317,32 @@ namespace LoanCenter.Tests
             App.Field<System.FaDate>(list, "faDate2").SetDate(day);
             DataTable shown = (DataTable)App.Field<Janus.Windows.GridEX.GridEX>(list, "dgv1").DataSource;
             Assert.Contains(shown.Rows.Cast<DataRow>(), r => r["PersonnelCode"].ToString() == "91003" && Convert.ToInt64(r["PaymentAmount"]) == 15000000);
+        }
+
+        [Fact]
+        public void SlipsOfPartialDepositRefundsPrintForTheChosenRegion()
+        {
+            Ready();
+            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker { db = common.commonFunction.getDB() };
+            AccountingEngin.docClass d = new AccountingEngin.docClass { docId = -1, orgId = 1, fiscalYearId = AccountingEngin.AccountingVariables.FiscalYearId, issueDate = day, isManual = false,
+                title = "برداشت 91", docType = AccountingEngin.AccountingVariables.DocType_DecreaseCapital, attachment = "", signer1 = "", signer2 = "", signer3 = "", signer4 = "", signer5 = "", debtorSum = 100000, creditorSum = 100000 };
+            d.docNo = dw.getProperDocNo(1, d.fiscalYearId);
+            d.docRows = dw.MergDocRows(dw.MergDocRows(null, new[] { dw.createDocRow(1, Deposit[91008], true, 100000, day, 1, null, "") }, true),
+                                       new[] { dw.createDocRow(1, Bank, false, 100000, day, 2, null, "") }, true);
+            dw.SaveDoc(d);
+
+            frmReturnCapitalPayed f = Open<frmReturnCapitalPayed>("ReturnCapitalsList");
+            App.Field<System.FaDate>(f, "faDate1").SetDate(day);
+            App.Field<System.FaDate>(f, "faDate2").SetDate(day);
+            App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
+            App.Field<ComboBox>(f, "cmbEsterdadState").SelectedIndex = 3;     // partial refunds of the deposit
+            Run(f, "button1_Click");                                           // the slips of all rows shown
+
+            Form preview = Application.OpenForms.Cast<Form>().Last(w => w.GetType().Name == "StiPreviewForm");
+            string[] slips = preview.Controls[0].Controls.OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+                .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
+            preview.Close();
+            Assert.Contains(slips, t => t.StartsWith(common.commonFunction.getFarsiText("91008,")) && t.Contains(common.commonFunction.getFarsiText("100,000")));
         }
 
         // ---- the program as it runs: the main window, its menu, the modal windows answered ----
