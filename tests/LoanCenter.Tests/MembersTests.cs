@@ -370,6 +370,46 @@ namespace LoanCenter.Tests
             f.Close();
         }
 
+        // J11: many persons moved from an .xlsx file
+        [Fact]
+        public void PersonsListedInAnExcelFileMoveToTheChosenRegion()
+        {
+            Ready();
+            Person(91000008, "سارا", "امینی", A); Person(91000009, "امیر", "حیدری", A); Person(91000010, "نادر", "رحیمی", A);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lc-region-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (OfficeOpenXml.ExcelPackage x = new OfficeOpenXml.ExcelPackage())
+            {
+                OfficeOpenXml.ExcelWorksheet ws = x.Workbook.Worksheets.Add("Sheet1");
+                string[][] rows = { new[] { "کد پرسنلی", "نام", "نام خانوادگی", "منطقه" }, new[] { "91000009", "امیر", "حیدری", "1" }, new[] { "91000008", "سارا", "امینی", "1" } };
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < 4; c++) ws.Cells[r + 1, c + 1].Value = rows[r][c];
+                x.SaveAs(new System.IO.FileInfo(file));
+            }
+            try
+            {
+                frmChangePersonRegion f = Open<frmChangePersonRegion>("ChangeMemberRegion");
+                App.Field<Combo.Combo>(f, "cmbNewRegionGroups").selectedValue = B;
+                App.Field<OpenFileDialog>(f, "openFileDialog1").InitialDirectory = System.IO.Path.GetTempPath();
+                List<string> shown = Click(f, "bntGetBazExcel_Click", w =>
+                {
+                    if (w.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return DialogResult.Yes;
+                    List<Control> all = new List<Control>();
+                    Action<Control> walk = null;
+                    walk = c => { foreach (Control k in c.Controls) { all.Add(k); walk(k); } };
+                    walk(w);
+                    all.OfType<ComboBox>().ElementAt(1).Text = System.IO.Path.GetFileName(file);
+                    Button ok = all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "OK");
+                    w.BeginInvoke(new Action(() => ok.PerformClick()));
+                    return DialogResult.None;
+                });
+                Assert.Contains(shown, s => s.Contains("انجام شد"));
+                DataTable t = App.Table("SELECT PersonnelCode, AreaCodeID, AreaCodeID_Old FROM Personnel WHERE PersonnelCode IN (91000008, 91000009, 91000010) ORDER BY PersonnelCode");
+                Assert.Equal(new[] { B + "/" + A, B + "/" + A, A + "/0" }, t.Rows.Cast<DataRow>().Select(r => r["AreaCodeID"] + "/" + r["AreaCodeID_Old"]).ToArray());
+                f.Close();
+            }
+            finally { System.IO.File.Delete(file); }
+        }
+
         // J11: balances moved between two regions whose deduction codes have the same numbers
         [Fact]
         public void RemainsMoveToTheNewRegionAndForm3CountsEachLoanAndShareOnce()
