@@ -306,6 +306,9 @@ namespace LoanCenter
                     case "DefineHayatModire":
                         new frmSetHayatModire().Show(dockPanel);
                         break;
+                    case "SallaryPayment":
+                        new frmSallaryPayment().Show(dockPanel);
+                        break;
                     case "SetSystemDate":
                         new common.frmSetCurrenDate().ShowDialog();
                         break;

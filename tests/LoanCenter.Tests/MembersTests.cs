@@ -495,8 +495,7 @@ namespace LoanCenter.Tests
             AccountingEngin.AccountingVariables.BestankaranMotefaregheAccountId = creditors;
             try
             {
-                frmSallaryPayment f = new frmSallaryPayment();
-                Dialogs.Run(() => { f.Show(); Application.DoEvents(); });
+                frmSallaryPayment f = Open<frmSallaryPayment>("SallaryPayment");
                 DataGridView g = App.Field<DataGridView>(f, "dgv2");
                 long boss = Member.Boss.personCode;
                 // the amount typed is shown as currency and added up in the total row
