@@ -29,6 +29,7 @@ namespace AccountingEngin
             { "BedehkaranMotefaregheAccountId", "حساب بدهکاران متفرقه", "a" },
             { "BestankaranMotefaregheAccountId", "حساب بستانکاران متفرقه", "a" },
             { "SoodeAnbashtehAccountId", "حساب سود انباشته", "a" },
+            { "LoanIntrestRevenueAccountId", "حساب درآمد کارمزد وام", "a" },
             { "TarafHesabKarmozeAccountId", "طرف حساب درآمد کارمزد صندوق", "a" },
             { "SayerManabeAccountId", "حساب ساير منابع", "a" },
             { "BedehiNamoshakhasAccountId", "حساب بدهي نامشخص", "a" },
@@ -193,6 +194,7 @@ namespace AccountingEngin
                 AccountingVariables.BedehkaranMotefaregheAccountId = ReadLong(r, "BedehkaranMotefaregheAccountId", AccountingVariables.BedehkaranMotefaregheAccountId);
                 AccountingVariables.BestankaranMotefaregheAccountId = ReadLong(r, "BestankaranMotefaregheAccountId", AccountingVariables.BestankaranMotefaregheAccountId);
                 AccountingVariables.SoodeAnbashtehAccountId = ReadLong(r, "SoodeAnbashtehAccountId", AccountingVariables.SoodeAnbashtehAccountId);
+                AccountingVariables.LoanIntrestRevenueAccountId = ReadLong(r, "LoanIntrestRevenueAccountId", AccountingVariables.LoanIntrestRevenueAccountId);
                 AccountingVariables.TarafHesabKarmozeAccountId = ReadLong(r, "TarafHesabKarmozeAccountId", AccountingVariables.TarafHesabKarmozeAccountId);
                 AccountingVariables.BedehiNamoshakhasAccountId = ReadLong(r, "BedehiNamoshakhasAccountId", AccountingVariables.BedehiNamoshakhasAccountId);
                 AccountingVariables.SarmayeNamoshakhasAccountId = ReadLong(r, "SarmayeNamoshakhasAccountId", AccountingVariables.SarmayeNamoshakhasAccountId);

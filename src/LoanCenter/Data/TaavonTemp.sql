@@ -216,7 +216,8 @@ CREATE TABLE LoanCenter (
 
 CREATE TABLE Setting (
     fiscalYearId bigint NULL,
-    InterestCoefficient float NULL
+    InterestCoefficient float NULL,
+    LoanIntrestRevenueAccountId bigint NULL
 );
 
 -- The one settings row: SettingRepair adds its columns, and the program only ever updates it.
