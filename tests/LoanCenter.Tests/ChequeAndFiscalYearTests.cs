@@ -146,9 +146,11 @@ namespace LoanCenter.Tests
         [Fact]
         public void NewYearOpeningVoucherIsEditedFromTheVoucherListWithTheYearsFeeSplit()
         {
-            using (Session s = new Session(NewYear(1376)))
+            long year = NewYear(1376);
+            // the fee account kept in the Setting row, which frmMain loads at its start
+            App.Sql("UPDATE Setting SET LoanIntrestRevenueAccountId=" + FeeRevenue);
+            using (Session s = new Session(year))
             {
-                AccountingVariables.LoanIntrestRevenueAccountId = FeeRevenue;
                 AccountingVariables.SoodeAnbashtehAccountId = Retained;
                 s.Docs.Add(Post(13760101, Bank, Capital, 45000000, -1, AccountingVariables.DocType_CreateNewFiscalYear));
                 frmDocs docs = s.Open<frmDocs>("AcountingDocsList");
@@ -304,7 +306,7 @@ namespace LoanCenter.Tests
                 App.Sql("UPDATE Setting SET fiscalYearId=" + (settingYear == DBNull.Value ? "NULL" : settingYear.ToString()));
                 FiscalYears.loadFiscalYears();
                 AccountingVariables.TarazEkhtetahiehAccountId = closingAccount;
-                AccountingVariables.LoanIntrestRevenueAccountId = feeAccount;
+                App.Sql("UPDATE Setting SET LoanIntrestRevenueAccountId=" + feeAccount);
                 AccountingVariables.SoodeAnbashtehAccountId = retainedAccount;
                 AccountingEngin.frmAccountingSetting.LoadSetting(1);
             }

@@ -28,14 +28,13 @@ namespace LoanCenter.Tests
             main = new frmMain();
             Dialogs.Run(() => { main.Show(); Application.DoEvents(); });
             Create();
-            saved = new object[] { AccountingEngin.AccountingVariables.FiscalYearId, AccountingEngin.AccountingVariables.LoanIntrestRevenueAccountId,
+            saved = new object[] { AccountingEngin.AccountingVariables.FiscalYearId,
                 AccountingEngin.AccountingVariables.HazinehBelaAvazAccountId, AccountingEngin.AccountingVariables.BestankaranMotefaregheAccountId,
                 AccountingEngin.AccountingVariables.BedehiNamoshakhasAccountId, AccountingEngin.AccountingVariables.KarmozdReduceFromVam,
                 Common.LoanManager.LoanFee, Common.LoanManager.LoanMaxAmount, Common.LoanManager.SarmayeZarib, Common.LoanManager.UseSingleVamType,
                 Common.LoanManager.NahveyeDaryaftKarmozd, Common.LoanManager.LoanRanges, AppSetting.CurentYear, AppSetting.CurentMonth };
-            // The fund's settings for these tests. The fee revenue account has no stored setting (see the report).
+            // The fund's settings for these tests; the fee revenue account is chosen in the accounting settings (Create).
             AccountingEngin.AccountingVariables.FiscalYearId = Year;
-            AccountingEngin.AccountingVariables.LoanIntrestRevenueAccountId = Revenue;
             AccountingEngin.AccountingVariables.HazinehBelaAvazAccountId = BelaAvaz;
             AccountingEngin.AccountingVariables.BestankaranMotefaregheAccountId = Creditors;
             AccountingEngin.AccountingVariables.BedehiNamoshakhasAccountId = Unknown;
@@ -53,19 +52,18 @@ namespace LoanCenter.Tests
         public void Dispose()
         {
             AccountingEngin.AccountingVariables.FiscalYearId = (long)saved[0];
-            AccountingEngin.AccountingVariables.LoanIntrestRevenueAccountId = (long)saved[1];
-            AccountingEngin.AccountingVariables.HazinehBelaAvazAccountId = (long)saved[2];
-            AccountingEngin.AccountingVariables.BestankaranMotefaregheAccountId = (long)saved[3];
-            AccountingEngin.AccountingVariables.BedehiNamoshakhasAccountId = (long)saved[4];
-            AccountingEngin.AccountingVariables.KarmozdReduceFromVam = (short)saved[5];
-            Common.LoanManager.LoanFee = (float)saved[6];
-            Common.LoanManager.LoanMaxAmount = (long)saved[7];
-            Common.LoanManager.SarmayeZarib = (decimal)saved[8];
-            Common.LoanManager.UseSingleVamType = (bool)saved[9];
-            Common.LoanManager.NahveyeDaryaftKarmozd = (int)saved[10];
-            Common.LoanManager.LoanRanges = (AccountingEngin.LoanRangeClass[])saved[11];
-            AppSetting.CurentYear = (int)saved[12];
-            AppSetting.CurentMonth = (int)saved[13];
+            AccountingEngin.AccountingVariables.HazinehBelaAvazAccountId = (long)saved[1];
+            AccountingEngin.AccountingVariables.BestankaranMotefaregheAccountId = (long)saved[2];
+            AccountingEngin.AccountingVariables.BedehiNamoshakhasAccountId = (long)saved[3];
+            AccountingEngin.AccountingVariables.KarmozdReduceFromVam = (short)saved[4];
+            Common.LoanManager.LoanFee = (float)saved[5];
+            Common.LoanManager.LoanMaxAmount = (long)saved[6];
+            Common.LoanManager.SarmayeZarib = (decimal)saved[7];
+            Common.LoanManager.UseSingleVamType = (bool)saved[8];
+            Common.LoanManager.NahveyeDaryaftKarmozd = (int)saved[9];
+            Common.LoanManager.LoanRanges = (AccountingEngin.LoanRangeClass[])saved[10];
+            AppSetting.CurentYear = (int)saved[11];
+            AppSetting.CurentMonth = (int)saved[12];
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 if (!before.Contains(f) && f != main) f.Dispose();
             main.Dispose();
@@ -276,6 +274,7 @@ namespace LoanCenter.Tests
                 Assert.Equal(57600000m, Convert.ToDecimal(c[0]));
                 Assert.Equal(Bank, Convert.ToInt64(c[1]));
                 Assert.Equal(new[] { "1096:0:57600000", "1096:60000000:0", "1099:0:2400000" }, Rows(v["docId"]));
+                Assert.Equal(2400000L, Convert.ToInt64(App.Table("SELECT m.creditor FROM docMiddles m JOIN docRows r ON r.docRowId=m.docRowId WHERE r.docId=" + v["docId"] + " AND m.accountId=" + Revenue).Rows[0][0]));
                 DataRow f3 = App.Table("SELECT Amount, AllAmount, RemainAmount FROM Form3 WHERE PersonCode=96002 AND KasrCode=9601").Rows[0];
                 Assert.Equal("2500000 60000000 60000000", f3[0] + " " + f3[1] + " " + f3[2]);
             }
@@ -569,7 +568,7 @@ namespace LoanCenter.Tests
             return dw.SaveDoc(doc).docId;
         }
 
-        static void Create()
+        void Create()
         {
             if (created) return;
             created = true;
@@ -632,6 +631,14 @@ namespace LoanCenter.Tests
             rows.Add(new long[] { Bank, 1000000000 + 20000000L * rows.Count, 0 });
             rows.Add(new long[] { 109820, 0, 1000000000 });
             Voucher(13960105, rows.ToArray());
+            // the fee revenue account, chosen in the accounting settings as the user does
+            Dialogs.Run(() => App.Call(main, "OpenMenu", "AccountingSetting"), d =>
+            {
+                if (!(d is AccountingEngin.frmAccountingSetting)) return DialogResult.Yes;
+                App.Field<DataGridView>(d, "dgv1").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colKey"].Value == "LoanIntrestRevenueAccountId").Cells["colValue"].Value = "109910 - درآمد کارمزد ۹۶";
+                Said(d, () => App.Call(d, "btnSave_Click", d, EventArgs.Empty));
+                return DialogResult.Cancel;
+            });
         }
     }
 }
