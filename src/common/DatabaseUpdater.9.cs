@@ -27,10 +27,12 @@ namespace common
 
         /// <summary>
         /// Brackets the name and doubles any closing bracket, so a name like "a]b" becomes "[a]]b]"
-        /// and cannot end the identifier early in the TRUNCATE or DELETE text.
+        /// and cannot end the identifier early in the TRUNCATE or DELETE text. A name the list gives
+        /// already in brackets, such as "[LoanCenter-Personnel]", is not wrapped again.
         /// </summary>
         private static string QuoteTableName(string name)
         {
+            if (name.StartsWith("[") && name.EndsWith("]")) return name;
             return "[" + name.Replace("]", "]]") + "]";
         }
 
