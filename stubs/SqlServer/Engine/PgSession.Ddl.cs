@@ -30,7 +30,8 @@ namespace SqlServerStandIn.Engine
             if (st is CreateTriggerStatement) { CreateTrigger((CreateTriggerStatement)st); return true; }
             if (st is TruncateTableStatement)
             {
-                string sql = "TRUNCATE TABLE " + Translator.TableName(((TruncateTableStatement)st).TableName);
+                // T-SQL's TRUNCATE reseeds the identity column
+                string sql = "TRUNCATE TABLE " + Translator.TableName(((TruncateTableStatement)st).TableName) + " RESTART IDENTITY";
                 Atomic(false, () => NonQuery(sql));
                 return true;
             }

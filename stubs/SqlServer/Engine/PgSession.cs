@@ -608,6 +608,9 @@ namespace SqlServerStandIn.Engine
             }
             return Atomic(true, () =>
             {
+                // SqlBulkCopy without FireTriggers and CheckConstraints: SQL Server fires no triggers and checks no foreign keys
+                Command("SET LOCAL session_replication_role = replica");
+                long inserted;
                 string copy = "COPY " + name + " (" + string.Join(", ", names.Select(Translator.Q)) + ") FROM STDIN (FORMAT BINARY)";
                 using (NpgsqlBinaryImporter w = conn.BeginBinaryImport(copy))
                 {
@@ -622,8 +625,10 @@ namespace SqlServerStandIn.Engine
                             else w.Write(Values.Coerce(v, type), type);
                         }
                     }
-                    return (long)w.Complete();
+                    inserted = (long)w.Complete();
                 }
+                Command("SET LOCAL session_replication_role = origin");
+                return inserted;
             });
         }
 
