@@ -9,6 +9,7 @@ namespace AccountingEngin
     /// Lists an account and the accounts under it as a tree and returns the one chosen. With
     /// onlySubAccounts set, only an account below the root that has no sub-accounts can be chosen,
     /// which is what a voucher row is posted to; otherwise any account of the tree, the root too.
+    /// Root 0 is the whole chart (the menu's سرفصل‌ها و حساب‌ها), where accounts are added and edited.
     /// </summary>
     public partial class frmSelectAccount : Form
     {
@@ -25,8 +26,9 @@ namespace AccountingEngin
         {
             InitializeComponent();
             // A root id that is not a number lists nothing.
-            long.TryParse(rootAccountId, out this.rootAccountId);
+            if (!long.TryParse(rootAccountId, out this.rootAccountId)) this.rootAccountId = -1;
             this.onlySubAccounts = onlySubAccounts;
+            btnNew.Visible = btnEdit.Visible = this.rootAccountId == 0;
             LoadAccounts();
         }
 
@@ -50,6 +52,9 @@ namespace AccountingEngin
             DBAccess db = commonFunction.getDB();
             AccountClass root = Accounts.getAccountById(db, rootAccountId);
             db.Clear();
+            // The chart's own node: the general accounts are those with parent 0.
+            if (rootAccountId == 0)
+                root = new AccountClass { title = "سرفصل\u200Cها و حساب\u200Cها" };
             if (root != null)
             {
                 TreeNode rootNode = AddNode(tvAccounts.Nodes, root);
@@ -141,6 +146,51 @@ namespace AccountingEngin
             selectedAccount = ac;
             winState = vars.NEXT_STATE;
             Close();
+        }
+
+        /// <summary>
+        /// A sub-account under the selected account; under the chart's node a general account (parent null).
+        /// </summary>
+        private void btnNew_Click(object sender, EventArgs e)
+        {
+            AccountClass ac = (AccountClass)tvAccounts.SelectedNode.Tag;
+            if (ac.accountLevel >= AccountingVariables.FormalAccountLevel)
+            {
+                FarsiMSGBox.Show("زير حساب تفصيلي حساب ديگري تعريف نمي شود");
+                return;
+            }
+            EditAccount(ac.accountId == 0 ? null : ac, null);
+        }
+
+        private void btnEdit_Click(object sender, EventArgs e)
+        {
+            AccountClass ac = (AccountClass)tvAccounts.SelectedNode.Tag;
+            if (ac.accountId == 0)
+            {
+                FarsiMSGBox.Show("هيچ حسابي انتخاب نشده است");
+                return;
+            }
+            DBAccess db = commonFunction.getDB();
+            AccountClass parent = Accounts.getAccountById(db, ac.parentId);
+            db.Clear();
+            EditAccount(parent, ac);
+        }
+
+        /// <summary>
+        /// frmAccountEdit for a new account (account null, its code typed) or for the selected one; after a
+        /// save the copies of the account in the vouchers follow it and the tree is read again.
+        /// </summary>
+        private void EditAccount(AccountClass parent, AccountClass account)
+        {
+            frmAccountEdit frm = new frmAccountEdit(LoanCenter.AppSetting.LoanCenterID, parent, account, account == null);
+            frm.ShowDialog();
+            if (frm.winState != vars.NEXT_STATE)
+                return;
+            if (account == null)
+                Accounts.CascadeNewSubAccount(frm.getAccount());
+            else
+                Accounts.CascadeAccountChange(frm.getAccount());
+            LoadAccounts();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -176,6 +176,9 @@ namespace LoanCenter
                     case "AcountingChequeExport":
                         new AccountingEngin.frmSearchCheques(orgId).ShowDialog();
                         break;
+                    case "AcountingAcounts":
+                        new AccountingEngin.frmSelectAccount("0", false).ShowDialog();
+                        break;
                     case "CreateFirstDoc":
                         new frmCreateFirstDoc().Show(dockPanel);
                         break;
