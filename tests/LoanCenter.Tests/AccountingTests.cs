@@ -19,7 +19,7 @@ namespace LoanCenter.Tests
     public class AccountingTests
     {
         static frmMain main;
-        static AccountClass bank, cash, capital, power, tea, fee, bankGroup, costs, costGroup, loans, shares, fees;
+        static AccountClass assets, bank, cash, capital, power, tea, fee, bankGroup, costs, costGroup, loans, shares, fees;
 
         /// <summary>Behind the login: the main window (its start-up update and settings) and a small chart.</summary>
         static void Start()
@@ -30,7 +30,7 @@ namespace LoanCenter.Tests
             App.Sql("UPDATE Setting SET InterestCoefficient=0 WHERE InterestCoefficient IS NULL");
             main = new frmMain();
             Dialogs.Run(() => { main.Show(); Application.DoEvents(); });
-            AccountClass assets = NewAccount(null, "دارايي هاي آزمون", 0, 0);
+            assets = NewAccount(null, "دارايي هاي آزمون", 0, 0);
             bankGroup = NewAccount(assets, "موجودي بانک آزمون", 0, 0);
             bank = NewAccount(bankGroup, "بانک ملت آزمون", 0, 0);
             cash = NewAccount(bankGroup, "صندوق آزمون", 0, 0);
@@ -47,25 +47,53 @@ namespace LoanCenter.Tests
             fees = NewAccount(revenue, "کارمزد اعضا آزمون", 0, 0);
         }
 
-        /// <summary>An account saved through frmAccountEdit, as the chart's tree would open it.</summary>
+        /// <summary>An account added from the menu's chart under parent (null: under the chart's own node, a general account).</summary>
         static AccountClass NewAccount(AccountClass parent, string title, int type, int side, bool cost = false)
         {
-            frmAccountEdit f = new frmAccountEdit(AppSetting.LoanCenterID, parent, null, true);
-            App.Field<TextBox>(f, "title").Text = title;
-            if (parent == null)
+            frmAccountEdit f = Chart(parent, "btnNew_Click", e =>
             {
-                App.Field<ComboBox>(f, "accountType").SelectedIndex = type;
-                App.Field<ComboBox>(f, "accountBase").SelectedIndex = side;
-                App.Field<ComboBox>(f, "cmbaccGroup").SelectedIndex = side;
-                App.Field<ComboBox>(f, "cmbTabagheh").SelectedIndex = 0;
-                App.Field<CheckBox>(f, "isCost").Checked = cost;
-                // a general account needs its own general-ledger number
-                App.Field<TextBox>(f, "txtDaftarKolNum").Text = (Convert.ToInt64("0" + App.Table("SELECT MAX(DaftarKolNum) m FROM accounts").Rows[0]["m"]) + 1).ToString();
-            }
-            App.Field<CheckBox>(f, "isActive").Checked = true;
-            Dialogs.Run(() => App.Call(f, "button1_Click", f, EventArgs.Empty));
+                App.Field<TextBox>(e, "title").Text = title;
+                if (parent == null)
+                {
+                    App.Field<ComboBox>(e, "accountType").SelectedIndex = type;
+                    App.Field<ComboBox>(e, "accountBase").SelectedIndex = side;
+                    App.Field<ComboBox>(e, "cmbaccGroup").SelectedIndex = side;
+                    App.Field<ComboBox>(e, "cmbTabagheh").SelectedIndex = 0;
+                    App.Field<CheckBox>(e, "isCost").Checked = cost;
+                    // a general account needs its own general-ledger number
+                    App.Field<TextBox>(e, "txtDaftarKolNum").Text = (Convert.ToInt64("0" + App.Table("SELECT MAX(DaftarKolNum) m FROM accounts").Rows[0]["m"]) + 1).ToString();
+                }
+                App.Field<CheckBox>(e, "isActive").Checked = true;
+            });
             Assert.Equal(common.vars.NEXT_STATE, f.winState);
             return f.getAccount();
+        }
+
+        /// <summary>The chart from the menu: the account chosen in its tree (null: the chart's node), its button, and the account dialog filled and saved.</summary>
+        static frmAccountEdit Chart(AccountClass chosen, string button, Action<frmAccountEdit> fill)
+        {
+            frmAccountEdit edit = null;
+            Dialogs.Run(() => App.Call(main, "OpenMenu", "AcountingAcounts"), tree =>
+            {
+                if (!(tree is frmSelectAccount)) return DialogResult.Yes;
+                TreeView tv = App.Field<TreeView>(tree, "tvAccounts");
+                tv.SelectedNode = Nodes(tv.Nodes).First(n => ((AccountClass)n.Tag).accountId == (chosen == null ? 0 : chosen.accountId));
+                Dialogs.Run(() => App.Call(tree, button, tree, EventArgs.Empty), d =>
+                {
+                    if (!(d is frmAccountEdit)) return d == tree ? DialogResult.None : DialogResult.Yes;
+                    edit = (frmAccountEdit)d;
+                    fill(edit);
+                    Dialogs.Run(() => App.Call(edit, "button1_Click", edit, EventArgs.Empty));
+                    return DialogResult.OK;
+                });
+                return DialogResult.Cancel;
+            });
+            return edit;
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
 
         /// <summary>A date of the current fiscal year.</summary>
@@ -128,9 +156,7 @@ namespace LoanCenter.Tests
             Assert.Equal(bankGroup.accountCode * 100 + 2, cash.accountCode);
             Assert.Equal("1", App.Table("SELECT haschild FROM accounts WHERE accountId=" + bankGroup.accountId).Rows[0][0].ToString());
 
-            frmAccountEdit f = new frmAccountEdit(AppSetting.LoanCenterID, bankGroup, cash, false);
-            App.Field<TextBox>(f, "title").Text = "صندوق تنخواه آزمون";
-            Dialogs.Run(() => App.Call(f, "button1_Click", f, EventArgs.Empty));
+            Chart(cash, "btnEdit_Click", e => App.Field<TextBox>(e, "title").Text = "صندوق تنخواه آزمون");
             Assert.Equal("صندوق تنخواه آزمون", App.Table("SELECT title FROM accounts WHERE accountId=" + cash.accountId).Rows[0][0]);
         }
 
@@ -138,8 +164,9 @@ namespace LoanCenter.Tests
         public void TheFirstGeneralAccountOfAnEmptyChartGetsCodeOne()
         {
             Start();
-            // an organisation without accounts: the proposal must not need a parent
-            Assert.Equal(1, Accounts.getProperAccountCode(770077, null));
+            // the chart of a new database is empty: its first account, under the chart's node, has no parent
+            Assert.Equal(1, assets.accountCode);
+            Assert.Equal(0, assets.parentId);
         }
 
         [Fact]
