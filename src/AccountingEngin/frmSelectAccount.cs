@@ -154,11 +154,6 @@ namespace AccountingEngin
         private void btnNew_Click(object sender, EventArgs e)
         {
             AccountClass ac = (AccountClass)tvAccounts.SelectedNode.Tag;
-            if (ac.accountLevel >= AccountingVariables.FormalAccountLevel)
-            {
-                FarsiMSGBox.Show("زير حساب تفصيلي حساب ديگري تعريف نمي شود");
-                return;
-            }
             EditAccount(ac.accountId == 0 ? null : ac, null);
         }
 

@@ -158,6 +158,14 @@ namespace LoanCenter.Tests
 
             Chart(cash, "btnEdit_Click", e => App.Field<TextBox>(e, "title").Text = "صندوق تنخواه آزمون");
             Assert.Equal("صندوق تنخواه آزمون", App.Table("SELECT title FROM accounts WHERE accountId=" + cash.accountId).Rows[0][0]);
+
+            // a posted account that gets a sub-account hands its voucher lines down to it; an edited title follows into the vouchers
+            AccountClass petty = NewAccount(assets, "تنخواه آزمون", 0, 0), deposit = NewAccount(assets, "سپرده آزمون", 0, 0);
+            NewDoc(D(3, 1), "تنخواه آزمون", petty.accountCode, "", 50000, 0, deposit.accountCode, "", 0, 50000);
+            AccountClass branch = NewAccount(petty, "تنخواه شعبه آزمون", 0, 0);
+            Assert.Equal(50000m, Convert.ToDecimal(App.Table("SELECT debtor FROM docFormals WHERE accountId=" + branch.accountId).Rows[0][0]));
+            Chart(deposit, "btnEdit_Click", e => App.Field<TextBox>(e, "title").Text = "سپرده کوتاه مدت آزمون");
+            Assert.Equal("سپرده کوتاه مدت آزمون", App.Table("SELECT title FROM docMiddles WHERE accountId=" + deposit.accountId).Rows[0][0]);
         }
 
         [Fact]
