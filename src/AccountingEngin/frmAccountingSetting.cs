@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using common;
 using LoanCenter;
@@ -105,7 +104,7 @@ namespace AccountingEngin
                     long id = value == DBNull.Value ? 0 : Convert.ToInt64(value);
                     r.Cells[colValue.Index] = cell;
                     cell.Value = accountNames.ContainsKey(id) ? accountNames[id] : "";
-                    // A stored value that names no account (NULL or unset) is written back unchanged when left empty.
+                    // A stored value that names no account (NULL or unset) stays as it is when left empty.
                     if (!accountNames.ContainsKey(id))
                         r.Tag = value;
                 }
@@ -129,30 +128,27 @@ namespace AccountingEngin
         private void btnSave_Click(object sender, EventArgs e)
         {
             dgv1.EndEdit();
-            List<string> sets = new List<string>();
-            using (SqlConnection con = new SqlConnection(SQLDB.SQL_SERVER_CONNECTION))
-            using (SqlCommand cmd = new SqlCommand())
+            DBAccess db = commonFunction.getDB("Setting");
+            foreach (DataGridViewRow r in dgv1.Rows)
             {
-                foreach (DataGridViewRow r in dgv1.Rows)
+                string column = r.Cells[colKey.Index].Value.ToString();
+                string kind = Items[r.Index, 2];
+                object cellValue = r.Cells[colValue.Index].Value;
+                if (kind == "a")
                 {
-                    string column = r.Cells[colKey.Index].Value.ToString();
-                    string kind = Items[r.Index, 2];
-                    object cellValue = r.Cells[colValue.Index].Value;
-                    object value;
-                    if (kind == "a")
-                        value = Convert.ToString(cellValue) == "" && r.Tag != null ? r.Tag : (accountIds.ContainsKey(Convert.ToString(cellValue)) ? accountIds[Convert.ToString(cellValue)] : 0L);
-                    else if (kind == "f")
-                        value = cellValue is bool && (bool)cellValue ? 1 : 0;
-                    else
-                        value = Convert.ToString(cellValue);
-                    sets.Add(column + "=@p" + r.Index);
-                    cmd.Parameters.AddWithValue("@p" + r.Index, value);
+                    if (Convert.ToString(cellValue) == "" && r.Tag != null)
+                        continue;
+                    long id;
+                    accountIds.TryGetValue(Convert.ToString(cellValue), out id);
+                    db.AddLong(column, id);
                 }
-                cmd.CommandText = "UPDATE Setting SET " + string.Join(", ", sets);
-                cmd.Connection = con;
-                con.Open();
-                cmd.ExecuteNonQuery();
+                else if (kind == "f")
+                    db.AddBoolean(column, cellValue is bool && (bool)cellValue);
+                else
+                    db.AddString(column, Convert.ToString(cellValue));
             }
+            db.Update();
+            db.Clear();
             LoadSetting(AppSetting.LoanCenterID);
             EventsLogManager.SaveEvent(new EventsLogClass("تنظيمات حسابداري", "ويرايش تنظيمات حسابداري", 0L, 0L, EventLogOperation.Edit));
             FarsiMSGBox.Show("با موفقيت ثبت گرديد");
