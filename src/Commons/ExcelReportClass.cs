@@ -27,7 +27,6 @@ namespace Commons
 
         public bool CreateExcle()
         {
-            // The license context is static. Each entry point sets it before EPPlus is used.
             try
             {
                 bool status = false;
