@@ -443,8 +443,9 @@ namespace LoanCenter
             }
 
             DataGridViewRow mrc = dgv2.Rows[dgv2.Rows.Count - 1];
-            if (!common.commonFunction.changeToCurencyText(AmountSum.ToString()).Equals(mrc.Cells[Amount2.Name].Value))
-                mrc.Cells[Amount2.Name].Value = common.commonFunction.changeToCurencyText(AmountSum.ToString());
+            string sumText = common.commonFunction.changeToCurencyText(AmountSum.ToString());
+            if (!sumText.Equals(mrc.Cells[Amount2.Name].Value))
+                mrc.Cells[Amount2.Name].Value = sumText;
         }
 
         bool IsValidData()
@@ -716,8 +717,9 @@ namespace LoanCenter
                 if (svalue.Equals("")) svalue = "0";
                 // Writing the formatted text back raises this event again (Mono raises it even for
                 // an equal value), so it is written only when it differs.
-                if (!common.commonFunction.changeToCurencyText(svalue).Equals(mrc.Cells[Amount2.Name].Value))
-                    mrc.Cells[Amount2.Name].Value = common.commonFunction.changeToCurencyText(svalue);
+                string text = common.commonFunction.changeToCurencyText(svalue);
+                if (!text.Equals(mrc.Cells[Amount2.Name].Value))
+                    mrc.Cells[Amount2.Name].Value = text;
 
                 long AmountSum = 0;
                 ShowAmountSum(ref AmountSum);
