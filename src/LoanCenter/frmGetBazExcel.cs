@@ -145,16 +145,12 @@ namespace LoanCenter
                 db.Insert();
             }
 
-            db.ResetFieldCount();
-            db.SetTableName("Member");
-            db.SetCondition("PersonelCode=@prsId");
-            db.AddParameter("@prsId", exc.PrsId);
-            exc.ExistMemberInDb = db.GetCount() > 0;
-            if (exc.ExistMemberInDb)
-                exc.MemberId = db.GetLong("ID");
-            else
+            exc.MemberId = Member.GetMemberID(db, exc.PrsId, 0);
+            exc.ExistMemberInDb = exc.MemberId > 0;
+            if (!exc.ExistMemberInDb)
             {
-                db.RemoveCondition();
+                db.ResetFieldCount();
+                db.SetTableName("Member");
                 exc.MemberId = db.GetProperValue("ID");
                 long start = IssueDate.GetDateLong();
                 db.AddLong("ID", exc.MemberId);
