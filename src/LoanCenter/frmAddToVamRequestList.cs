@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using common;
 
@@ -35,18 +34,15 @@ namespace LoanCenter
 
         private void LoadData()
         {
-            DataTable dt = new DataTable();
-            using (SqlConnection con = new SqlConnection(SQLDB.SQL_SERVER_CONNECTION))
-            using (SqlCommand cmd = new SqlCommand(SelectSQL, con))
-            {
-                cmd.Parameters.AddWithValue("@activeState", 1);
-                cmd.Parameters.AddWithValue("@requestState", 1);
-                cmd.Parameters.AddWithValue("@acceptState", 2);
-                cmd.Parameters.AddWithValue("@payListState", (int)Common.LoanState.Accepted);
-                cmd.Parameters.AddWithValue("@payedState", (int)Common.LoanState.Payed);
-                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
-                    da.Fill(dt);
-            }
+            DBAccess db = commonFunction.getDB();
+            db.SelectSql = SelectSQL;
+            db.AddParameter("@activeState", 1);
+            db.AddParameter("@requestState", 1);
+            db.AddParameter("@acceptState", 2);
+            db.AddParameter("@payListState", (int)Common.LoanState.Accepted);
+            db.AddParameter("@payedState", (int)Common.LoanState.Payed);
+            DataTable dt = db.GetDataSet().Tables[0];
+            db.Clear();
             dgv1.Rows.Clear();
             foreach (DataRow r in dt.Rows)
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using common;
 
@@ -74,28 +73,23 @@ namespace LoanCenter
         {
             if (!IsValidData())
                 return;
-            string sql;
-            long id = vamAmountTypeId;
-            if (id > 0)
-                sql = "UPDATE VamsAmountTypes SET Title=@title, VamAmount=@vamAmount, MinCapital=@minCapital, GhestCount=@ghestCount WHERE ID=@id";
+            DBAccess db = commonFunction.getDB("VamsAmountTypes");
+            db.AddString("Title", txtTitle.Text.Trim());
+            db.AddLong("VamAmount", ReadLong(txtVamAmount));
+            db.AddLong("MinCapital", ReadLong(txtMinCapital));
+            db.AddInteger("GhestCount", (int)ReadLong(txtGhestCount));
+            if (vamAmountTypeId > 0)
+            {
+                db.SetCondition("ID=@id");
+                db.AddParameter("@id", (int)vamAmountTypeId);
+                db.Update();
+            }
             else
             {
-                DBAccess db = commonFunction.getDB("VamsAmountTypes");
-                id = db.GetProperValue("ID");
-                db.Clear();
-                sql = "INSERT INTO VamsAmountTypes (ID, Title, VamAmount, MinCapital, GhestCount) VALUES (@id, @title, @vamAmount, @minCapital, @ghestCount)";
+                db.AddInteger("ID", (int)db.GetProperValue("ID"));
+                db.Insert();
             }
-            using (SqlConnection con = new SqlConnection(SQLDB.SQL_SERVER_CONNECTION))
-            using (SqlCommand cmd = new SqlCommand(sql, con))
-            {
-                cmd.Parameters.AddWithValue("@id", (int)id);
-                cmd.Parameters.AddWithValue("@title", txtTitle.Text.Trim());
-                cmd.Parameters.AddWithValue("@vamAmount", ReadLong(txtVamAmount));
-                cmd.Parameters.AddWithValue("@minCapital", ReadLong(txtMinCapital));
-                cmd.Parameters.AddWithValue("@ghestCount", (int)ReadLong(txtGhestCount));
-                con.Open();
-                cmd.ExecuteNonQuery();
-            }
+            db.Clear();
             Common.VamAmountTypeClass.LoadVamAmountTypes();
             winState = vars.NEXT_STATE;
             Close();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using AccountingEngin;
 using common;
@@ -18,7 +17,7 @@ namespace LoanCenter
         frmPayLoans payLoansForm;
         frmPayBackCapital payBackCapitalForm;
         ChequeBook book;
-        List<long> usedSerials = new List<long>();
+        long[] usedSerials;
         long[] ebtalSerials;
 
         /// <param name="isLoan">لیست پرداخت وام است (مبلغ چک: مبلغ وام منهای کارمزد و انتقال به سپرده) یا استرداد سپرده</param>
@@ -73,25 +72,19 @@ namespace LoanCenter
 
         private void LoadUsedSerials()
         {
-            usedSerials.Clear();
-            using (SqlConnection con = new SqlConnection(SQLDB.SQL_SERVER_CONNECTION))
-            using (SqlCommand cmd = new SqlCommand("select serialNo from cheques where chequeBookId=@chequeBookId", con))
-            {
-                cmd.Parameters.AddWithValue("@chequeBookId", book.chequeBookId);
-                con.Open();
-                using (SqlDataReader reader = cmd.ExecuteReader())
-                {
-                    while (reader.Read())
-                        usedSerials.Add(Convert.ToInt64(reader[0]));
-                }
-            }
+            DBAccess db = commonFunction.getDB("cheques");
+            db.SetSelectFields("serialNo");
+            db.SetCondition("chequeBookId=@chequeBookId");
+            db.AddParameter("@chequeBookId", book.chequeBookId);
+            usedSerials = db.GetLongArray("serialNo");
+            db.Clear();
         }
 
         private bool IsFreeSerial(long serial)
         {
             if (serial < book.startSerialNo || serial > book.endSerialNo)
                 return false;
-            if (usedSerials.Contains(serial))
+            if (usedSerials != null && Array.IndexOf(usedSerials, serial) >= 0)
                 return false;
             return ebtalSerials == null || Array.IndexOf(ebtalSerials, serial) < 0;
         }

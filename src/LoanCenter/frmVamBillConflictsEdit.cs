@@ -85,20 +85,17 @@ namespace LoanCenter
                 sql = "SELECT SUM(df.debtor) - SUM(df.creditor) FROM docFormals df INNER JOIN MemberAcountIDs ma ON df.accountId = ma.AccountID " +
                       "INNER JOIN KossooratCodes k ON ma.KossoratCodeID = k.ID WHERE ma.PersonelCode = @personCode " +
                       "AND k.Code = @ghestCode AND k.RegionId = @regionId AND df.issueDate >= @startDate AND df.issueDate <= @endDate";
-            object result;
-            using (SqlConnection con = new SqlConnection(SQLDB.SQL_SERVER_CONNECTION))
-            using (SqlCommand cmd = new SqlCommand(sql, con))
-            {
-                cmd.Parameters.AddWithValue("@personCode", personCode);
-                cmd.Parameters.AddWithValue("@heirRow", heirRow);
-                cmd.Parameters.AddWithValue("@ghestCode", ghestCode);
-                cmd.Parameters.AddWithValue("@regionId", areaCodeID);
-                cmd.Parameters.AddWithValue("@startDate", AccountingEngin.FiscalYears.getFiscalYearStartDate(AccountingEngin.AccountingVariables.FiscalYearId));
-                cmd.Parameters.AddWithValue("@endDate", AccountingEngin.FiscalYears.getFiscalYearEndDate(AccountingEngin.AccountingVariables.FiscalYearId));
-                con.Open();
-                result = cmd.ExecuteScalar();
-            }
-            if (result == null || result == DBNull.Value)
+            DBAccess db = commonFunction.getDB();
+            db.SelectSql = sql;
+            db.AddParameter("@personCode", personCode);
+            db.AddParameter("@heirRow", heirRow);
+            db.AddParameter("@ghestCode", ghestCode);
+            db.AddParameter("@regionId", areaCodeID);
+            db.AddParameter("@startDate", AccountingEngin.FiscalYears.getFiscalYearStartDate(AccountingEngin.AccountingVariables.FiscalYearId));
+            db.AddParameter("@endDate", AccountingEngin.FiscalYears.getFiscalYearEndDate(AccountingEngin.AccountingVariables.FiscalYearId));
+            object result = db.GetDataSet().Tables[0].Rows[0][0];
+            db.Clear();
+            if (result == DBNull.Value)
                 return 0;
             return Convert.ToDecimal(result);
         }
