@@ -510,9 +510,10 @@ namespace LoanCenter
                 else
                     s = "0";
                 long.TryParse(s, out num);
+                string text = commonFunction.changeToCurencyText(num.ToString());
                 // Mono raises CellValueChanged again even for an equal value, so only a change is written.
-                if (!commonFunction.changeToCurencyText(num.ToString()).Equals(Convert.ToString(row.Cells[this.ToAmount.Name].Value)))
-                    row.Cells[this.ToAmount.Name].Value = commonFunction.changeToCurencyText(num.ToString());
+                if (!text.Equals(Convert.ToString(row.Cells[this.ToAmount.Name].Value)))
+                    row.Cells[this.ToAmount.Name].Value = text;
             }
             else if (e.ColumnIndex == this.GhestCount.Index)
             {

@@ -164,7 +164,6 @@ namespace LoanCenter
                 db.AddParameter("@vamId", CellLong(row, VamId.Name));
                 db.Update();
             }
-            db.DisConnect();
             db.Clear();
             winState = vars.NEXT_STATE;
             Close();
