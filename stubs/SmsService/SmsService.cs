@@ -12,11 +12,6 @@ namespace SmsServiceStandIn
     public class SmsService
     {
         static readonly XNamespace T = "http://tempuri.org/";
-        static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
-
-        /// <summary>The member names of the client's enum SmsPatternTypes, which it sends by name.</summary>
-        static readonly string[] PatternTypes =
-            { "Bill", "PaidLoans", "CanceledMembers", "Welcome", "DepositsAndPayments", "WaitingLoans", "GhestChanges", "PareSahamChanges" };
 
         const string BadClient = "نام کاربری یا کلمه عبور پیامک نادرست است.";
 
@@ -35,14 +30,12 @@ namespace SmsServiceStandIn
 
         public XElement Invoke(XElement call)
         {
-            if (call.Name.Namespace != T)
-                throw new SoapException("Client", "unknown namespace " + call.Name.NamespaceName);
             switch (call.Name.LocalName)
             {
                 case "SendSmsesFromRenvebexSoftwares": return Send(call);
                 case "GetSmsPatterns": return GetPatterns(call);
                 case "RequestSmsPatterns": return RequestPattern(call);
-                default: throw new SoapException("Client", "unknown operation " + call.Name.LocalName);
+                default: throw new ArgumentException("unknown operation " + call.Name);
             }
         }
 
@@ -60,12 +53,8 @@ namespace SmsServiceStandIn
                     Num("RemainCharge", 0), Flag("HasError", true), new XElement(T + "Error", BadClient));
 
             XElement model = call.Element(T + "Smses");
-            int start = Int(model, "StartDate"), end = Int(model, "EndDate");
-            List<XElement> smses = model == null || model.Element(T + "Smses") == null ? new List<XElement>()
-                : model.Element(T + "Smses").Elements(T + "SmsModel").Where(e => (string)e.Attribute(Xsi + "nil") != "true").ToList();
-            if (smses.Count == 0)
-                return Answer(call, Flag("IsValidClient", true), Flag("HasCharge", client.Charge > 0), Num("SmesesCount", 0),
-                    Num("RemainCharge", client.Charge), Flag("HasError", true), new XElement(T + "Error", "پیامکی برای ارسال فرستاده نشده است."));
+            int start = (int)model.Element(T + "StartDate"), end = (int)model.Element(T + "EndDate");
+            List<XElement> smses = model.Element(T + "Smses").Elements(T + "SmsModel").ToList();
             if (client.Charge < smses.Count)
                 return Answer(call, Flag("IsValidClient", true), Flag("HasCharge", false), Num("SmesesCount", 0),
                     Num("RemainCharge", client.Charge), Flag("HasError", false));
@@ -79,8 +68,8 @@ namespace SmsServiceStandIn
                     WebId = ++webId,
                     Username = client.Username,
                     SoftwareEnName = Arg(call, "SoftwareEnName"),
-                    LocalId = Long(e, "LocalId"),
-                    ToNo = Long(e, "ToNo"),
+                    LocalId = (long)e.Element(T + "LocalId"),
+                    ToNo = (long)e.Element(T + "ToNo"),
                     ToName = (string)e.Element(T + "ToName"),
                     Text = (string)e.Element(T + "Text"),
                     StartDate = start,
@@ -102,7 +91,7 @@ namespace SmsServiceStandIn
 
         XElement GetPatterns(XElement call)
         {
-            string type = PatternType(call);
+            string type = Arg(call, "SmsPatternType");
             Account client = Client(call);
             if (client == null)
                 return Answer(call, Flag("IsValidClient", false), Flag("HasError", true), new XElement(T + "Error", BadClient));
@@ -115,13 +104,11 @@ namespace SmsServiceStandIn
 
         XElement RequestPattern(XElement call)
         {
-            string type = PatternType(call);
+            string type = Arg(call, "SmsPatternType");
             Account client = Client(call);
             if (client == null)
                 return Answer(call, Flag("IsValidClient", false), Flag("HasError", true), new XElement(T + "Error", BadClient));
-            string text = (Arg(call, "Text") ?? "").Trim();
-            if (text.Length == 0)
-                return Answer(call, Flag("IsValidClient", true), Flag("HasError", true), new XElement(T + "Error", "متن الگو خالی است."));
+            string text = Arg(call, "Text");
             var p = new Pattern
             {
                 ID = store.Patterns.Count == 0 ? 1 : store.Patterns.Max(x => x.ID) + 1,
@@ -136,14 +123,6 @@ namespace SmsServiceStandIn
             return Answer(call, Flag("IsValidClient", true), Flag("HasError", false));
         }
 
-        static string PatternType(XElement call)
-        {
-            string type = Arg(call, "SmsPatternType");
-            if (Array.IndexOf(PatternTypes, type) < 0)
-                throw new SoapException("Client", "'" + type + "' is not a SmsPatternTypes value");
-            return type;
-        }
-
         /// <summary>The wrapped answer: OperationResponse / OperationResult / the model's fields in order.</summary>
         static XElement Answer(XElement call, params object[] fields)
         {
@@ -154,19 +133,7 @@ namespace SmsServiceStandIn
 
         static string Arg(XElement e, string name)
         {
-            return e == null ? null : (string)e.Element(T + name);
-        }
-
-        static int Int(XElement e, string name)
-        {
-            string s = Arg(e, name);
-            return string.IsNullOrEmpty(s) ? 0 : int.Parse(s, CultureInfo.InvariantCulture);
-        }
-
-        static long Long(XElement e, string name)
-        {
-            string s = Arg(e, name);
-            return string.IsNullOrEmpty(s) ? 0 : long.Parse(s, CultureInfo.InvariantCulture);
+            return (string)e.Element(T + name);
         }
 
         static XElement Flag(string name, bool value) { return new XElement(T + name, value ? "true" : "false"); }
