@@ -59,34 +59,23 @@ namespace SmsServiceStandIn
                 return Answer(call, Flag("IsValidClient", true), Flag("HasCharge", false), Num("SmesesCount", 0),
                     Num("RemainCharge", client.Charge), Flag("HasError", false));
 
-            long webId = store.Smses.Count == 0 ? 0 : store.Smses.Max(s => s.WebId);
-            var sent = new XElement(T + "Smses");
             foreach (XElement e in smses)
-            {
-                var sms = new SentSms
+                store.Smses.Add(new SentSms
                 {
-                    WebId = ++webId,
                     Username = client.Username,
                     SoftwareEnName = Arg(call, "SoftwareEnName"),
                     LocalId = (long)e.Element(T + "LocalId"),
                     ToNo = (long)e.Element(T + "ToNo"),
-                    ToName = (string)e.Element(T + "ToName"),
                     Text = (string)e.Element(T + "Text"),
                     StartDate = start,
                     EndDate = end,
                     Received = DateTime.Now
-                };
-                store.Smses.Add(sms);
-                var m = new XElement(T + "SmsModel", Num("LocalId", sms.LocalId), Num("WebId", sms.WebId), Num("ToNo", sms.ToNo));
-                if (sms.Text != null) m.Add(new XElement(T + "Text", sms.Text));
-                if (sms.ToName != null) m.Add(new XElement(T + "ToName", sms.ToName));
-                sent.Add(m);
-            }
+                });
             client.Charge -= smses.Count;
             store.Save();
             Console.WriteLine("sent " + smses.Count + " messages for " + client.Username + ", charge left " + client.Charge);
             return Answer(call, Flag("IsValidClient", true), Flag("HasCharge", true), Num("SmesesCount", smses.Count),
-                Num("RemainCharge", client.Charge), Flag("HasError", false), sent);
+                Num("RemainCharge", client.Charge), Flag("HasError", false));
         }
 
         XElement GetPatterns(XElement call)
