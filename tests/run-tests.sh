@@ -18,8 +18,7 @@ dotnet build stubs/SqlServer/SqlServer.csproj -c Release -o "$out/sqlserver" -v:
 dotnet build stubs/SmsService/SmsService.csproj -c Release -o "$out/smsservice" -v:q -nologo || exit 1
 dotnet build tests/LoanCenter.Tests/LoanCenter.Tests.csproj -c Release -o "$out/tests" -v:q -nologo || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-args=$(for a in "$@"; do [ "$a" = -class ] || echo "${a#LoanCenter.Tests.}"; done)
-classes=${args:-$(grep -ho "public class [A-Za-z]*Tests\b" tests/LoanCenter.Tests/*.cs | awk '{print $3}' | sort -u)}
+classes=${*:-$(grep -ho "public class [A-Za-z]*Tests\b" tests/LoanCenter.Tests/*.cs | awk '{print $3}' | sort -u)}
 rm -f "$out"/results-*.xml "$out/test-output.txt"
 srv=
 stop() { [ -n "$srv" ] && kill $srv 2>/dev/null; wait $srv 2>/dev/null; srv=; stubs/SqlServer/postgres.sh stop "$pg" 2>/dev/null; }
@@ -36,7 +35,6 @@ for c in $classes; do
   (cd "$out/tests" && timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" LoanCenter.Tests.dll -noshadow \
     -parallel none -class "LoanCenter.Tests.$c" -xml "$out/results-$c.xml" 2>&1 | tee -a "$out/test-output.txt")
 done
-stop
 python3 - "$out" $classes <<'PY'
 import sys, os, xml.etree.ElementTree as ET
 out, classes = sys.argv[1], sys.argv[2:]
