@@ -1,9 +1,10 @@
 #!/bin/bash
-# Builds the program, the stand-in SQL Server and SMS service and the tests, then runs each test class under Mono and Xvfb on a
-# database of its own: a fresh PostgreSQL and stand-in SQL Server on this machine for every class. Ends with the
-# line "N passed, N failed".
+# Builds the program, the stand-in SQL Server and SMS service and the tests, then runs each test class under Mono and
+# Xvfb on a database of its own: a fresh PostgreSQL and stand-in SQL Server on this machine for every class. Ends with
+# the line "N passed, N failed".
 # Optional: LOANCENTER_SQL_PORT (default 1433), LOANCENTER_PG_PORT (54339), LOANCENTER_PG_DIR, LOANCENTER_OUT (out),
-# and test class names (e.g. StartTests) as arguments to run only those.
+# LOANCENTER_SMS_PORT (8732, where the SMS tests start their service), and test class names (e.g. StartTests) as
+# arguments to run only those.
 set -u
 cd "$(dirname "$0")/.."
 root=$(pwd)
