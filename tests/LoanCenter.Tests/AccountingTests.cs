@@ -122,8 +122,7 @@ namespace LoanCenter.Tests
 
         static frmCreateDoc NewDocForm()
         {
-            Dialogs.Run(() => App.Call(main, "OpenMenu", "AcountingNewDoc"));
-            return Application.OpenForms.OfType<frmCreateDoc>().Last();
+            return App.Open<frmCreateDoc>(main, "AcountingNewDoc");
         }
 
         static docClass NewDoc(long date, string title, params object[] lines)
@@ -131,12 +130,6 @@ namespace LoanCenter.Tests
             Fill(NewDocForm(), date, title, lines);
             long id = Convert.ToInt64(App.Table("SELECT MAX(docId) m FROM docs WHERE title=N'" + title + "'").Rows[0]["m"]);
             return new DocWorker().getDoc(id);
-        }
-
-        static T Open<T>(string key) where T : Form
-        {
-            Dialogs.Run(() => App.Call(main, "OpenMenu", key));
-            return Application.OpenForms.OfType<T>().Last();
         }
 
         static void Select(DataGridView g, long docId)
@@ -215,7 +208,7 @@ namespace LoanCenter.Tests
             docClass doc = NewDoc(D(3, 1), "پرداخت ويرايشي آزمون", power.accountCode, "قبض آب", 500000, 0, tea.accountCode, "چاي", 200000, 0, bank.accountCode, "", 0, 700000);
             App.Sql("INSERT INTO ChequeDocRelation (DocID, RelatetedLevel, RelatetedId, ChequeId) VALUES (" + doc.docId + ", 3, " + doc.docRows[2].docMiddles[0].docFormals[0].docFormalId + ", 770001)");
 
-            frmDocs list = Open<frmDocs>("AcountingDocsList");
+            frmDocs list = App.Open<frmDocs>(main, "AcountingDocsList");
             Select(App.Field<DataGridView>(list, "dgv1"), doc.docId);
             Dialogs.Run(() => App.Call(list, "editDocButtonClick"));
             frmCreateDoc f = Application.OpenForms.OfType<frmCreateDoc>().Last();
@@ -239,7 +232,7 @@ namespace LoanCenter.Tests
             Start();
             docClass doc = NewDoc(D(2, 20), "کارمزد دريافتي آزمون", cash.accountCode, "", 200000, 0, fee.accountCode, "کارمزد وام", 0, 200000);
             docClass costDoc = NewDoc(D(2, 21), "هزينه جلسه آزمون", tea.accountCode, "پذيرايي جلسه", 90000, 0, cash.accountCode, "", 0, 90000);
-            frmDocs list = Open<frmDocs>("AcountingDocsList");
+            frmDocs list = App.Open<frmDocs>(main, "AcountingDocsList");
             DataGridView g = App.Field<DataGridView>(list, "dgv1");
 
             // the cost lines of a voucher and their printed list
@@ -306,7 +299,7 @@ namespace LoanCenter.Tests
             Start();
             Dictionary<int, long> acc;
             MiscMember(7700001, 770001, 770001, out acc);
-            LoanCenter.frmSaveUnMemberGhestPayments f = Open<LoanCenter.frmSaveUnMemberGhestPayments>("SaveUnMembersGhestPaymented");
+            LoanCenter.frmSaveUnMemberGhestPayments f = App.Open<LoanCenter.frmSaveUnMemberGhestPayments>(main, "SaveUnMembersGhestPaymented");
             App.Field<common.SearchBox>(f, "person").SelectedValue = 7700001;
             Dialogs.Run(() => App.Call(f, "btnAdd_Click", f, EventArgs.Empty));
             ComboBox banks = App.Field<ComboBox>(f, "cmbBankAccounts");
@@ -320,7 +313,7 @@ namespace LoanCenter.Tests
             Assert.Equal(AccountingVariables.DocType_SaveUnMemberGhestDoc, new DocWorker().getDoc(docId).docType);
 
             // reopened from the list: the remain shown is the one before this voucher
-            frmDocs list = Open<frmDocs>("AcountingDocsList");
+            frmDocs list = App.Open<frmDocs>(main, "AcountingDocsList");
             Select(App.Field<DataGridView>(list, "dgv1"), docId);
             Dialogs.Run(() => App.Call(list, "editDocButtonClick"));
             f = Application.OpenForms.OfType<LoanCenter.frmSaveUnMemberGhestPayments>().Last();
@@ -355,7 +348,7 @@ namespace LoanCenter.Tests
             docClass doc = new LoanCenterDocWorker(AppSetting.LoanCenterID).CreateDocTransferLoanRemain(D(1, 15), "فروردين", region, file, new List<long> { 771 }, new ProgressBar());
             Common.CF.AddToSallaryFileState(AppSetting.LoanCenterID, 1401, 1, 0, 0, doc.docId, 0, 0, 7707, true);
 
-            frmDocs list = Open<frmDocs>("AcountingDocsList");
+            frmDocs list = App.Open<frmDocs>(main, "AcountingDocsList");
             Select(App.Field<DataGridView>(list, "dgv1"), doc.docId);
             Dialogs.Run(() => App.Call(list, "editDocButtonClick"));
             LoanCenter.frmSetInitialLoanAndCapital f = Application.OpenForms.OfType<LoanCenter.frmSetInitialLoanAndCapital>().Last();
@@ -377,14 +370,14 @@ namespace LoanCenter.Tests
             NewDoc(D(1, 10), "سرمايه اوليه آزمون", bank.accountCode, "", 50000000, 0, capital.accountCode, "", 0, 50000000);
             NewDoc(D(5, 5), "هزينه برق آزمون", power.accountCode, "", 400000, 0, bank.accountCode, "", 0, 400000);
 
-            frmViewBalances bal = Open<frmViewBalances>("ViewBalance");
+            frmViewBalances bal = App.Open<frmViewBalances>(main, "ViewBalance");
             App.Field<ComboBox>(bal, "comboBox1").SelectedIndex = 2;
             Dialogs.Run(() => App.Call(bal, "btnShowTaraz_Click", bal, EventArgs.Empty));
             DataRow bankRow = ((DataTable)App.Field<Janus.Windows.GridEX.GridEX>(bal, "dgv1").DataSource).Select("accountId=" + bank.accountId).Single();
             decimal bankDebit = Convert.ToDecimal(App.Table("SELECT SUM(debtor) - SUM(creditor) FROM docFormals WHERE accountId=" + bank.accountId).Rows[0][0]);
             Assert.Equal(bankDebit, Convert.ToDecimal(bankRow["debtorRemain"]));
 
-            frmViewGeneralBook book = Open<frmViewGeneralBook>("AcountingTotalAndMoinBook");
+            frmViewGeneralBook book = App.Open<frmViewGeneralBook>(main, "AcountingTotalAndMoinBook");
             Dialogs.Run(() => App.Field<common.SearchBox>(book, "cmbGeneral").SelectedValue = costGroup.accountId);
             Dialogs.Run(() => App.Field<common.SearchBox>(book, "cmbMiddle").SelectedValue = costs.accountId);
             Dialogs.Run(() => App.Field<common.SearchBox>(book, "cmbFormal").SelectedValue = power.accountId);
@@ -412,7 +405,7 @@ namespace LoanCenter.Tests
             App.Sql("INSERT INTO docs (docId, orgId, title, fiscalYearId, issueDate, docNo, debtorSum, creditorSum, isFinalized, isManual, DocType) VALUES (770099, " +
                 AppSetting.LoanCenterID + ", N'سند ناقص آزمون', " + AccountingVariables.FiscalYearId + ", " + D(1, 2) + ", 7799, 1000, 900, 0, 1, N'Manual')");
             App.Sql("INSERT INTO docRows (docRowId, docId, orgId, issueDate, accountId, accountCode, title, debtor, creditor, isDebtor, rowOrder) VALUES (770099, 770099, 1, " + D(1, 2) + ", " + cash.accountId + ", " + cash.accountCode + ", N'', 1000, 0, 1, 1)");
-            frmCheckErrors check = Open<frmCheckErrors>("AcountingDocsError");
+            frmCheckErrors check = App.Open<frmCheckErrors>(main, "AcountingDocsError");
             DataGridView g = App.Field<DataGridView>(check, "dgv1");
             DataGridViewRow err = g.Rows.Cast<DataGridViewRow>().Single(r => "" + r.Cells["docId"].Value == "770099");
             Assert.Equal(DocErrorTypes.DocIsNotBalance.ToString(), err.Cells["errorType"].Value);
@@ -445,7 +438,7 @@ namespace LoanCenter.Tests
             long feeCode = Convert.ToInt64(App.Table("SELECT accountCode FROM accounts WHERE accountId=" + acc[773]).Rows[0][0]);
             NewDoc(D(4, 10), "برگشت کارمزد آزمون", cash.accountCode, "", 300000, 0, feeCode, "", 0, 300000);
 
-            frmCheckErrors check = Open<frmCheckErrors>("AcountingDocsError");
+            frmCheckErrors check = App.Open<frmCheckErrors>(main, "AcountingDocsError");
             Assert.Contains(App.Field<DataGridView>(check, "dgv1").Rows.Cast<DataGridViewRow>(), r => ("" + r.Cells["accountTitle"].Value).Contains(feeCode.ToString()));
             Dialogs.Run(() => App.Call(check, "btnCreateKarmozdErrorDoc_Click", check, EventArgs.Empty));
 

@@ -82,6 +82,14 @@ namespace LoanCenter.Tests
         {
             return (T)target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
+
+        /// <summary>Opens the form of a menu key through frmMain's menu switch.</summary>
+        public static T Open<T>(frmMain main, string key) where T : Form
+        {
+            Dialogs.Run(() => Call(main, "OpenMenu", key));
+            Application.DoEvents();
+            return Application.OpenForms.OfType<T>().Last();
+        }
     }
 
     /// <summary>

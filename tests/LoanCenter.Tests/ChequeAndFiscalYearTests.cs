@@ -26,7 +26,7 @@ namespace LoanCenter.Tests
         {
             using (Session s = new Session(CurrentYear()))
             {
-                frmChequeBooks books = s.Open<frmChequeBooks>("AcountingChequeStok");
+                frmChequeBooks books = App.Open<frmChequeBooks>(s.Main, "AcountingChequeStok");
                 Dialogs.Run(() => App.Call(books, "button3_Click", books, EventArgs.Empty), f => FillBook(f, "دسته چک آزمون", 500001, 500010));
                 s.Books.Add(Convert.ToInt64(App.Table("SELECT chequeBookId FROM chequeBooks WHERE title=N'دسته چک آزمون'").Rows[0][0]));
                 Assert.Equal("دسته چک آزمون", App.Field<Label>(books, "label3").Text);
@@ -130,7 +130,7 @@ namespace LoanCenter.Tests
             {
                 // the year's opening voucher exists, empty, as for every year of a credit fund
                 s.Docs.Add(Post(13740101, 0, 0, 0, -1, AccountingVariables.DocType_MainFirstDoc));
-                frmCreateFirstDoc first = s.Open<frmCreateFirstDoc>("CreateFirstDoc");
+                frmCreateFirstDoc first = App.Open<frmCreateFirstDoc>(s.Main, "CreateFirstDoc");
                 DataGridView grid = App.Field<DataGridView>(first, "dgv1");
                 Cell(grid, Bank, "Debtor").Value = "50,000,000";
                 Cell(grid, Capital, "Creditor").Value = "45,000,000";
@@ -153,7 +153,7 @@ namespace LoanCenter.Tests
             {
                 AccountingVariables.SoodeAnbashtehAccountId = Retained;
                 s.Docs.Add(Post(13760101, Bank, Capital, 45000000, -1, AccountingVariables.DocType_CreateNewFiscalYear));
-                frmDocs docs = s.Open<frmDocs>("AcountingDocsList");
+                frmDocs docs = App.Open<frmDocs>(s.Main, "AcountingDocsList");
                 Dialogs.Run(() => App.Call(docs, "editDocButtonClick"));
                 frmCreateNewFiscalYearDoc open = s.Docked<frmCreateNewFiscalYearDoc>();
                 Cell(App.Field<DataGridView>(open, "dgv1"), Bank, "Debtor").Value = "50,000,000";
@@ -166,7 +166,7 @@ namespace LoanCenter.Tests
                 Assert.Equal("2000000:3000000", string.Join(":", App.Table("SELECT OperatorPart, CostPart FROM LoanInterestParts WHERE FiscalYearId=" + s.Year).Rows[0].ItemArray));
 
                 // opened again from the list, the voucher shows the fee and its split as saved
-                docs = s.Open<frmDocs>("AcountingDocsList");
+                docs = App.Open<frmDocs>(s.Main, "AcountingDocsList");
                 Dialogs.Run(() => App.Call(docs, "editDocButtonClick"));
                 open = s.Docked<frmCreateNewFiscalYearDoc>();
                 Assert.Equal(5000000L, App.Field<common.NumberBox>(open, "KarmozdAmount").Value);
@@ -183,7 +183,7 @@ namespace LoanCenter.Tests
                 s.Docs.Add(Post(13720101, Bank, Capital, 50000000));
                 s.Docs.Add(Post(13720510, Bank, Revenue, 8000000));
                 s.Docs.Add(Post(13720920, Cost, Bank, 3000000));
-                frmCloseFiscalYear close = s.Open<frmCloseFiscalYear>("CloseFiscalYear");
+                frmCloseFiscalYear close = App.Open<frmCloseFiscalYear>(s.Main, "CloseFiscalYear");
                 Assert.Equal("True False False False", Buttons(close));
 
                 // step 1: the temporary accounts, against the closing balance account
@@ -209,7 +209,7 @@ namespace LoanCenter.Tests
 
                 // back in the closed year: the temporary close voucher is deleted, the final close can run
                 AccountingVariables.FiscalYearId = s.Year;
-                close = s.Open<frmCloseFiscalYear>("CloseFiscalYear");
+                close = App.Open<frmCloseFiscalYear>(s.Main, "CloseFiscalYear");
                 Assert.Equal("False False True False", Buttons(close));
                 Dialogs.Run(() => App.Call(close, "btnDeleteTemporaryCloseFiscalYear_Click", close, EventArgs.Empty));
                 Assert.Empty(App.Table("SELECT docId FROM docs WHERE DocType=N'CloseFiscalYearTemporaryDoc' AND fiscalYearId=" + s.Year).Rows);
@@ -253,12 +253,6 @@ namespace LoanCenter.Tests
                 Year = year;
                 AccountingVariables.FiscalYearId = year;
                 AccountingVariables.TarazEkhtetahiehAccountId = 806;
-            }
-
-            public T Open<T>(string key) where T : class
-            {
-                Dialogs.Run(() => App.Call(Main, "OpenMenu", key));
-                return Docked<T>();
             }
 
             public T Docked<T>() where T : class

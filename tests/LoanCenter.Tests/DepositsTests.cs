@@ -23,7 +23,7 @@ namespace LoanCenter.Tests
         public void PaymentSlipPaysOffTheLoanAndOpensTheDepositIncreaseForTheRest()
         {
             Ready();
-            frmSaveManualPayments f = Open<frmSaveManualPayments>("SaveManualPayments");
+            frmSaveManualPayments f = App.Open<frmSaveManualPayments>(main, "SaveManualPayments");
             App.Field<common.SearchBox>(f, "person").SelectedCode = "91001";
             App.Field<TextBox>(f, "txtPayment").Text = "6500000";
             App.Field<TextBox>(f, "txtFishNo").Text = "91-15";
@@ -61,7 +61,7 @@ namespace LoanCenter.Tests
             d.docRows = rows;
             long doc = dw.SaveDoc(d).docId;
 
-            frmSaveManualPayments f = Open<frmSaveManualPayments>("SaveManualPayments");
+            frmSaveManualPayments f = App.Open<frmSaveManualPayments>(main, "SaveManualPayments");
             App.Field<TextBox>(f, "txtsourceaccountcodeTafsil").Text = "920030";
             App.Field<TextBox>(f, "txtdestinatinaccountcodeTafsil").Text = "920032";
             Run(f, "button1_Click");
@@ -77,7 +77,7 @@ namespace LoanCenter.Tests
         public void RegionInstalmentOfAFixedAmountTakesNoMoreThanWhatIsOwed()
         {
             Ready();
-            LoanAndShare.frmGetAllMemberGhest f = Open<LoanAndShare.frmGetAllMemberGhest>("GetAllMemberGhest");
+            LoanAndShare.frmGetAllMemberGhest f = App.Open<LoanAndShare.frmGetAllMemberGhest>(main, "GetAllMemberGhest");
             App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
             App.Field<ComboBox>(f, "cmbKasrCodes").SelectedIndex = 0;
             App.Field<common.NumberBox>(f, "Amount").Value = 1000000;
@@ -103,7 +103,7 @@ namespace LoanCenter.Tests
                 for (int c = 0; c < 6; c++) { ws.Cells[1, c + 1].Value = head[c]; ws.Cells[2, c + 1].Value = one[c]; }
                 p.SaveAs(new System.IO.FileInfo(file));
             }
-            LoanAndShare.frmGetAllMemberGhest f = Open<LoanAndShare.frmGetAllMemberGhest>("GetAllMemberGhest");
+            LoanAndShare.frmGetAllMemberGhest f = App.Open<LoanAndShare.frmGetAllMemberGhest>(main, "GetAllMemberGhest");
             App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
             App.Field<RadioButton>(f, "rdoExcel").Checked = true;
             App.Field<Label>(f, "lblFileName").Text = file;
@@ -148,7 +148,7 @@ namespace LoanCenter.Tests
                     for (int c = 0; c < 6; c++) ws.Cells[r + 1, c + 1].Value = rows[r][c];
                 p.SaveAs(new System.IO.FileInfo(file));
             }
-            frmIncreaseAllMemberCapital f = Open<frmIncreaseAllMemberCapital>("IncreaseAllMemberCapital");
+            frmIncreaseAllMemberCapital f = App.Open<frmIncreaseAllMemberCapital>(main, "IncreaseAllMemberCapital");
             App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
             App.Field<RadioButton>(f, "rdoExcel").Checked = true;
             App.Field<Label>(f, "lblFileName").Text = file;
@@ -167,7 +167,7 @@ namespace LoanCenter.Tests
         public void DepositTransferToAMemberWithoutADepositAccountOpensTheAccount()
         {
             Ready();
-            frmTransferCapitalToOther f = Open<frmTransferCapitalToOther>("TransferRemainCredToOther");
+            frmTransferCapitalToOther f = App.Open<frmTransferCapitalToOther>(main, "TransferRemainCredToOther");
             App.Field<common.SearchBox>(f, "person").SelectedCode = "91001";
             App.Field<DataGridView>(f, "dgv1").Rows[0].Cells["TransferSepordehAmount"].Value = "3000000";
             App.Field<common.SearchBox>(f, "DebtorPerson").SelectedCode = "91010";
@@ -205,7 +205,7 @@ namespace LoanCenter.Tests
         public void DepositOfAMiscellaneousPersonOpensTheirAccountAndBalancesTheVoucher()
         {
             Ready();
-            frmSetUnMemberCapitalAmount f = Open<frmSetUnMemberCapitalAmount>("SetOtherMemberCapitalAmount");
+            frmSetUnMemberCapitalAmount f = App.Open<frmSetUnMemberCapitalAmount>(main, "SetOtherMemberCapitalAmount");
             App.Field<common.SearchBox>(f, "person").SelectedCode = "91005";
             App.Field<ComboBox>(f, "cmbKasrCode").SelectedIndex = 0;
             App.Field<common.NumberBox>(f, "AddedCapital").Value = 900000;
@@ -272,14 +272,14 @@ namespace LoanCenter.Tests
         public void LeaverIsQueuedOffsetAddedOutOfTurnWithABoardPermitAndRefunded()
         {
             Ready();
-            LoanAndShare.frmTahatorVamSepordeh t = Open<LoanAndShare.frmTahatorVamSepordeh>("TahatorVamSepordeh");
+            LoanAndShare.frmTahatorVamSepordeh t = App.Open<LoanAndShare.frmTahatorVamSepordeh>(main, "TahatorVamSepordeh");
             App.Field<common.SearchBox>(t, "person").SelectedCode = "91003";
             App.Field<System.FaDate>(t, "faDate1").SetDate(day);
             Run(t, "btnOK_Click");
             DataRow queued = App.Table("SELECT ID, EsterdadState, PaymentAmount FROM Esterdads WHERE MemberID=91003").Rows[0];
             Assert.Equal(15000000L, Convert.ToInt64(queued["PaymentAmount"]));
 
-            frmPayBackCapital f = Open<frmPayBackCapital>("PayBackCapital");
+            frmPayBackCapital f = App.Open<frmPayBackCapital>(main, "PayBackCapital");
             DataGridView queue = App.Field<DataGridView>(f, "dgv1");
             DataGridViewRow row = queue.Rows.Cast<DataGridViewRow>().First(r => r.Cells["EsterdadId"].Value.ToString() == queued["ID"].ToString());
             Assert.NotEqual(0, row.Index);                          // 91007 is first in turn
@@ -312,7 +312,7 @@ namespace LoanCenter.Tests
             Assert.Equal(new[] { "1:" + Deposit[91003] + ":15000000", "0:" + Bank + ":15000000" }, Rows(Convert.ToInt64(paid["docId"])));
             Assert.Equal(day, Convert.ToInt64(App.Table("SELECT MembershipEndDate FROM Member WHERE ID=91003").Rows[0][0]));
 
-            frmReturnCapitalPayed list = Open<frmReturnCapitalPayed>("ReturnCapitalsList");
+            frmReturnCapitalPayed list = App.Open<frmReturnCapitalPayed>(main, "ReturnCapitalsList");
             App.Field<System.FaDate>(list, "faDate1").SetDate(day);
             App.Field<System.FaDate>(list, "faDate2").SetDate(day);
             DataTable shown = (DataTable)App.Field<Janus.Windows.GridEX.GridEX>(list, "dgv1").DataSource;
@@ -331,7 +331,7 @@ namespace LoanCenter.Tests
                                        new[] { dw.createDocRow(1, Bank, false, 100000, day, 2, null, "") }, true);
             dw.SaveDoc(d);
 
-            frmReturnCapitalPayed f = Open<frmReturnCapitalPayed>("ReturnCapitalsList");
+            frmReturnCapitalPayed f = App.Open<frmReturnCapitalPayed>(main, "ReturnCapitalsList");
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
             App.Field<System.FaDate>(f, "faDate2").SetDate(day);
             App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
@@ -346,12 +346,6 @@ namespace LoanCenter.Tests
         }
 
         // ---- the program as it runs: the main window, its menu, the modal windows answered ----
-
-        static T Open<T>(string key) where T : Form
-        {
-            Dialogs.Run(() => App.Call(main, "OpenMenu", key));
-            return Application.OpenForms.OfType<T>().Last();
-        }
 
         // the windows the menu opens with ShowDialog are shown here without it, so the test can fill them
         static T Modal<T>(T f) where T : Form

@@ -77,7 +77,7 @@ namespace LoanCenter.Tests
             DataTable ranges = App.Table("SELECT * FROM VamGhestRange");
             try
             {
-                frmLoanSetting f = Open<frmLoanSetting>("VamSetting");
+                frmLoanSetting f = App.Open<frmLoanSetting>(main, "VamSetting");
                 App.Field<TextBox>(f, "txtLoanFee").Text = "4";
                 App.Field<TextBox>(f, "txtMaxLoanAmount").Text = "200000000";
                 App.Field<TextBox>(f, "txtZaribSarmaye").Text = "3";
@@ -157,7 +157,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void RequestWithGuarantorIsEnteredAndApproved()
         {
-            frmRequestList f = Open<frmRequestList>("LoanConfirm");
+            frmRequestList f = App.Open<frmRequestList>(main, "LoanConfirm");
             Dialogs.Run(() => App.Call(f, "AddLoan_Click", f, EventArgs.Empty), d => d is frmLoanRequest ? FillRequest((frmLoanRequest)d, 96001, "60000000", 96003) : DialogResult.Yes);
             DataRow v = App.Table("SELECT ID, LoanState, PaymentAmount, KarmozdAmount, GhestAmount, GhestCount, GhestCode FROM Vams WHERE MemberID=9601 AND LoanState=1").Rows.Cast<DataRow>().Last();
             Assert.Equal("60000000 2400000 2500000 24 9601", v["PaymentAmount"] + " " + v["KarmozdAmount"] + " " + v["GhestAmount"] + " " + v["GhestCount"] + " " + v["GhestCode"]);
@@ -172,7 +172,7 @@ namespace LoanCenter.Tests
         public void RequestOfAmountZeroIsNotApprovedAndIsDeletedWithTheOtherZeroRequests()
         {
             long id = Loan(96002, 9602, 0, 0, 0, 1, 0);
-            frmRequestList f = Open<frmRequestList>("LoanConfirm");
+            frmRequestList f = App.Open<frmRequestList>(main, "LoanConfirm");
             DataGridView g1 = App.Field<DataGridView>(f, "dgv1");
             foreach (DataGridViewRow r in g1.Rows) { r.Cells["IsChecked"].Value = r.Cells["loanId"].Value.ToString() == id.ToString(); r.Selected = (bool)r.Cells["IsChecked"].Value; }
             Assert.Contains("مبلغ 0", Dialogs.Run(() => App.Call(f, "btnAccept_Click", f, EventArgs.Empty)).Single());
@@ -194,7 +194,7 @@ namespace LoanCenter.Tests
                     for (int c = 0; c < 8; c++) { ws.Cells[1, c + 1].Value = "c" + c; ws.Cells[2, c + 1].Value = row[c]; }
                     pk.Save();
                 }
-                frmRequestList f = Open<frmRequestList>("LoanConfirm");
+                frmRequestList f = App.Open<frmRequestList>(main, "LoanConfirm");
                 OpenFileDialog ofd = App.Field<OpenFileDialog>(f, "openFileDialog1");
                 ofd.FileName = file;
                 return Dialogs.Run(() => App.Call(f, "openFileDialog1_FileOk", ofd, new System.ComponentModel.CancelEventArgs()));
@@ -218,7 +218,7 @@ namespace LoanCenter.Tests
         public void PeopleOutsideTheRequestListGetTheirRequestThroughTheirOwnDialog()
         {
             long id = Loan(96005, 9605, 0, 0, 5000000, 1, 0);
-            frmRequestList f = Open<frmRequestList>("LoanConfirm");
+            frmRequestList f = App.Open<frmRequestList>(main, "LoanConfirm");
             List<string> listed = null;
             Dialogs.Run(() => App.Call(f, "btnNotInRequestButHasNotVam_Click", f, EventArgs.Empty), d =>
             {
@@ -259,7 +259,7 @@ namespace LoanCenter.Tests
             App.Sql("UPDATE chequeBooks SET isActive=0 WHERE chequeBookId<>9601");
             try
             {
-                frmPayLoans f = Open<frmPayLoans>("LoanPayeing");
+                frmPayLoans f = App.Open<frmPayLoans>(main, "LoanPayeing");
                 ToPaymentList(f, id);
                 Dialogs.Run(() => App.Call(f, "btnIssueCheque_Click", f, EventArgs.Empty), How("rdoPayWithCheque"));
                 frmIssueMultiChequesForLoan chq = Application.OpenForms.OfType<frmIssueMultiChequesForLoan>().Single();
@@ -288,7 +288,7 @@ namespace LoanCenter.Tests
         public void HeirLoanIsPaidToACreditorsAccountWithItsPayrollRow()
         {
             long id = Loan(96004, 0, 9601, 1, 15000000, 2, 600000, 96003);
-            frmPayLoans f = Open<frmPayLoans>("LoanPayeing");
+            frmPayLoans f = App.Open<frmPayLoans>(main, "LoanPayeing");
             ToPaymentList(f, id);
             App.Field<CheckBox>(f, "PayWithSallary").Checked = true;
             Dialogs.Run(() => App.Call(f, "btnIssueCheque_Click", f, EventArgs.Empty), How("rdoPayWithBestankaran"));
@@ -302,7 +302,7 @@ namespace LoanCenter.Tests
         public void PaymentStopsOnALoanWithoutGuarantorAndOnADateOutsideTheFiscalYear()
         {
             long id = Loan(96006, 9606, 0, 0, 10000000, 2, 400000);
-            frmPayLoans f = Open<frmPayLoans>("LoanPayeing");
+            frmPayLoans f = App.Open<frmPayLoans>(main, "LoanPayeing");
             DataGridView g1 = App.Field<DataGridView>(f, "dgv1");
             foreach (DataGridViewRow r in g1.Rows) r.Cells["IsChecked"].Value = r.Cells["LoanID"].Value.ToString() == id.ToString();
             int head = g1.Rows.Cast<DataGridViewRow>().First(r => (bool)r.Cells["IsChecked"].Value).Index;
@@ -329,7 +329,7 @@ namespace LoanCenter.Tests
         {
             long id = Loan(96007, 9607, 0, 0, 40000000, 8, 1600000, 96003);
             File.WriteAllText(Path.Combine(common.vars.InstallPath, "FormTaahod.doc"), "تعهد RequestNo PersonCode VamAmountNumber");
-            frmLoanPayed f = Open<frmLoanPayed>("PayedLoans");
+            frmLoanPayed f = App.Open<frmLoanPayed>(main, "PayedLoans");
             App.Field<System.FaDate>(f, "faDate1").SetDate(13960101);
             App.Field<System.FaDate>(f, "faDate2").SetDate(13961229);
             App.Call(f, "LoadData");
@@ -350,7 +350,7 @@ namespace LoanCenter.Tests
         public void InstalmentChangeIsSavedAndRebuildsTheForm3Row()
         {
             long id = Loan(96008, 9608, 0, 0, 30000000, 8, 1200000);
-            frmChangeGhestAmount f = Open<frmChangeGhestAmount>("EditLoanInallments");
+            frmChangeGhestAmount f = App.Open<frmChangeGhestAmount>(main, "EditLoanInallments");
             App.Field<common.SearchBox>(f, "person").SelectedValue = 96008;
             DataGridView g = App.Field<DataGridView>(f, "dgv1");
             DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().Single(x => x.Cells["VamId"].Value.ToString() == id.ToString());
@@ -365,7 +365,7 @@ namespace LoanCenter.Tests
         public void DebtTransferLowersTheSourceLoanAndGivesTheGuarantorALoanAndForm3Row()
         {
             long id = Loan(96009, 9609, 0, 0, 50000000, 8, 2000000, 96003);
-            frmTransferDebtorToOther f = Open<frmTransferDebtorToOther>("TransferRemainDebtToOther");
+            frmTransferDebtorToOther f = App.Open<frmTransferDebtorToOther>(main, "TransferRemainDebtToOther");
             App.Field<System.FaDate>(f, "faDate1").SetDate(13960620);
             App.Field<common.SearchBox>(f, "person").SelectedValue = 96009;
             Assert.Equal(96003, App.Field<common.SearchBox>(f, "DebtorPerson").SelectedItem.ID);
@@ -381,14 +381,14 @@ namespace LoanCenter.Tests
             Assert.Equal("20000000", App.Table("SELECT RemainAmount FROM Form3 WHERE PersonCode=96003 AND KasrCode=9601").Rows[0][0].ToString());
             Assert.Equal("30000000", App.Table("SELECT RemainAmount FROM Form3 WHERE PersonCode=96009 AND KasrCode=9601").Rows[0][0].ToString());
             // the guarantor list shows what now falls to the guarantor
-            frmViewZamenState z = Open<frmViewZamenState>("VamZamenState");
+            frmViewZamenState z = App.Open<frmViewZamenState>(main, "VamZamenState");
             Assert.Contains(App.Field<Janus.Windows.GridEX.GridEX>(z, "dgv1").GetRows(), r => r.Cells["PersonCode"].Value.ToString() == "96009" && r.Cells["ZamenPersonCode"].Value.ToString() == "96003");
         }
 
         [Fact]
         public void LoanOfAMiscPersonIsBookedWithItsVoucher()
         {
-            frmSetUnMemberLoanAmount f = Open<frmSetUnMemberLoanAmount>("SetUnMemberLoanAmount");
+            frmSetUnMemberLoanAmount f = App.Open<frmSetUnMemberLoanAmount>(main, "SetUnMemberLoanAmount");
             App.Field<System.FaDate>(f, "faDate1").SetDate(13960625);
             App.Field<common.SearchBox>(f, "person").SelectedValue = 96010;
             App.Field<common.NumberBox>(f, "numVam").Value = 12000000;
@@ -407,7 +407,7 @@ namespace LoanCenter.Tests
         {
             long id = Loan(96011, 9611, 0, 0, 30000000, 8, 1200000);
             App.Sql("UPDATE Vams SET RemainAmount=25000000 WHERE ID=" + id);
-            frmVamBillConflicts f = Open<frmVamBillConflicts>("VamBillConflicts");
+            frmVamBillConflicts f = App.Open<frmVamBillConflicts>(main, "VamBillConflicts");
             Janus.Windows.GridEX.GridEX g = App.Field<Janus.Windows.GridEX.GridEX>(f, "dgv1");
             int row = Array.FindIndex(g.GetRows(), r => r.Cells["PersonnelCode"].Value.ToString() == "96011");
             Assert.Equal("30,000,000", g.GetRows()[row].Cells["BillAmount"].Value);
@@ -432,7 +432,7 @@ namespace LoanCenter.Tests
         {
             long id = Loan(96012, 9612, 0, 0, 20000000, 8, 800000);
             App.Sql("UPDATE Vams SET RemainAmount=5000000 WHERE ID=" + id);
-            frmRestoreVamsRemain f = Open<frmRestoreVamsRemain>("RestoreLoanRemain");
+            frmRestoreVamsRemain f = App.Open<frmRestoreVamsRemain>(main, "RestoreLoanRemain");
             Assert.NotEqual("0", App.Field<Label>(f, "lblAll").Text);
             Dialogs.Run(() => App.Call(f, "button1_Click", f, EventArgs.Empty));
             Assert.Equal(20000000L, Convert.ToInt64(App.Table("SELECT RemainAmount FROM Vams WHERE ID=" + id).Rows[0][0]));
@@ -442,7 +442,7 @@ namespace LoanCenter.Tests
         public void RemainOfADeductionCodeMovesToAnotherCodeWithVoucherAndForm3()
         {
             long id = Loan(97001, 9701, 0, 0, 12000000, 8, 480000, 0, 9701);
-            LoanAndShare.frmMoveReminTransaction f = Open<LoanAndShare.frmMoveReminTransaction>("MoveReminTransaction");
+            LoanAndShare.frmMoveReminTransaction f = App.Open<LoanAndShare.frmMoveReminTransaction>(main, "MoveReminTransaction");
             App.Field<System.FaDate>(f, "IssueDate").SetDate(13960701);
             Combo.Combo src = App.Field<Combo.Combo>(f, "cmbSourceRegion"), dst = App.Field<Combo.Combo>(f, "cmbDestinationRegion");
             src.SelectedIndex = src.Values.IndexOf(1097);
@@ -458,12 +458,6 @@ namespace LoanCenter.Tests
         }
 
         // ---------------------------------------------------------------- helpers
-
-        T Open<T>(string key) where T : class
-        {
-            Dialogs.Run(() => { App.Call(main, "OpenMenu", key); Application.DoEvents(); });
-            return App.Field<WeifenLuo.WinFormsUI.Docking.DockPanel>(main, "dockPanel").Contents.OfType<T>().Last();
-        }
 
         /// <summary>The last message shown while a dialog is open, the dialog itself left alone.</summary>
         static string Said(Form dialog, Action action)

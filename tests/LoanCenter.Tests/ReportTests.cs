@@ -13,7 +13,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void ProfitAndLossPutsTheProfitLineBetweenRevenueAndCostAndPrintsIt()
         {
-            frmReportSoodZian f = Open<frmReportSoodZian>("ReportSoodZian");
+            frmReportSoodZian f = App.Open<frmReportSoodZian>(main, "ReportSoodZian");
             DataGridView g = App.Field<DataGridView>(f, "dgv1");
             string[][] rows = g.Rows.Cast<DataGridViewRow>().Select(r => new[] { r.Cells["Title"].Value + "", r.Cells["DebtorAmount"].Value + "", r.Cells["CreditorAmount"].Value + "" }).ToArray();
             Assert.Equal(new[] { "درآمد کارمزد ۱۴", "0", "500,000" }, rows[0]);
@@ -29,7 +29,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void ProfitAndLossShowsALossInParenthesesAndRefusesDatesOutsideTheYear()
         {
-            frmReportSoodZian f = Open<frmReportSoodZian>("ReportSoodZian");
+            frmReportSoodZian f = App.Open<frmReportSoodZian>(main, "ReportSoodZian");
             App.Field<FaDate>(f, "faDate1").SetDate(13900306);   // after the fee income: only the cost is left
             App.Call(f, "btnOk_Click", f, EventArgs.Empty);
             DataGridView g = App.Field<DataGridView>(f, "dgv1");
@@ -44,7 +44,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void PaidInListShowsCapitalAndDebtSlipsOfTheRangeAndPrintsAVoucher()
         {
-            frmVarizList f = Open<frmVarizList>("VarizList");
+            frmVarizList f = App.Open<frmVarizList>(main, "VarizList");
             App.Field<FaDate>(f, "faDate1").SetDate(13900301);
             App.Field<FaDate>(f, "faDate2").SetDate(13900316);
             Janus.Windows.GridEX.GridEX g = App.Field<Janus.Windows.GridEX.GridEX>(f, "dgv1");
@@ -61,7 +61,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void BalancesPerDeductionCodeShowDebtAndDepositWithTheirSideAndExportToExcel()
         {
-            LoanAndShare.frmMemberRemainKasrCode f = Open<LoanAndShare.frmMemberRemainKasrCode>("MemberRemainKasrCode");
+            LoanAndShare.frmMemberRemainKasrCode f = App.Open<LoanAndShare.frmMemberRemainKasrCode>(main, "MemberRemainKasrCode");
             Choose(App.Field<ComboBox>(f, "cmbRegion"), "14014");
             ComboBox code = App.Field<ComboBox>(f, "cmbKasrCode");
             Janus.Windows.GridEX.GridEX g = App.Field<Janus.Windows.GridEX.GridEX>(f, "dgv1");
@@ -100,7 +100,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void LoansByStatementListTheOpenLoanWithItsStatementRemainAndPrintIt()
         {
-            LoanAndShare.frmVamListBillAmount f = Open<LoanAndShare.frmVamListBillAmount>("VamListBillAmount");
+            LoanAndShare.frmVamListBillAmount f = App.Open<LoanAndShare.frmVamListBillAmount>(main, "VamListBillAmount");
             Choose(App.Field<ComboBox>(f, "cmbRegion"), "14014");
             Janus.Windows.GridEX.GridEX g = App.Field<Janus.Windows.GridEX.GridEX>(f, "dgv1");
             Dialogs.Run(() => App.Call(f, "btnOk_Click", f, EventArgs.Empty));

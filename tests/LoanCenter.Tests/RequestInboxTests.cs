@@ -36,7 +36,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void MembershipRequestOpensNewMemberFilledAndSavingMakesTheMember()
         {
-            frmRequestMemberShip f = Open<frmRequestMemberShip>("RequestMemberShip");
+            frmRequestMemberShip f = App.Open<frmRequestMemberShip>(main, "RequestMemberShip");
             Assert.Contains("پرسنل معتبر", Grid(f).GetRow(RowOf(f, "14001")).Cells["Personnelcode"].Text);
             string seen = "";
             List<string> said = new List<string>();
@@ -53,7 +53,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void MembershipRequestOfAMemberIsRefused()
         {
-            frmRequestMemberShip f = Open<frmRequestMemberShip>("RequestMemberShip");
+            frmRequestMemberShip f = App.Open<frmRequestMemberShip>(main, "RequestMemberShip");
             List<string> shown = Click(f, Grid(f), RowOf(f, "14002"), "btnOk");
             Assert.Contains("این فرد عضو می باشد . شما نمی توانید این فرد را عضو کنید", shown.Single());
             Assert.NotEqual(-1, RowOf(f, "14002"));
@@ -62,7 +62,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void LoanRequestOpensTheLoanFormFilledAndSavingQueuesTheLoan()
         {
-            frmRequestVam f = Open<frmRequestVam>("RequestVam");
+            frmRequestVam f = App.Open<frmRequestVam>(main, "RequestVam");
             string seen = "";
             List<string> said = new List<string>();
             Click(f, Grid(f), RowOf(f, "14001"), "btnOk", SaveWith<frmLoanRequest>("btnOk_Click", l =>
@@ -77,7 +77,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void LoanRequestWithACodeTheRegionLacksIsRefused()
         {
-            frmRequestVam f = Open<frmRequestVam>("RequestVam");
+            frmRequestVam f = App.Open<frmRequestVam>(main, "RequestVam");
             List<string> shown = Click(f, Grid(f), RowOf(f, "14002"), "btnOk");
             Assert.Contains("کد کسر ۱۴۹۹۹در منطقه با کد ۱۴۰۱۴ تعریف نشده است.", shown.Single());
             Assert.NotEqual(-1, RowOf(f, "14002"));
@@ -86,7 +86,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void ShareChangeOpensTheShareFormWithTheNewAmountAndSavingChangesTheShare()
         {
-            frmChangeShredShare f = Open<frmChangeShredShare>("ChangeShredShare");
+            frmChangeShredShare f = App.Open<frmChangeShredShare>(main, "ChangeShredShare");
             string seen = "";
             List<string> said = new List<string>();
             Click(f, Grid(f), RowOf(f, "14001"), "btnOk", SaveWith<frmChangePareSaham>("Repeal_Click", c =>
@@ -100,7 +100,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void CancellationOpensTheCancelFormAndSavingEndsTheMembership()
         {
-            frmCancelMembership f = Open<frmCancelMembership>("CancelMembership");
+            frmCancelMembership f = App.Open<frmCancelMembership>(main, "CancelMembership");
             string seen = "";
             List<string> said = new List<string>();
             Click(f, Grid(f), RowOf(f, "14001"), "btnOk", SaveWith<frmRemoveMemberShip>("Repeal_Click", r =>
@@ -116,7 +116,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void CancellationOfAPersonWaitingForARefundIsRefused()
         {
-            frmCancelMembership f = Open<frmCancelMembership>("CancelMembership");
+            frmCancelMembership f = App.Open<frmCancelMembership>(main, "CancelMembership");
             List<string> shown = Click(f, Grid(f), RowOf(f, "14002"), "btnOk");
             Assert.Contains("این شخص در لیست برگشت سپرده قرار دارد", shown.Single());
             Assert.NotEqual(-1, RowOf(f, "14002"));
@@ -125,7 +125,7 @@ namespace LoanCenter.Tests
         [Fact]
         public void PaidSlipsOpenCapitalIncreaseAndDebtPaymentFilledAndSavingPostsTheirVouchers()
         {
-            frmFishPaid f = Open<frmFishPaid>("FishPaid");
+            frmFishPaid f = App.Open<frmFishPaid>(main, "FishPaid");
             string capital = "", debt = "";
             List<string> said = new List<string>();
             Click(f, Grid(f), RowOf(f, "14001"), "btnOk", SaveWith<LoanAndShare.frmIncreaseMemberCapital>("btnOK_Click", c =>

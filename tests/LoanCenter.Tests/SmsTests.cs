@@ -39,7 +39,7 @@ namespace LoanCenter.Tests
                 Properties.Settings.Default.LoanCenter_RenvebexSms_DradarelSmsWS = "http://127.0.0.1:" + port + "/DradarelSmsWS.asmx";
             StartService(1000);
             SetAccount(FundUser, FundPassword);
-            f = Open<sms.frmCreateSmses>("CreateSms");
+            f = App.Open<sms.frmCreateSmses>(main, "CreateSms");
             type = App.Field<ComboBox>(f, "cmbSmsType");
             patterns = App.Field<DataGridView>(f, "dgv1");
             texts = App.Field<DataGridView>(f, "dgv2");
