@@ -78,6 +78,12 @@ namespace LoanCenter.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
+        /// <summary>Runs a handler of a form as its button would, answering the windows it opens; returns their texts.</summary>
+        public static List<string> Click(object form, string handler, Func<Form, DialogResult> answer = null)
+        {
+            return Dialogs.Run(() => Call(form, handler, form, EventArgs.Empty), answer);
+        }
+
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);

@@ -29,7 +29,7 @@ namespace LoanCenter.Tests
             App.Field<TextBox>(f, "txtFishNo").Text = "91-15";
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
             App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(f.accounts);
-            Run(f, "btnOk_Click");
+            App.Click(f, "btnOk_Click");
 
             DataRow vam = App.Table("SELECT LoanState, RemainAmount, FinishDate FROM Vams WHERE ID=91001").Rows[0];
             Assert.Equal((int)Common.LoanState.PaidOf, Convert.ToInt32(vam["LoanState"]));
@@ -64,7 +64,7 @@ namespace LoanCenter.Tests
             frmSaveManualPayments f = App.Open<frmSaveManualPayments>(main, "SaveManualPayments");
             App.Field<TextBox>(f, "txtsourceaccountcodeTafsil").Text = "920030";
             App.Field<TextBox>(f, "txtdestinatinaccountcodeTafsil").Text = "920032";
-            Run(f, "button1_Click");
+            App.Click(f, "button1_Click");
 
             Assert.Equal(new[] { "1:" + Bank + ":1000000", "0:920031:300000", "0:920032:700000" }, Rows(doc));
             DataTable middles = App.Table("SELECT m.accountId, m.creditor, r.accountId, r.creditor FROM docMiddles m JOIN docRows r ON r.docRowId=m.docRowId WHERE r.docId=" + doc + " AND m.creditor>0 ORDER BY m.accountId");
@@ -83,7 +83,7 @@ namespace LoanCenter.Tests
             App.Field<common.NumberBox>(f, "Amount").Value = 1000000;
             App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(App.Field<AccountingEngin.AccountClass[]>(f, "accounts"));
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
-            Run(f, "btnOK_Click");
+            App.Click(f, "btnOK_Click");
 
             Assert.Contains("0:" + Loan[91009] + ":400000", Rows(LastDoc("IncreaseAllMemberLoan")));
         }
@@ -109,7 +109,7 @@ namespace LoanCenter.Tests
             App.Field<Label>(f, "lblFileName").Text = file;
             App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(App.Field<AccountingEngin.AccountClass[]>(f, "accounts"));
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
-            Run(f, "btnOK_Click");
+            App.Click(f, "btnOK_Click");
 
             Assert.Equal(new[] { "1:" + Bank + ":700000", "0:" + loan + ":700000" }, Rows(LastDoc("IncreaseAllMemberLoan")));
         }
@@ -125,7 +125,7 @@ namespace LoanCenter.Tests
             App.Field<TextBox>(f, "txtFishNo").Text = "91-20";
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
             App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(f.accounts);
-            Run(f, "btnOK_Click");
+            App.Click(f, "btnOK_Click");
             f.Close();
 
             long doc = LastDoc("IncreaseCapital");
@@ -156,7 +156,7 @@ namespace LoanCenter.Tests
             App.Field<CheckBox>(f, "chkCreatForm3").Checked = true;
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
             long before = Balance(Deposit[91009]);
-            Run(f, "button1_Click");
+            App.Click(f, "button1_Click");
 
             long doc = LastDoc("IncreaseAllMemberCapital");
             Assert.Equal(new[] { "1:" + Bank + ":300000", "0:" + Deposit[91002] + ":100000", "0:" + Deposit[91009] + ":200000" }, Rows(doc));
@@ -174,7 +174,7 @@ namespace LoanCenter.Tests
             App.Field<ComboBox>(f, "cmbKasrCode").SelectedIndex = 0;
             App.Field<CheckBox>(f, "checkBox1").Checked = true;
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
-            Run(f, "btnOk_Click");
+            App.Click(f, "btnOk_Click");
 
             long account = Convert.ToInt64(App.Table("SELECT AccountID FROM MemberAcountIDs WHERE PersonelCode=91010").Rows[0][0]);
             long doc = LastDoc("TransferCapitalToOther");
@@ -194,7 +194,7 @@ namespace LoanCenter.Tests
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
             App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(f.accounts);
             long last = LastDoc(null);
-            List<string> shown = Run(f, "btnOK_Click");
+            List<string> shown = App.Click(f, "btnOK_Click");
             f.Close();
 
             Assert.Contains(shown, t => t.Contains("در منوی برگشت سرمایه برای این عضو ردیف وجود دارد"));
@@ -210,7 +210,7 @@ namespace LoanCenter.Tests
             App.Field<ComboBox>(f, "cmbKasrCode").SelectedIndex = 0;
             App.Field<common.NumberBox>(f, "AddedCapital").Value = 900000;
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
-            Run(f, "Repeal_Click");
+            App.Click(f, "Repeal_Click");
 
             long account = Convert.ToInt64(App.Table("SELECT AccountID FROM MemberAcountIDs WHERE PersonelCode=91005").Rows[0][0]);
             Assert.Equal(new[] { "1:" + Unknown + ":900000", "0:" + account + ":900000" }, Rows(LastDoc("SetUnMemberLoanAmountAndCapitalAmount")));
@@ -226,7 +226,7 @@ namespace LoanCenter.Tests
             App.Field<DataGridView>(f, "dgv1").Rows[0].Cells["PickAmount"].Value = "1500000";
             bool tried = false;
             List<string> refused = new List<string>();
-            Run(f, "btnOK_Click", w =>
+            App.Click(f, "btnOK_Click", w =>
             {
                 LoanAndShare.frmSelectHowToDecreaseSepordeh how = w as LoanAndShare.frmSelectHowToDecreaseSepordeh;
                 if (how == null) return DialogResult.Yes;
@@ -261,7 +261,7 @@ namespace LoanCenter.Tests
             App.Field<common.SearchBox>(f, "person").SelectedCode = "91008";
             App.Field<DataGridView>(f, "dgv1").Rows[0].Cells["PickAmount"].Value = "1000001";
             long last = LastDoc(null);
-            List<string> shown = Run(f, "btnOK_Click", w => w is common.FarsiMSGBox ? DialogResult.Yes : DialogResult.Cancel);
+            List<string> shown = App.Click(f, "btnOK_Click", w => w is common.FarsiMSGBox ? DialogResult.Yes : DialogResult.Cancel);
             f.Close();
 
             Assert.Contains(shown, t => t.Contains("بیشتر از مانده سرمایه"));
@@ -275,7 +275,7 @@ namespace LoanCenter.Tests
             LoanAndShare.frmTahatorVamSepordeh t = App.Open<LoanAndShare.frmTahatorVamSepordeh>(main, "TahatorVamSepordeh");
             App.Field<common.SearchBox>(t, "person").SelectedCode = "91003";
             App.Field<System.FaDate>(t, "faDate1").SetDate(day);
-            Run(t, "btnOK_Click");
+            App.Click(t, "btnOK_Click");
             DataRow queued = App.Table("SELECT ID, EsterdadState, PaymentAmount FROM Esterdads WHERE MemberID=91003").Rows[0];
             Assert.Equal(15000000L, Convert.ToInt64(queued["PaymentAmount"]));
 
@@ -284,10 +284,10 @@ namespace LoanCenter.Tests
             DataGridViewRow row = queue.Rows.Cast<DataGridViewRow>().First(r => r.Cells["EsterdadId"].Value.ToString() == queued["ID"].ToString());
             Assert.NotEqual(0, row.Index);                          // 91007 is first in turn
             row.Cells["IsChecked"].Value = true;
-            Run(f, "btnAddOutOfOrder_Click", w => w is frmGetLicense ? DialogResult.Cancel : DialogResult.Yes);
+            App.Click(f, "btnAddOutOfOrder_Click", w => w is frmGetLicense ? DialogResult.Cancel : DialogResult.Yes);
             Assert.Empty(App.Table("SELECT * FROM License WHERE relatedId=91003").Rows);
             Assert.Contains(row, queue.Rows.Cast<DataGridViewRow>());
-            Run(f, "btnAddOutOfOrder_Click", w =>
+            App.Click(f, "btnAddOutOfOrder_Click", w =>
             {
                 frmGetLicense permit = w as frmGetLicense;
                 if (permit == null) return DialogResult.Yes;
@@ -297,7 +297,7 @@ namespace LoanCenter.Tests
                 return DialogResult.OK;
             });
             Assert.Equal("91/ه م", App.Table("SELECT LicenseNum FROM License WHERE relatedId=91003").Rows[0][0].ToString());
-            Run(f, "btnIssueCheque_Click", w =>
+            App.Click(f, "btnIssueCheque_Click", w =>
             {
                 LoanAndShare.frmSelectHowPayLoan how = w as LoanAndShare.frmSelectHowPayLoan;
                 if (how == null) return DialogResult.Yes;
@@ -336,7 +336,7 @@ namespace LoanCenter.Tests
             App.Field<System.FaDate>(f, "faDate2").SetDate(day);
             App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
             App.Field<ComboBox>(f, "cmbEsterdadState").SelectedIndex = 3;     // partial refunds of the deposit
-            Run(f, "button1_Click");                                           // the slips of all rows shown
+            App.Click(f, "button1_Click");                                           // the slips of all rows shown
 
             Form preview = Application.OpenForms.Cast<Form>().Last(w => w.GetType().Name == "StiPreviewForm");
             string[] slips = preview.Controls[0].Controls.OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
@@ -352,11 +352,6 @@ namespace LoanCenter.Tests
         {
             Dialogs.Run(() => f.Show());
             return f;
-        }
-
-        static List<string> Run(Form f, string handler, Func<Form, DialogResult> answer = null)
-        {
-            return Dialogs.Run(() => App.Call(f, handler, f, EventArgs.Empty), answer);
         }
 
         static int BankIndex(AccountingEngin.AccountClass[] accounts)

@@ -157,11 +157,6 @@ namespace LoanCenter.Tests
             return App.Field<DockPanel>(main, "dockPanel").Contents.OfType<T>().Last();
         }
 
-        static List<string> Click(object form, string handler, Func<Form, DialogResult> answer = null)
-        {
-            return Dialogs.Run(() => App.Call(form, handler, form, EventArgs.Empty), answer);
-        }
-
         static List<string> Link(Form form, Janus.Windows.GridEX.GridEX g, string handler, string column, string key, string value, Func<Form, DialogResult> answer = null)
         {
             Janus.Windows.GridEX.GridEXRow[] rows = g.GetRows();
@@ -183,7 +178,7 @@ namespace LoanCenter.Tests
             Ready();
             frmSetHayatModire f = Open<frmSetHayatModire>("DefineHayatModire");
             foreach (long p in new[] { P1, P2 })
-                Click(f, "BTNAddRegion_Click", w =>
+                App.Click(f, "BTNAddRegion_Click", w =>
                 {
                     frmSelectHayatModire s = w as frmSelectHayatModire;
                     if (s == null) return DialogResult.Yes;
@@ -321,11 +316,11 @@ namespace LoanCenter.Tests
             Dialogs.Run(() => person.SelectedValue = P1);
             Assert.Equal("5000000", App.Field<TextBox>(f, "txtCurrentCapital").Text.Replace(",", ""));
             Assert.Equal("2000000", App.Field<TextBox>(f, "txtCurrentDebtor").Text.Replace(",", ""));
-            Assert.Contains(Click(f, "Repeal_Click"), s => s.Contains("شخص داراي بدهي را نمي توانيد لغو عضويت نمائيد"));
+            Assert.Contains(App.Click(f, "Repeal_Click"), s => s.Contains("شخص داراي بدهي را نمي توانيد لغو عضويت نمائيد"));
             Assert.Empty(App.Table("SELECT * FROM Esterdads WHERE MemberID=" + MemberId(P1)).Rows);
 
             Dialogs.Run(() => person.SelectedValue = P2);
-            List<string> shown = Click(f, "Repeal_Click");
+            List<string> shown = App.Click(f, "Repeal_Click");
             Assert.Contains(shown, s => s.Contains("در نوبت پرداخت استرداد"));
             DataRow e = App.Table("SELECT * FROM Esterdads WHERE MemberID=" + MemberId(P2)).Rows[0];
             Assert.Equal("3000000", e["PaymentAmount"].ToString());
@@ -358,7 +353,7 @@ namespace LoanCenter.Tests
             Dialogs.Run(() => f.person.SelectedValue = P5);
             Assert.Equal(A, App.Field<Combo.Combo>(f, "cmbCurrentRegion").selectedValue);
             App.Field<Combo.Combo>(f, "cmbNewRegion").selectedValue = B;
-            List<string> shown = Click(f, "btnOk_Click");
+            List<string> shown = App.Click(f, "btnOk_Click");
             Assert.Contains(shown, s => s.Contains("جابجائي با موفقيت انجام گرديد"));
             DataRow p = App.Table("SELECT AreaCodeID, AreaCodeID_Old FROM Personnel WHERE PersonnelCode=" + P5).Rows[0];
             Assert.Equal(B.ToString(), p["AreaCodeID"].ToString());
@@ -366,7 +361,7 @@ namespace LoanCenter.Tests
             Assert.Single(App.Table("SELECT * FROM MemberAcountIDs WHERE PersonelCode=" + P5 + " AND KossoratCodeID=" + CodeId(SahamB, B)).Rows);
             Assert.Single(App.Table("SELECT * FROM MemberAcountIDs WHERE PersonelCode=" + P5 + " AND KossoratCodeID=" + CodeId(GhestB, B)).Rows);
             // moving again to the same region is refused
-            Assert.Contains(Click(f, "btnOk_Click"), s => s.Contains("محل مبداء و مقصد یکسان هستند"));
+            Assert.Contains(App.Click(f, "btnOk_Click"), s => s.Contains("محل مبداء و مقصد یکسان هستند"));
             f.Close();
         }
 
@@ -390,7 +385,7 @@ namespace LoanCenter.Tests
                 frmChangePersonRegion f = Open<frmChangePersonRegion>("ChangeMemberRegion");
                 App.Field<Combo.Combo>(f, "cmbNewRegionGroups").selectedValue = B;
                 App.Field<OpenFileDialog>(f, "openFileDialog1").InitialDirectory = System.IO.Path.GetTempPath();
-                List<string> shown = Click(f, "bntGetBazExcel_Click", w =>
+                List<string> shown = App.Click(f, "bntGetBazExcel_Click", w =>
                 {
                     if (w.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return DialogResult.Yes;
                     List<Control> all = new List<Control>();
@@ -420,7 +415,7 @@ namespace LoanCenter.Tests
             Dialogs.Run(() => { App.Field<Combo.Combo>(f, "cmbCurrentRegion").selectedValue = N; App.Field<Combo.Combo>(f, "cmbOldRegion").selectedValue = O; });
             DataGridView list = App.Field<DataGridView>(f, "dgv1");
             Assert.Equal(new[] { P6.ToString() }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["PersonCode"].Value.ToString()).ToArray());
-            Click(f, "SetUpKasrCode_Click", w =>
+            App.Click(f, "SetUpKasrCode_Click", w =>
             {
                 frmSetupOldRegionsKasrCodeWithCurrentKasrCode s = w as frmSetupOldRegionsKasrCodeWithCurrentKasrCode;
                 if (s == null) return DialogResult.Yes;
@@ -434,7 +429,7 @@ namespace LoanCenter.Tests
             });
             App.Field<CheckBox>(f, "chkForm3").Checked = true;
             App.Field<CheckBox>(f, "chkInsertDestinationShredShare").Checked = true;
-            Assert.Contains(Click(f, "btnOk_Click"), s => s.Contains("ایجاد شد"));
+            Assert.Contains(App.Click(f, "btnOk_Click"), s => s.Contains("ایجاد شد"));
             long newShare = Own(P6, SahamON, N), newLoan = Own(P6, GhestON, N);
             Assert.NotEqual(oldShare, newShare);
             Assert.Equal(0, Balance(oldShare));
@@ -463,7 +458,7 @@ namespace LoanCenter.Tests
                 regions.SelectedIndex = regions.Items.IndexOf("منطقه آزمون " + D);
                 Assert.Equal("300,000", App.Field<Label>(f, "lblRemainVam").Text);
                 Assert.Equal("800,000", App.Field<Label>(f, "lblRemainCapital").Text);
-                Assert.Contains(Click(f, "btnOK_Click"), s => s.Contains("ایجاد شد"));
+                Assert.Contains(App.Click(f, "btnOK_Click"), s => s.Contains("ایجاد شد"));
                 Assert.Equal(0, Balance(share));
                 Assert.Equal(0, Balance(loan));
                 Assert.Equal(500000, Balance(fundCapital));
@@ -503,7 +498,7 @@ namespace LoanCenter.Tests
                 Assert.Equal("750,000", g.Rows[0].Cells["Amount2"].Value);
                 Assert.Equal("750,000", g.Rows[g.Rows.Count - 1].Cells["Amount2"].Value);
                 App.Field<RadioButton>(f, "rdoSallary").Checked = true;
-                Assert.Contains(Click(f, "button1_Click"), s => s.Contains("با موفقیت انجام شد"));
+                Assert.Contains(App.Click(f, "button1_Click"), s => s.Contains("با موفقیت انجام شد"));
                 DataRow paid = App.Table("SELECT * FROM SallaryPayment WHERE PersonCode=" + boss).Rows[0];
                 Assert.Equal("750000", paid["Amount"].ToString());
                 Assert.Equal(750000m, Convert.ToDecimal(App.Table("SELECT debtorSum FROM docs WHERE docId=" + paid["docId"]).Rows[0][0]));

@@ -142,11 +142,6 @@ namespace LoanCenter.Tests
             return App.Field<DockPanel>(main, "dockPanel").Contents.OfType<T>().Last();
         }
 
-        static List<string> Click(object form, string handler, Func<Form, DialogResult> answer = null)
-        {
-            return Dialogs.Run(() => App.Call(form, handler, form, EventArgs.Empty), answer);
-        }
-
         /// <summary>the creditor remain of an account in the current fiscal year, as the program reads it</summary>
         static long Remain(long account)
         {
@@ -186,7 +181,7 @@ namespace LoanCenter.Tests
             f.person.SelectedValue = P1;
             Assert.Equal(Saham.ToString(), f.dgv1.Rows[0].Cells["KasrCode"].Value.ToString());
             f.dgv1.Rows[0].Cells["NewParehSahmAmount"].Value = "750000";
-            Assert.Contains("تغییر پاره سهام با موفقیت اعمال شد", Click(f, "Repeal_Click").Last());
+            Assert.Contains("تغییر پاره سهام با موفقیت اعمال شد", App.Click(f, "Repeal_Click").Last());
             Assert.Equal(750000, Share(P1));
             DataRow r = Form3(P1, Saham);
             Assert.Equal((int)Common.Form3ActionType.Edit, Convert.ToInt32(r["ActionTypeId"]));
@@ -204,7 +199,7 @@ namespace LoanCenter.Tests
             f.person.SelectedValue = p4;
             Assert.Equal("0", f.dgv1.Rows[0].Cells["AccountId"].Value.ToString());
             f.dgv1.Rows[0].Cells["NewParehSahmAmount"].Value = "400000";
-            Assert.Contains("تغییر پاره سهام با موفقیت اعمال شد", Click(f, "Repeal_Click").Last());
+            Assert.Contains("تغییر پاره سهام با موفقیت اعمال شد", App.Click(f, "Repeal_Click").Last());
             Assert.Single(App.Table("SELECT ma.AccountID FROM MemberAcountIDs ma INNER JOIN KossooratCodes k ON ma.KossoratCodeID=k.ID WHERE ma.PersonelCode=" + p4 + " AND k.Code=" + Saham).Rows);
             Assert.Equal(400000, Share(p4));
             Assert.Equal((int)Common.Form3ActionType.Create, Convert.ToInt32(Form3(p4, Saham)["ActionTypeId"]));
@@ -217,9 +212,9 @@ namespace LoanCenter.Tests
             frmChangePareSaham f = Open<frmChangePareSaham>("EditShredShare");
             f.person.SelectedValue = P3;
             f.dgv1.Rows[0].Cells["NewParehSahmAmount"].Value = "50000";
-            Assert.Contains("از حداقل ممکن کمتر است", Click(f, "Repeal_Click").Last());
+            Assert.Contains("از حداقل ممکن کمتر است", App.Click(f, "Repeal_Click").Last());
             f.dgv1.Rows[0].Cells["NewParehSahmAmount"].Value = "6,000,000";
-            Assert.Contains("از خالص دریافتی شخص بیشتر است", Click(f, "Repeal_Click").Last());
+            Assert.Contains("از خالص دریافتی شخص بیشتر است", App.Click(f, "Repeal_Click").Last());
             Assert.Equal(500000, Share(P3));
         }
 
@@ -258,10 +253,10 @@ namespace LoanCenter.Tests
         {
             Ready();
             frmCreateForm3ForAllMemberCapital f = Open<frmCreateForm3ForAllMemberCapital>("CreateForm3ForAllMemberCapital");
-            Assert.Contains("منطقه را مشخص نمائيد", Click(f, "btnOK_Click").Single());
+            Assert.Contains("منطقه را مشخص نمائيد", App.Click(f, "btnOK_Click").Single());
             App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = Region;
             App.Field<RadioButton>(f, "rdoSepordeh").Checked = true;
-            Assert.Contains("با موفقيت به فرم 3 منتقل گرديد", Click(f, "btnOK_Click").Last());
+            Assert.Contains("با موفقيت به فرم 3 منتقل گرديد", App.Click(f, "btnOK_Click").Last());
             foreach (long p in new[] { P1, P2, P3 })
             {
                 DataRow r = Form3(p, Saham);
@@ -270,7 +265,7 @@ namespace LoanCenter.Tests
                 Assert.Single(App.Table("SELECT * FROM Form3Behind WHERE PersonCode=" + p + " AND KasrCode=" + Saham + " AND Form3Operation=19").Rows);
             }
             App.Field<RadioButton>(f, "rdoBedehi").Checked = true;
-            Assert.Contains("با موفقیت به پایان رسید", Click(f, "btnOK_Click").Last());
+            Assert.Contains("با موفقیت به پایان رسید", App.Click(f, "btnOK_Click").Last());
             Assert.Equal(24000000, Convert.ToInt64(Form3(P1, Ghest)["RemainAmount"]));
             Assert.Equal(12000000, Convert.ToInt64(Form3(P2, Ghest)["RemainAmount"]));
             Assert.Null(Form3(P3, Ghest));
@@ -287,7 +282,7 @@ namespace LoanCenter.Tests
             // 23,000,000 left after this instalment, at 4 per thousand
             Assert.Equal("92,000", row.Cells["Karmozd"].Value);
             f.faDate1.SetDate(DateTime.Now);
-            Assert.Contains("عمليات با موفقيت انجام شد", Click(f, "btnOk_Click").Last());
+            Assert.Contains("عمليات با موفقيت انجام شد", App.Click(f, "btnOk_Click").Last());
             string month = " AND YearNo=" + AppSetting.CurentYear + " AND MonthNo=" + AppSetting.CurentMonth;
             DataRow state = App.Table("SELECT * FROM VamKarmozdStates WHERE VamId=" + loan1 + month).Rows.Cast<DataRow>().Single();
             Assert.Equal(2, Convert.ToInt32(state["KarmozdDivision"]));
@@ -296,7 +291,7 @@ namespace LoanCenter.Tests
             Assert.Single(App.Table("SELECT * FROM KarmozdMonthTable WHERE DocId=-2" + month).Rows);
             Assert.Empty(f.dgv1.Rows);
 
-            Click(f, "btnDelete_Click");
+            App.Click(f, "btnDelete_Click");
             Assert.Empty(App.Table("SELECT * FROM VamKarmozdStates WHERE VamId=" + loan1 + month).Rows);
             Assert.Empty(App.Table("SELECT * FROM KarmozdMonthTable WHERE 1=1" + month).Rows);
             Assert.Null(Form3(P1, Karmozd));
@@ -312,7 +307,7 @@ namespace LoanCenter.Tests
             {
                 frmSaveKarmozdMonthlyDoc f = Open<frmSaveKarmozdMonthlyDoc>("SaveKarmozdMonthlyDoc");
                 f.faDate1.SetDate(DateTime.Now);
-                string shown = Click(f, "btnOk_Click").Last();
+                string shown = App.Click(f, "btnOk_Click").Last();
                 Assert.Contains("مغایرت", shown);
                 Assert.Contains(P1.ToString(), shown);
                 Assert.Empty(App.Table("SELECT * FROM VamKarmozdStates WHERE VamId=" + loan1 + " AND YearNo=" + AppSetting.CurentYear).Rows);
@@ -327,7 +322,7 @@ namespace LoanCenter.Tests
             LoanAndShare.frmKarmozdAmountInFiscalYear f = Open<LoanAndShare.frmKarmozdAmountInFiscalYear>("KarmozdAmountInFiscalYear");
             ComboBox years = App.Field<ComboBox>(f, "cmbFiscalyear");
             years.SelectedIndex = years.Items.Cast<object>().ToList().FindIndex(i => ValueOf(i) == AccountingEngin.AccountingVariables.FiscalYearId.ToString());
-            Assert.Empty(Click(f, "btnOk_Click"));
+            Assert.Empty(App.Click(f, "btnOk_Click"));
             GridEXRow row = App.Field<GridEX>(f, "dgv1").GetRows().Single(r => r.Cells["PersonCode"].Value.ToString() == P1.ToString());
             // the loan's second year: 24,000,000 at 4 per thousand, nothing billed on the fee code
             Assert.Equal(96000L, Convert.ToInt64(row.Cells["KarmozdAmountInFiscalYear"].Value));
@@ -340,13 +335,13 @@ namespace LoanCenter.Tests
             Ready();
             LoanAndShare.frmKarmozdTasvieh f = Open<LoanAndShare.frmKarmozdTasvieh>("KarmozdTasvieh");
             App.Field<ComboBox>(f, "cmbRegion").SelectedValue = Region;
-            Assert.Contains("ابتدا دکمه نمایش را بزنید", Click(f, "btnPrint_Click").Single());
-            Assert.Empty(Click(f, "btnOk_Click"));
+            Assert.Contains("ابتدا دکمه نمایش را بزنید", App.Click(f, "btnPrint_Click").Single());
+            Assert.Empty(App.Click(f, "btnOk_Click"));
             GridEXRow row = App.Field<GridEX>(f, "dgv1").GetRows().Single();
             Assert.Equal(P3.ToString(), row.Cells["PersonelCode"].Value.ToString());
             Assert.Equal(300000L, Convert.ToInt64(row.Cells["KarmozdAmount"].Value));
             App.Field<CheckBox>(f, "chkCreateForm3").Checked = true;
-            Assert.Contains("ایجاد شد", Click(f, "btnPrint_Click").Last());
+            Assert.Contains("ایجاد شد", App.Click(f, "btnPrint_Click").Last());
             Assert.Equal(0, Balance(Own(P3, Karmozd)));
             DataRow doc = App.Table("SELECT * FROM docs WHERE docType=N'" + AccountingEngin.AccountingVariables.DocType_TasviyehKarmozMemebrWhereHasNotBedehi + "'").Rows.Cast<DataRow>().Single();
             Assert.Equal(300000m, Convert.ToDecimal(doc["debtorSum"]));
@@ -365,7 +360,7 @@ namespace LoanCenter.Tests
             Assert.Equal(amount.ToString(), App.Field<Label>(f, "lblKarmozeRemain").Text);
             App.Field<ComboBox>(f, "cmbFiscalyear").SelectedIndex = 0;
             long before1 = Balance(Own(P1, Saham)), before2 = Balance(Own(P2, Saham));
-            Assert.Contains("ایجاد شد", Click(f, "btnOK_Click").Last());
+            Assert.Contains("ایجاد شد", App.Click(f, "btnOK_Click").Last());
             Assert.Equal(0, Remain(revenue));
             long share1 = Balance(Own(P1, Saham)) - before1, share2 = Balance(Own(P2, Saham)) - before2;
             // in proportion to the deposits of the year (P2 holds twice P1), less any rounding moved onto a row
@@ -395,15 +390,15 @@ namespace LoanCenter.Tests
             // no pair chosen: the dialog says so and gives none, and the share is refused
             List<string> shown = Dialogs.Run(() => App.Call(f, "btnSetting_Click", f, EventArgs.Empty), pair(null));
             Assert.Contains("کد پاره سهام معادل انتخاب نشده است", shown.Last());
-            shown = Click(f, "btnOK_Click");
+            shown = App.Click(f, "btnOK_Click");
             Assert.True(shown.Count == 1, string.Join(" || ", shown));
             Assert.Contains("معادل سازی کد های کسر قسط و پاره سهام انجام نشده است", shown.Single());
             Dialogs.Run(() => App.Call(f, "btnSetting_Click", f, EventArgs.Empty), pair(Saham.ToString()));
             long amount = Remain(revenue), before = Balance(Own(P2, Saham));
             App.Field<TextBox>(f, "txtKarmozdRemain").Text = (amount + 1).ToString();
-            Assert.Contains("بیشتر از مبلغ مانده", Click(f, "btnOK_Click").Single());
+            Assert.Contains("بیشتر از مبلغ مانده", App.Click(f, "btnOK_Click").Single());
             App.Field<TextBox>(f, "txtKarmozdRemain").Text = amount.ToString();
-            Assert.Contains("ایجاد شد", Click(f, "btnOK_Click").Last());
+            Assert.Contains("ایجاد شد", App.Click(f, "btnOK_Click").Last());
             // only P2 took a loan this year on the paired instalment code
             Assert.Equal(amount, Balance(Own(P2, Saham)) - before);
             Assert.Equal(Balance(Own(P2, Saham)), Convert.ToInt64(Form3(P2, Saham)["AllAmount"]));
