@@ -69,6 +69,26 @@ namespace LoanCenter.Tests
             return db.GetDataSet().Tables[0];
         }
 
+        /// <summary>A voucher saved through DocWorker in the fiscal year of its date, of rows { account, debtor, creditor } (a row of no amount left out); returns its id.</summary>
+        public static long Voucher(string title, string type, bool manual, long date, params long[][] rows)
+        {
+            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker { db = common.commonFunction.getDB() };
+            AccountingEngin.docClass doc = new AccountingEngin.docClass { docId = -1, orgId = 1, issueDate = date, isManual = manual, title = title, docType = type, attachment = "",
+                signer1 = "", signer2 = "", signer3 = "", signer4 = "", signer5 = "" };
+            doc.fiscalYearId = Convert.ToInt64(Table("SELECT fiscalYearId FROM fiscalYears WHERE startDate<=" + date + " AND endDate>=" + date).Rows[0][0]);
+            doc.docNo = dw.getProperDocNo(1, doc.fiscalYearId);
+            foreach (long[] r in rows.Where(r => r[1] + r[2] > 0))
+                doc.docRows = dw.MergDocRows(doc.docRows, new[] { dw.createDocRow(1, r[0], r[1] > 0, r[1] + r[2], date, 1, null, "") }, true);
+            doc.debtorSum = doc.creditorSum = rows.Sum(r => r[1]);
+            return dw.SaveDoc(doc).docId;
+        }
+
+        /// <summary>A manual voucher of one amount from debtor to creditor.</summary>
+        public static long Post(long amount, long debtor, long creditor, long date)
+        {
+            return Voucher("سند آزمون", "Manual", false, date, new[] { debtor, amount, 0 }, new[] { creditor, 0, amount });
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             Type t = target as Type ?? target.GetType();

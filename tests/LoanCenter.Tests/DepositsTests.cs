@@ -50,16 +50,7 @@ namespace LoanCenter.Tests
             Account(920030, 920010, 3, "سپرده جابجايي 91", 1, 3, 0);
             Account(920031, 920010, 3, "سپرده مانده 91", 1, 3, 0);
             Account(920032, 920020, 3, "سرمايه مقصد 91", 1, 3, 0);
-            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker { db = common.commonFunction.getDB() };
-            AccountingEngin.docClass d = new AccountingEngin.docClass { docId = -1, orgId = 1, fiscalYearId = AccountingEngin.AccountingVariables.FiscalYearId, issueDate = day, isManual = true,
-                title = "جابجايي 91", docType = "Manual", attachment = "", signer1 = "", signer2 = "", signer3 = "", signer4 = "", signer5 = "", debtorSum = 1000000, creditorSum = 1000000 };
-            d.docNo = dw.getProperDocNo(1, d.fiscalYearId);
-            AccountingEngin.docRowClass[] rows = null;
-            rows = dw.MergDocRows(rows, new[] { dw.createDocRow(1, 920030, false, 700000, day, 1, null, "") }, true);
-            rows = dw.MergDocRows(rows, new[] { dw.createDocRow(1, 920031, false, 300000, day, 2, null, "") }, true);
-            rows = dw.MergDocRows(rows, new[] { dw.createDocRow(1, Bank, true, 1000000, day, 3, null, "") }, true);
-            d.docRows = rows;
-            long doc = dw.SaveDoc(d).docId;
+            long doc = App.Voucher("جابجايي 91", "Manual", true, day, new long[] { 920030, 0, 700000 }, new long[] { 920031, 0, 300000 }, new long[] { Bank, 1000000, 0 });
 
             frmSaveManualPayments f = App.Open<frmSaveManualPayments>(main, "SaveManualPayments");
             App.Field<TextBox>(f, "txtsourceaccountcodeTafsil").Text = "920030";
@@ -323,13 +314,7 @@ namespace LoanCenter.Tests
         public void SlipsOfPartialDepositRefundsPrintForTheChosenRegion()
         {
             Ready();
-            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker { db = common.commonFunction.getDB() };
-            AccountingEngin.docClass d = new AccountingEngin.docClass { docId = -1, orgId = 1, fiscalYearId = AccountingEngin.AccountingVariables.FiscalYearId, issueDate = day, isManual = false,
-                title = "برداشت 91", docType = AccountingEngin.AccountingVariables.DocType_DecreaseCapital, attachment = "", signer1 = "", signer2 = "", signer3 = "", signer4 = "", signer5 = "", debtorSum = 100000, creditorSum = 100000 };
-            d.docNo = dw.getProperDocNo(1, d.fiscalYearId);
-            d.docRows = dw.MergDocRows(dw.MergDocRows(null, new[] { dw.createDocRow(1, Deposit[91008], true, 100000, day, 1, null, "") }, true),
-                                       new[] { dw.createDocRow(1, Bank, false, 100000, day, 2, null, "") }, true);
-            dw.SaveDoc(d);
+            App.Voucher("برداشت 91", AccountingEngin.AccountingVariables.DocType_DecreaseCapital, false, day, new long[] { Deposit[91008], 100000, 0 }, new long[] { Bank, 0, 100000 });
 
             frmReturnCapitalPayed f = App.Open<frmReturnCapitalPayed>(main, "ReturnCapitalsList");
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
@@ -469,28 +454,20 @@ namespace LoanCenter.Tests
             App.Sql("INSERT INTO Esterdads (ID, MemberID, ReqNum, RequestDate, EsterdadState, OrderNumber, PaymentAmount, PayDate, KasrCode) VALUES (91007, 91007, N'', " + day + ", " + (int)Common.EsterdadState.Suspended + ", 1, 5000000, 0, 9201)");
 
             // the opening voucher: the deposits and the loans paid from the bank
-            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker();
-            dw.db = common.commonFunction.getDB();
-            AccountingEngin.docClass doc = new AccountingEngin.docClass();
-            doc.docId = -1; doc.orgId = 1; doc.fiscalYearId = AccountingEngin.AccountingVariables.FiscalYearId; doc.issueDate = day; doc.isManual = true;
-            doc.docNo = dw.getProperDocNo(1, doc.fiscalYearId); doc.title = "افتتاحيه منطقه 91"; doc.docType = "MainFirstDoc"; doc.attachment = "";
-            doc.signer1 = doc.signer2 = doc.signer3 = doc.signer4 = doc.signer5 = "";
-            AccountingEngin.docRowClass[] rows = null;
+            List<long[]> rows = new List<long[]>();
             long bank = 0;
             for (int i = 0; i < deposits.Length; i += 2)
             {
-                rows = dw.MergDocRows(rows, new[] { dw.createDocRow(1, Deposit[deposits[i]], false, deposits[i + 1], day, 1, null, "") }, true);
+                rows.Add(new long[] { Deposit[deposits[i]], 0, deposits[i + 1] });
                 bank += deposits[i + 1];
             }
             for (int i = 0; i < loans.Length; i += 3)
             {
-                rows = dw.MergDocRows(rows, new[] { dw.createDocRow(1, Loan[loans[i]], true, loans[i + 2], day, 1, null, "") }, true);
+                rows.Add(new long[] { Loan[loans[i]], loans[i + 2], 0 });
                 bank -= loans[i + 2];
             }
-            rows = dw.MergDocRows(rows, new[] { dw.createDocRow(1, Bank, true, bank, day, 1, null, "") }, true);
-            doc.debtorSum = doc.creditorSum = deposits.Where((v, i) => i % 2 == 1).Sum();
-            doc.docRows = rows;
-            dw.SaveDoc(doc);                                   // SaveDoc closes and drops its connection itself
+            rows.Add(new long[] { Bank, bank, 0 });
+            App.Voucher("افتتاحيه منطقه 91", "MainFirstDoc", true, day, rows.ToArray());
         }
     }
 }

@@ -536,30 +536,13 @@ namespace LoanCenter.Tests
                 long accCode = 0;
                 long acc = Common.LoanManager.CreateMemberAccount(person, memberId, heirId, heirRow, code, "وام " + person, code / 100 == 96 ? 1096 : 1097, "LoanAccount", db, ref accCode, false);
                 db.Clear();
-                docId = Voucher(13960610, new long[] { acc, amount, 0 }, new long[] { Bank, 0, amount - fee }, new long[] { Revenue, 0, fee });
+                docId = App.Voucher("آزمون وام", "Manual", true, 13960610, new long[] { acc, amount, 0 }, new long[] { Bank, 0, amount - fee }, new long[] { Revenue, 0, fee });
             }
             App.Sql("INSERT INTO Vams (ID, MemberID, HeirId, ReqNum, RequestDate, RequestAmount, LoanState, OrderNumber, PaymentAmount, RemainAmount, GhestCode, GhestAmount, GhestCount, LastGhestYear, LastGhestMonth, LastGhestAmount, FinishDate, PayDate, KarmozdAmount, KarmozdSalhayeAti, KarmozdWayBankMarkazi, KarmozdFee, docId, VamNumber) VALUES ("
                 + id + ", " + (memberId > 0 ? memberId.ToString() : "NULL") + ", " + (heirId > 0 ? heirId.ToString() : "NULL") + ", N'R" + person + "', 13960601, " + amount + ", " + state + ", " + id + ", " + amount + ", " + amount + ", "
                 + code + ", " + amount / 24 + ", 24, 0, 0, 0, 0, 13960610, " + fee + ", 0, 0, 40, " + docId + ", " + (13960000 + id) + ")");
             if (zamen > 0) App.Sql("INSERT INTO VamZamen (VamId, ZamenPersonCode) VALUES (" + id + ", " + zamen + ")");
             return id;
-        }
-
-        static long Voucher(long date, params long[][] rows)
-        {
-            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker();
-            dw.db = common.commonFunction.getDB();
-            AccountingEngin.docClass doc = new AccountingEngin.docClass { docId = -1, orgId = 1, fiscalYearId = Year, issueDate = date, isManual = true, title = "آزمون وام", docType = "Manual", attachment = "" };
-            doc.docNo = dw.getProperDocNo(1, Year);
-            doc.signer1 = doc.signer2 = doc.signer3 = doc.signer4 = doc.signer5 = "";
-            AccountingEngin.docRowClass[] list = null;
-            int order = 1;
-            foreach (long[] r in rows)
-                if (r[1] + r[2] > 0)
-                    list = dw.MergDocRows(list, new[] { dw.createDocRow(1, r[0], r[1] > 0, r[1] + r[2], date, order++, null, "") }, true);
-            doc.debtorSum = doc.creditorSum = rows.Sum(r => r[1]);
-            doc.docRows = list;
-            return dw.SaveDoc(doc).docId;
         }
 
         void Create()
@@ -624,7 +607,7 @@ namespace LoanCenter.Tests
             db.Clear();
             rows.Add(new long[] { Bank, 1000000000 + 20000000L * rows.Count, 0 });
             rows.Add(new long[] { 109820, 0, 1000000000 });
-            Voucher(13960105, rows.ToArray());
+            App.Voucher("آزمون وام", "Manual", true, 13960105, rows.ToArray());
             // the fee revenue account, chosen in the accounting settings as the user does
             Dialogs.Run(() => App.Call(main, "OpenMenu", "AccountingSetting"), d =>
             {

@@ -96,13 +96,13 @@ namespace LoanCenter.Tests
             common.DBAccess db = common.commonFunction.getDB();
             Common.LoanManager.CreateAndSetValueDeductionCodeID(MemberId(code), 0, 0, saham, CodeId(saham, region), 200000, db);
             db.Clear();
-            Post(deposit, bank, Own(code, saham, region), start + 100);
+            App.Post(deposit, bank, Own(code, saham, region), start + 100);
         }
 
         /// <summary>A paid loan of the member on the region's instalment code, all of it still owed.</summary>
         static void Owe(long code, int ghest, long region, long amount)
         {
-            Post(amount, Own(code, ghest, region), bank, start + 105);
+            App.Post(amount, Own(code, ghest, region), bank, start + 105);
             long id = Convert.ToInt64(App.Table("SELECT ISNULL(MAX(ID),0)+1 AS n FROM Vams").Rows[0]["n"]);
             App.Sql("INSERT INTO Vams (ID, MemberID, ReqNum, RequestDate, RequestAmount, LoanState, OrderNumber, PaymentAmount, RemainAmount, GhestCode, GhestAmount, GhestCount, LastGhestYear, LastGhestMonth, LastGhestAmount, FinishDate, PayDate, KarmozdAmount, VamNumber, docId) VALUES ("
                 + id + ", " + MemberId(code) + ", N'" + id + "', " + (start + 105) + ", " + amount + ", 8, " + id + ", " + amount + ", " + amount + ", " + ghest + ", 100000, " + (amount / 100000) + ", 0, 0, 100000, 0, " + (start + 105) + ", 0, " + id + ", 0)");
@@ -122,22 +122,6 @@ namespace LoanCenter.Tests
             long acc = Common.LoanManager.CreateMemberAccount(code, MemberId(code), 0, 0, kasr, "حساب " + code, parent, CodeId(kasr, region), saham ? "CapitalAccount" : "LoanAccount", db, false);
             db.Clear();
             return acc;
-        }
-
-        /// <summary>One voucher through DocWorker, from debtor to creditor; returns its id.</summary>
-        static long Post(decimal amount, long debtor, long creditor, long date)
-        {
-            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker();
-            dw.db = common.commonFunction.getDB();
-            AccountingEngin.docClass doc = new AccountingEngin.docClass();
-            doc.docId = -1; doc.orgId = 1; doc.attachment = ""; doc.title = "سند آزمون اعضا"; doc.docType = "Manual";
-            doc.fiscalYearId = Convert.ToInt64(App.Table("SELECT fiscalYearId FROM fiscalYears WHERE startDate<=" + date + " AND endDate>=" + date).Rows[0]["fiscalYearId"]);
-            doc.docNo = dw.getProperDocNo(1, doc.fiscalYearId);
-            doc.issueDate = date; doc.debtorSum = amount; doc.creditorSum = amount;
-            doc.signer1 = doc.signer2 = doc.signer3 = doc.signer4 = doc.signer5 = "";
-            doc.docRows = dw.MergDocRows(dw.MergDocRows(null, new[] { dw.createDocRow(1, debtor, true, amount, date, 1, null, "") }, false),
-                new[] { dw.createDocRow(1, creditor, false, amount, date, 2, null, "") }, false);
-            return dw.SaveDoc(doc).docId;
         }
 
         /// <summary>creditor minus debtor of an account in the current fiscal year</summary>

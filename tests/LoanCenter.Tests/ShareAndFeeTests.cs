@@ -66,13 +66,13 @@ namespace LoanCenter.Tests
             Member(P2, "مریم", "احمدی", 20000000, year * 10000 + 201);
             Member(P3, "رضا", "کریمی", 5000000, year * 10000 + 201);
             // P1: paid a year ago this month, fee by the Central-Bank method over 3 years, 24,000,000 left
-            loan1 = Loan(P1, 36000000, 24000000, 36, (year - 1) * 10000 + month * 100 + 15, 1, 3, Post(24000000, Own(P1, Ghest), bank, start));
+            loan1 = Loan(P1, 36000000, 24000000, 36, (year - 1) * 10000 + month * 100 + 15, 1, 3, App.Post(24000000, Own(P1, Ghest), bank, start));
             // P2: paid this fiscal year
-            Loan(P2, 12000000, 12000000, 12, year * 10000 + 301, 0, 0, Post(12000000, Own(P2, Ghest), bank, year * 10000 + 301));
+            Loan(P2, 12000000, 12000000, 12, year * 10000 + 301, 0, 0, App.Post(12000000, Own(P2, Ghest), bank, year * 10000 + 301));
             // P3: a loan paid off, 300,000 of its fee still owed
-            Post(5000000, Own(P3, Ghest), bank, start);
-            Post(5000000, bank, Own(P3, Ghest), year * 10000 + 601);
-            Post(300000, Own(P3, Karmozd), revenue, start);
+            App.Post(5000000, Own(P3, Ghest), bank, start);
+            App.Post(5000000, bank, Own(P3, Ghest), year * 10000 + 601);
+            App.Post(300000, Own(P3, Karmozd), revenue, start);
         }
 
         static long Account(string title, long code, int level, long parent, int haschild, int tabagheh)
@@ -93,7 +93,7 @@ namespace LoanCenter.Tests
             common.DBAccess db = common.commonFunction.getDB();
             Common.LoanManager.CreateAndSetValueDeductionCodeID(MemberId(code), 0, 0, Saham, CodeId(Saham), 500000, db);
             db.Clear();
-            Post(deposit, bank, Own(code, Saham), date);
+            App.Post(deposit, bank, Own(code, Saham), date);
         }
 
         static long MemberId(long code) { return Convert.ToInt64(App.Table("SELECT ID FROM Member WHERE PersonelCode=" + code).Rows[0]["ID"]); }
@@ -118,22 +118,6 @@ namespace LoanCenter.Tests
                 + id + ", " + MemberId(code) + ", N'" + id + "', " + payDate + ", " + amount + ", 8, " + id + ", " + amount + ", " + remain + ", " + Ghest + ", 1000000, " + count + ", 0, 0, 1000000, 0, " + payDate + ", "
                 + bankMarkazi + ", " + (payDate / 100 % 100) + ", " + (payDate / 10000) + ", " + (bankMarkazi * 4) + ", " + division + ", 0, " + id + ", " + docId + ")");
             return id;
-        }
-
-        /// <summary>One voucher through DocWorker, from debtor to creditor; returns its id.</summary>
-        static long Post(decimal amount, long debtor, long creditor, long date)
-        {
-            AccountingEngin.DocWorker dw = new AccountingEngin.DocWorker();
-            dw.db = common.commonFunction.getDB();
-            AccountingEngin.docClass doc = new AccountingEngin.docClass();
-            doc.docId = -1; doc.orgId = 1; doc.attachment = ""; doc.title = "سند آزمون"; doc.docType = "Manual";
-            doc.fiscalYearId = Convert.ToInt64(App.Table("SELECT fiscalYearId FROM fiscalYears WHERE startDate<=" + date + " AND endDate>=" + date).Rows[0]["fiscalYearId"]);
-            doc.docNo = dw.getProperDocNo(1, doc.fiscalYearId);
-            doc.issueDate = date; doc.debtorSum = amount; doc.creditorSum = amount;
-            doc.signer1 = doc.signer2 = doc.signer3 = doc.signer4 = doc.signer5 = "";
-            doc.docRows = dw.MergDocRows(dw.MergDocRows(null, new[] { dw.createDocRow(1, debtor, true, amount, date, 1, null, "") }, false),
-                new[] { dw.createDocRow(1, creditor, false, amount, date, 2, null, "") }, false);
-            return dw.SaveDoc(doc).docId;
         }
 
         static T Open<T>(string key) where T : Form
@@ -353,7 +337,7 @@ namespace LoanCenter.Tests
         public void RevenueIsSharedByDepositsThenTheMainWindowClosesItsForms()
         {
             Ready();
-            Post(3000000, bank, revenue, DateTimeManager.GetNowDateLong());
+            App.Post(3000000, bank, revenue, DateTimeManager.GetNowDateLong());
             AccountingEngin.frmDistributeKarmozd f = Open<AccountingEngin.frmDistributeKarmozd>("DistributeKarmozd");
             App.Field<ComboBox>(f, "cmbHesab").SelectedItem = App.Field<ComboBox>(f, "cmbHesab").Items.Cast<object>().Single(i => ValueOf(i) == revenue.ToString());
             long amount = Remain(revenue);
@@ -375,7 +359,7 @@ namespace LoanCenter.Tests
         public void RevenueIsSharedByLoansPaidThisYearOnlyThroughTheCodePairs()
         {
             Ready();
-            Post(2000000, bank, revenue, DateTimeManager.GetNowDateLong());
+            App.Post(2000000, bank, revenue, DateTimeManager.GetNowDateLong());
             AccountingEngin.frmDistributeKarmozd f = Open<AccountingEngin.frmDistributeKarmozd>("DistributeKarmozd");
             App.Field<ComboBox>(f, "cmbHesab").SelectedItem = App.Field<ComboBox>(f, "cmbHesab").Items.Cast<object>().Single(i => ValueOf(i) == revenue.ToString());
             App.Field<RadioButton>(f, "rdoBasedOnPayVams").Checked = true;
