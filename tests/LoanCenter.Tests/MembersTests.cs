@@ -108,7 +108,7 @@ namespace LoanCenter.Tests
                 + id + ", " + MemberId(code) + ", N'" + id + "', " + (start + 105) + ", " + amount + ", 8, " + id + ", " + amount + ", " + amount + ", " + ghest + ", 100000, " + (amount / 100000) + ", 0, 0, 100000, 0, " + (start + 105) + ", 0, " + id + ", 0)");
         }
 
-        static long MemberId(long code) { return Convert.ToInt64(App.Table("SELECT ID FROM Member WHERE PersonelCode=" + code).Rows[0]["ID"]); }
+        static long MemberId(long code) { return Member.GetMemberID(common.commonFunction.getDB(), code, 0); }
         static long CodeId(int kasr, long region) { return Convert.ToInt64(App.Table("SELECT ID FROM KossooratCodes WHERE Code=" + kasr + " AND RegionId=" + region).Rows[0]["ID"]); }
 
         /// <summary>The member's account of a deduction code of a region, made the way the program makes it.</summary>

@@ -96,7 +96,7 @@ namespace LoanCenter.Tests
             App.Post(deposit, bank, Own(code, Saham), date);
         }
 
-        static long MemberId(long code) { return Convert.ToInt64(App.Table("SELECT ID FROM Member WHERE PersonelCode=" + code).Rows[0]["ID"]); }
+        static long MemberId(long code) { return LoanCenter.Member.GetMemberID(common.commonFunction.getDB(), code, 0); }
         static long CodeId(int kasr) { return Convert.ToInt64(App.Table("SELECT ID FROM KossooratCodes WHERE Code=" + kasr + " AND RegionId=" + Region).Rows[0]["ID"]); }
 
         /// <summary>The member's account of a deduction code, made the way the program makes it.</summary>
