@@ -153,6 +153,55 @@ namespace LoanCenter.Tests
             return shown;
         }
 
+        /// <summary>Answers Mono's file and folder dialogs: the files typed in, or the folder chosen in its tree, then its OK button; Yes to any other window.</summary>
+        public static DialogResult Choose(Form w, string[] files, string folder)
+        {
+            if (w.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm")
+                return DialogResult.Yes;
+            List<Control> all = All(w).ToList();
+            if (files != null)
+                all.OfType<ComboBox>().ElementAt(1).Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+            if (folder != null)
+            {
+                // the folder tree loads a node's folders when it opens: walk from "/" down to the folder
+                TreeView tree = all.OfType<TreeView>().First();
+                TreeNode node = Find(tree.Nodes, "/", 2);
+                string path = "";
+                foreach (string part in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    path += "/" + part;
+                    node.Expand();
+                    node = node.Nodes.Cast<TreeNode>().First(n => path.Equals(n.Tag));
+                }
+                tree.SelectedNode = node;
+            }
+            Button ok = all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save" || b.Text == "OK");
+            w.BeginInvoke(new Action(() => ok.PerformClick()));
+            return DialogResult.None;
+        }
+
+        static TreeNode Find(TreeNodeCollection nodes, string tag, int depth)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (tag.Equals(n.Tag)) return n;
+                if (depth == 0) continue;
+                n.Expand();
+                TreeNode found = Find(n.Nodes, tag, depth - 1);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        public static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in All(x)) yield return y;
+            }
+        }
+
         static IEnumerable<string> Texts(Control c)
         {
             if (c is Label || c is Form || c is TextBoxBase) yield return c.Text;

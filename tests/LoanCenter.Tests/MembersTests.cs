@@ -369,18 +369,7 @@ namespace LoanCenter.Tests
                 frmChangePersonRegion f = Open<frmChangePersonRegion>("ChangeMemberRegion");
                 App.Field<Combo.Combo>(f, "cmbNewRegionGroups").selectedValue = B;
                 App.Field<OpenFileDialog>(f, "openFileDialog1").InitialDirectory = System.IO.Path.GetTempPath();
-                List<string> shown = App.Click(f, "bntGetBazExcel_Click", w =>
-                {
-                    if (w.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return DialogResult.Yes;
-                    List<Control> all = new List<Control>();
-                    Action<Control> walk = null;
-                    walk = c => { foreach (Control k in c.Controls) { all.Add(k); walk(k); } };
-                    walk(w);
-                    all.OfType<ComboBox>().ElementAt(1).Text = System.IO.Path.GetFileName(file);
-                    Button ok = all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "OK");
-                    w.BeginInvoke(new Action(() => ok.PerformClick()));
-                    return DialogResult.None;
-                });
+                List<string> shown = App.Click(f, "bntGetBazExcel_Click", w => Dialogs.Choose(w, new[] { System.IO.Path.GetFileName(file) }, null));
                 Assert.Contains(shown, s => s.Contains("انجام شد"));
                 DataTable t = App.Table("SELECT PersonnelCode, AreaCodeID, AreaCodeID_Old FROM Personnel WHERE PersonnelCode IN (91000008, 91000009, 91000010) ORDER BY PersonnelCode");
                 Assert.Equal(new[] { B + "/" + A, B + "/" + A, A + "/0" }, t.Rows.Cast<DataRow>().Select(r => r["AreaCodeID"] + "/" + r["AreaCodeID_Old"]).ToArray());
