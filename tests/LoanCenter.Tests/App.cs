@@ -69,6 +69,24 @@ namespace LoanCenter.Tests
             return db.GetDataSet().Tables[0];
         }
 
+        /// <summary>Creditor minus debtor of an account in the current fiscal year, at whichever level (docRows, docMiddles, docFormals) it is posted.</summary>
+        public static long Balance(long account)
+        {
+            long b = 0;
+            foreach (string t in new[] { "docRows", "docMiddles", "docFormals" })
+                b += Convert.ToInt64(Table("SELECT ISNULL(SUM(creditor-debtor),0) AS b FROM " + t + " WHERE accountId=" + account
+                    + " AND issueDate>=" + AccountingEngin.FiscalYears.getFiscalYearStartDate(AccountingEngin.AccountingVariables.FiscalYearId)).Rows[0]["b"]);
+            return b;
+        }
+
+        /// <summary>The creditor remain of an account in the current fiscal year, as the program's BalanceManager reads it.</summary>
+        public static long Remain(long account)
+        {
+            AccountingEngin.AccountBalanceClass b = new AccountingEngin.BalanceManager(AppSetting.LoanCenterID)
+                .getAccountBalance(account, AccountingEngin.AccountingVariables.FiscalYearId, true, common.commonFunction.getDB());
+            return b == null ? 0 : (long)b.creditorRemain;
+        }
+
         /// <summary>A voucher saved through DocWorker in the fiscal year of its date, of rows { account, debtor, creditor } (a row of no amount left out); returns its id.</summary>
         public static long Voucher(string title, string type, bool manual, long date, params long[][] rows)
         {

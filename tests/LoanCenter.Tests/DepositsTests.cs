@@ -61,7 +61,7 @@ namespace LoanCenter.Tests
             DataTable middles = App.Table("SELECT m.accountId, m.creditor, r.accountId, r.creditor FROM docMiddles m JOIN docRows r ON r.docRowId=m.docRowId WHERE r.docId=" + doc + " AND m.creditor>0 ORDER BY m.accountId");
             Assert.Equal(new[] { "920010:300000:9200", "920020:700000:9200" }, middles.Rows.Cast<DataRow>().Select(r => r[0] + ":" + Convert.ToInt64(r[1]) + ":" + r[2]).ToArray());
             Assert.Equal(1000000L, Convert.ToInt64(App.Table("SELECT SUM(creditor) FROM docRows WHERE docId=" + doc).Rows[0][0]));
-            Assert.Equal(700000L, Balance(920032));
+            Assert.Equal(700000L, App.Remain(920032));
         }
 
         [Fact]
@@ -111,7 +111,7 @@ namespace LoanCenter.Tests
             Ready();
             LoanAndShare.frmIncreaseMemberCapital f = Modal(new LoanAndShare.frmIncreaseMemberCapital("", 0));   // IncreaseMemberCapital
             App.Field<common.SearchBox>(f, "person").SelectedCode = "91002";
-            long before = Balance(Deposit[91002]);
+            long before = App.Remain(Deposit[91002]);
             App.Field<DataGridView>(f, "dgv1").Rows[0].Cells["PickAmount"].Value = "2000000";
             App.Field<TextBox>(f, "txtFishNo").Text = "91-20";
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
@@ -146,7 +146,7 @@ namespace LoanCenter.Tests
             App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(App.Field<AccountingEngin.AccountClass[]>(f, "accounts"));
             App.Field<CheckBox>(f, "chkCreatForm3").Checked = true;
             App.Field<System.FaDate>(f, "faDate1").SetDate(day);
-            long before = Balance(Deposit[91009]);
+            long before = App.Remain(Deposit[91009]);
             App.Click(f, "button1_Click");
 
             long doc = LastDoc("IncreaseAllMemberCapital");
@@ -356,12 +356,6 @@ namespace LoanCenter.Tests
             return App.Table("SELECT f.isDebtor, f.accountId, f.debtor + f.creditor AS amount FROM docRows r JOIN docMiddles m ON m.docRowId=r.docRowId " +
                              "JOIN docFormals f ON f.docMiddleId=m.docMiddleId WHERE r.docId=" + docId + " ORDER BY f.isDebtor DESC, f.accountId").Rows
                 .Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + Convert.ToInt64(r[2])).ToArray();
-        }
-
-        static long Balance(long account)
-        {
-            return (long)new AccountingEngin.BalanceManager(AppSetting.LoanCenterID)
-                .getAccountBalance(account, AccountingEngin.AccountingVariables.FiscalYearId, true, common.commonFunction.getDB()).creditorRemain;
         }
 
         // ---- data: a fiscal year, region 91 with its chart, members with deposits and loans ----

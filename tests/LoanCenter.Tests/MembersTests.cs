@@ -124,17 +124,6 @@ namespace LoanCenter.Tests
             return acc;
         }
 
-        /// <summary>creditor minus debtor of an account in the current fiscal year</summary>
-        static long Balance(long account)
-        {
-            // an account is posted at its own level: docRows, docMiddles or docFormals
-            long b = 0;
-            foreach (string t in new[] { "docRows", "docMiddles", "docFormals" })
-                b += Convert.ToInt64(App.Table("SELECT ISNULL(SUM(creditor-debtor),0) AS b FROM " + t + " WHERE accountId=" + account
-                    + " AND issueDate>=" + AccountingEngin.FiscalYears.getFiscalYearStartDate(AccountingEngin.AccountingVariables.FiscalYearId)).Rows[0]["b"]);
-            return b;
-        }
-
         static T Open<T>(string key) where T : Form
         {
             Assert.Empty(Dialogs.Run(() => App.Call(main, "OpenMenu", key)));
@@ -405,10 +394,10 @@ namespace LoanCenter.Tests
             Assert.Contains(App.Click(f, "btnOk_Click"), s => s.Contains("ایجاد شد"));
             long newShare = Own(P6, SahamON, N), newLoan = Own(P6, GhestON, N);
             Assert.NotEqual(oldShare, newShare);
-            Assert.Equal(0, Balance(oldShare));
-            Assert.Equal(0, Balance(oldLoan));
-            Assert.Equal(1000000, Balance(newShare));
-            Assert.Equal(-400000, Balance(newLoan));
+            Assert.Equal(0, App.Balance(oldShare));
+            Assert.Equal(0, App.Balance(oldLoan));
+            Assert.Equal(1000000, App.Balance(newShare));
+            Assert.Equal(-400000, App.Balance(newLoan));
             // one instalment of 100,000 and a share of 200,000, not twice each
             Assert.Equal("100000", App.Table("SELECT Amount FROM Form3 WHERE PersonCode=" + P6 + " AND KasrCode=" + GhestON).Rows[0][0].ToString());
             Assert.Equal("200000", App.Table("SELECT Amount FROM Form3 WHERE PersonCode=" + P6 + " AND KasrCode=" + SahamON).Rows[0][0].ToString());
@@ -432,9 +421,9 @@ namespace LoanCenter.Tests
                 Assert.Equal("300,000", App.Field<Label>(f, "lblRemainVam").Text);
                 Assert.Equal("800,000", App.Field<Label>(f, "lblRemainCapital").Text);
                 Assert.Contains(App.Click(f, "btnOK_Click"), s => s.Contains("ایجاد شد"));
-                Assert.Equal(0, Balance(share));
-                Assert.Equal(0, Balance(loan));
-                Assert.Equal(500000, Balance(fundCapital));
+                Assert.Equal(0, App.Balance(share));
+                Assert.Equal(0, App.Balance(loan));
+                Assert.Equal(500000, App.Balance(fundCapital));
                 Assert.Equal(((int)LoanAndShare.MemberEnums.MemberState.DeactiveMemberBecauseRegion).ToString(), App.Table("SELECT SuspendState FROM Member WHERE PersonelCode=" + P7).Rows[0][0].ToString());
                 Assert.Equal(((int)LoanAndShare.LoanEnums.memberShare_VamState.DeactiveMeberAllOfRegion).ToString(), App.Table("SELECT LoanState FROM Vams WHERE MemberID=" + MemberId(P7)).Rows[0][0].ToString());
                 Assert.Equal("1", App.Table("SELECT SuspendState FROM Member WHERE PersonelCode=" + P4).Rows[0][0].ToString());
@@ -475,8 +464,8 @@ namespace LoanCenter.Tests
                 DataRow paid = App.Table("SELECT * FROM SallaryPayment WHERE PersonCode=" + boss).Rows[0];
                 Assert.Equal("750000", paid["Amount"].ToString());
                 Assert.Equal(750000m, Convert.ToDecimal(App.Table("SELECT debtorSum FROM docs WHERE docId=" + paid["docId"]).Rows[0][0]));
-                Assert.Equal(-750000, Balance(salary));
-                Assert.Equal(750000, Balance(creditors));
+                Assert.Equal(-750000, App.Balance(salary));
+                Assert.Equal(750000, App.Balance(creditors));
                 Assert.Equal("750000", App.Table("SELECT Amount FROM Form4 WHERE PersonCode=" + boss).Rows[0][0].ToString());
                 f.Close();
             }

@@ -126,21 +126,6 @@ namespace LoanCenter.Tests
             return App.Field<DockPanel>(main, "dockPanel").Contents.OfType<T>().Last();
         }
 
-        /// <summary>the creditor remain of an account in the current fiscal year, as the program reads it</summary>
-        static long Remain(long account)
-        {
-            AccountingEngin.AccountBalanceClass b = new AccountingEngin.BalanceManager(AppSetting.LoanCenterID)
-                .getAccountBalance(account, AccountingEngin.AccountingVariables.FiscalYearId, true, common.commonFunction.getDB());
-            return b == null ? 0 : (long)b.creditorRemain;
-        }
-
-        /// <summary>creditor minus debtor of a member's account in the current fiscal year</summary>
-        static long Balance(long account)
-        {
-            return Convert.ToInt64(App.Table("SELECT ISNULL(SUM(creditor-debtor),0) AS b FROM docFormals WHERE accountId=" + account
-                + " AND issueDate>=" + AccountingEngin.FiscalYears.getFiscalYearStartDate(AccountingEngin.AccountingVariables.FiscalYearId)).Rows[0]["b"]);
-        }
-
         /// <summary>the Value of a combo item (System.Web's ListItem, which the forms use)</summary>
         static string ValueOf(object item) { return (string)item.GetType().GetProperty("Value").GetValue(item); }
 
@@ -170,7 +155,7 @@ namespace LoanCenter.Tests
             DataRow r = Form3(P1, Saham);
             Assert.Equal((int)Common.Form3ActionType.Edit, Convert.ToInt32(r["ActionTypeId"]));
             Assert.Equal(750000, Convert.ToInt64(r["Amount"]));
-            Assert.Equal(Balance(Own(P1, Saham)), Convert.ToInt64(r["AllAmount"]));
+            Assert.Equal(App.Balance(Own(P1, Saham)), Convert.ToInt64(r["AllAmount"]));
         }
 
         [Fact]
@@ -244,7 +229,7 @@ namespace LoanCenter.Tests
             foreach (long p in new[] { P1, P2, P3 })
             {
                 DataRow r = Form3(p, Saham);
-                Assert.Equal(Balance(Own(p, Saham)), Convert.ToInt64(r["AllAmount"]));
+                Assert.Equal(App.Balance(Own(p, Saham)), Convert.ToInt64(r["AllAmount"]));
                 Assert.Equal(Share(p), Convert.ToInt64(r["Amount"]));
                 Assert.Single(App.Table("SELECT * FROM Form3Behind WHERE PersonCode=" + p + " AND KasrCode=" + Saham + " AND Form3Operation=19").Rows);
             }
@@ -326,7 +311,7 @@ namespace LoanCenter.Tests
             Assert.Equal(300000L, Convert.ToInt64(row.Cells["KarmozdAmount"].Value));
             App.Field<CheckBox>(f, "chkCreateForm3").Checked = true;
             Assert.Contains("ایجاد شد", App.Click(f, "btnPrint_Click").Last());
-            Assert.Equal(0, Balance(Own(P3, Karmozd)));
+            Assert.Equal(0, App.Balance(Own(P3, Karmozd)));
             DataRow doc = App.Table("SELECT * FROM docs WHERE docType=N'" + AccountingEngin.AccountingVariables.DocType_TasviyehKarmozMemebrWhereHasNotBedehi + "'").Rows.Cast<DataRow>().Single();
             Assert.Equal(300000m, Convert.ToDecimal(doc["debtorSum"]));
             Assert.Equal((int)Common.Form3ActionType.Delete, Convert.ToInt32(Form3(P3, Karmozd)["ActionTypeId"]));
@@ -340,17 +325,17 @@ namespace LoanCenter.Tests
             App.Post(3000000, bank, revenue, DateTimeManager.GetNowDateLong());
             AccountingEngin.frmDistributeKarmozd f = Open<AccountingEngin.frmDistributeKarmozd>("DistributeKarmozd");
             App.Field<ComboBox>(f, "cmbHesab").SelectedItem = App.Field<ComboBox>(f, "cmbHesab").Items.Cast<object>().Single(i => ValueOf(i) == revenue.ToString());
-            long amount = Remain(revenue);
+            long amount = App.Remain(revenue);
             Assert.Equal(amount.ToString(), App.Field<Label>(f, "lblKarmozeRemain").Text);
             App.Field<ComboBox>(f, "cmbFiscalyear").SelectedIndex = 0;
-            long before1 = Balance(Own(P1, Saham)), before2 = Balance(Own(P2, Saham));
+            long before1 = App.Balance(Own(P1, Saham)), before2 = App.Balance(Own(P2, Saham));
             Assert.Contains("ایجاد شد", App.Click(f, "btnOK_Click").Last());
-            Assert.Equal(0, Remain(revenue));
-            long share1 = Balance(Own(P1, Saham)) - before1, share2 = Balance(Own(P2, Saham)) - before2;
+            Assert.Equal(0, App.Remain(revenue));
+            long share1 = App.Balance(Own(P1, Saham)) - before1, share2 = App.Balance(Own(P2, Saham)) - before2;
             // in proportion to the deposits of the year (P2 holds twice P1), less any rounding moved onto a row
             Assert.True(share1 > 0 && Math.Abs(share2 - 2 * share1) < 1000, share1 + " / " + share2);
             DataRow r = Form3(P2, Saham);
-            Assert.Equal(Balance(Own(P2, Saham)), Convert.ToInt64(r["AllAmount"]));
+            Assert.Equal(App.Balance(Own(P2, Saham)), Convert.ToInt64(r["AllAmount"]));
             Assert.Equal((int)Common.Form3Operations.TaghsimeMandehKarmozd, Convert.ToInt32(App.Table("SELECT MAX(Form3Operation) AS o FROM Form3Behind WHERE PersonCode=" + P2 + " AND KasrCode=" + Saham + " AND docId>0").Rows[0]["o"]));
             Assert.Empty(App.Field<DockPanel>(main, "dockPanel").Contents);
         }
@@ -378,14 +363,14 @@ namespace LoanCenter.Tests
             Assert.True(shown.Count == 1, string.Join(" || ", shown));
             Assert.Contains("معادل سازی کد های کسر قسط و پاره سهام انجام نشده است", shown.Single());
             Dialogs.Run(() => App.Call(f, "btnSetting_Click", f, EventArgs.Empty), pair(Saham.ToString()));
-            long amount = Remain(revenue), before = Balance(Own(P2, Saham));
+            long amount = App.Remain(revenue), before = App.Balance(Own(P2, Saham));
             App.Field<TextBox>(f, "txtKarmozdRemain").Text = (amount + 1).ToString();
             Assert.Contains("بیشتر از مبلغ مانده", App.Click(f, "btnOK_Click").Single());
             App.Field<TextBox>(f, "txtKarmozdRemain").Text = amount.ToString();
             Assert.Contains("ایجاد شد", App.Click(f, "btnOK_Click").Last());
             // only P2 took a loan this year on the paired instalment code
-            Assert.Equal(amount, Balance(Own(P2, Saham)) - before);
-            Assert.Equal(Balance(Own(P2, Saham)), Convert.ToInt64(Form3(P2, Saham)["AllAmount"]));
+            Assert.Equal(amount, App.Balance(Own(P2, Saham)) - before);
+            Assert.Equal(App.Balance(Own(P2, Saham)), Convert.ToInt64(Form3(P2, Saham)["AllAmount"]));
         }
     }
 }
