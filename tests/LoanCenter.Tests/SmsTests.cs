@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Runtime.Serialization.Json;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
