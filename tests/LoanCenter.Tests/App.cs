@@ -69,6 +69,15 @@ namespace LoanCenter.Tests
             return db.GetDataSet().Tables[0];
         }
 
+        /// <summary>A permanent account of the chart under parent (0: a general account), with the next free id; returns the id.</summary>
+        public static long Account(string title, long code, int level, long parent, int haschild, int tabagheh = 0)
+        {
+            long id = Convert.ToInt64(Table("SELECT ISNULL(MAX(accountId),0)+1 AS n FROM accounts").Rows[0]["n"]);
+            Sql("INSERT INTO accounts (accountId, orgId, parentId, accountCode, accountLevel, title, isInbalance, isActive, haschild, isBankAccount, accountBase, accountType, isCost, isRevenue, isPermanent, isSystemic, tabagheh) VALUES ("
+                + id + ", 1, " + parent + ", " + code + ", " + level + ", N'" + title + "', 1, 1, " + haschild + ", 0, 0, 0, 0, 0, 1, 1, " + tabagheh + ")");
+            return id;
+        }
+
         /// <summary>Creditor minus debtor of an account in the current fiscal year, at whichever level (docRows, docMiddles, docFormals) it is posted.</summary>
         public static long Balance(long account)
         {

@@ -46,17 +46,17 @@ namespace LoanCenter.Tests
             App.Sql("IF NOT EXISTS (SELECT * FROM fiscalYears WHERE startDate=" + start + ") INSERT INTO fiscalYears (fiscalYearId, title, startDate, endDate) SELECT ISNULL(MAX(fiscalYearId),0)+1, N'سال مالی " + year + "', " + start + ", " + (year * 10000 + 1229) + " FROM fiscalYears");
             // the latest payroll month: Form 3 rows are written only while there is one
             App.Sql("INSERT INTO SalaryFileDocs (orgId, regionId, docYear, docMonth, docId, IsFirst) VALUES (1, " + A + ", " + year + ", " + (today / 100 % 100) + ", 0, 0)");
-            bank = Account("بانک آزمون اعضا", 91001, 1, 0, 0);
-            deposits = Account("سپرده اعضا آزمون", 91002, 1, 0, 1);
-            loans = Account("وام اعضا آزمون", 91003, 1, 0, 1);
-            fundCapital = Account("سرمایه نامشخص آزمون", 91004, 1, 0, 0);
-            fundDebt = Account("بدهی نامشخص آزمون", 91005, 1, 0, 0);
+            bank = App.Account("بانک آزمون اعضا", 91001, 1, 0, 0);
+            deposits = App.Account("سپرده اعضا آزمون", 91002, 1, 0, 1);
+            loans = App.Account("وام اعضا آزمون", 91003, 1, 0, 1);
+            fundCapital = App.Account("سرمایه نامشخص آزمون", 91004, 1, 0, 0);
+            fundDebt = App.Account("بدهی نامشخص آزمون", 91005, 1, 0, 0);
             foreach (var r in new[] { new { id = A, s = SahamA, g = GhestA }, new { id = B, s = SahamB, g = GhestB }, new { id = O, s = SahamON, g = GhestON }, new { id = N, s = SahamON, g = GhestON }, new { id = D, s = SahamD, g = GhestD } })
             {
                 App.Sql("INSERT INTO ActiveRegions (ID, Code, Title, IsBase, IsActive, IsRetired, DebtorAcountID, CreditorAccountID, CurentYear, CurentMonth, ActivityStep, BankType) VALUES ("
                     + r.id + ", N'" + r.id + "', N'منطقه آزمون " + r.id + "', 1, 1, 0, 0, 0, " + year + ", " + (today / 100 % 100) + ", 0, 0)");
-                Code(r.s, Account("سپرده کد " + r.s + " منطقه " + r.id, 9100000 + r.id * 10 + 1, 2, deposits, 1), 0, r.id);
-                Code(r.g, Account("وام کد " + r.g + " منطقه " + r.id, 9100000 + r.id * 10 + 2, 2, loans, 1), 1, r.id);
+                Code(r.s, App.Account("سپرده کد " + r.s + " منطقه " + r.id, 9100000 + r.id * 10 + 1, 2, deposits, 1), 0, r.id);
+                Code(r.g, App.Account("وام کد " + r.g + " منطقه " + r.id, 9100000 + r.id * 10 + 2, 2, loans, 1), 1, r.id);
             }
             Person(P1, "علی", "رضایی", A); Join(P1, SahamA, A, 5000000); Owe(P1, GhestA, A, 2000000);
             Person(P2, "مریم", "احمدی", A); Join(P2, SahamA, A, 3000000);
@@ -68,14 +68,6 @@ namespace LoanCenter.Tests
             App.Sql("UPDATE Personnel SET AreaCodeID=" + N + ", AreaCodeID_Old=" + O + " WHERE PersonnelCode=" + P6);
             Person(P7, "محمد", "صادقی", D); Join(P7, SahamD, D, 800000); Owe(P7, GhestD, D, 300000);
             LoanCenter.Regions.LoadAllRegions();
-        }
-
-        static long Account(string title, long code, int level, long parent, int haschild)
-        {
-            long id = Convert.ToInt64(App.Table("SELECT ISNULL(MAX(accountId),0)+1 AS n FROM accounts").Rows[0]["n"]);
-            App.Sql("INSERT INTO accounts (accountId, orgId, parentId, accountCode, accountLevel, title, isInbalance, isActive, haschild, isBankAccount, accountBase, accountType, isCost, isRevenue, isPermanent, isSystemic, tabagheh) VALUES ("
-                + id + ", 1, " + parent + ", " + code + ", " + level + ", N'" + title + "', 1, 1, " + haschild + ", 0, 0, 0, 0, 0, 1, 1, 0)");
-            return id;
         }
 
         static void Code(int code, long account, int ghest, long region)
@@ -443,7 +435,7 @@ namespace LoanCenter.Tests
             Ready();
             App.Sql("IF NOT EXISTS (SELECT * FROM [LoanCenter-Personnel] WHERE CooperatingTypeID=1) INSERT INTO [LoanCenter-Personnel] (ID, LoanCenterID, PersonnelID, CooperationStartDate, CooperatingTypeID, DesignateNo, ISSignatureOwner) VALUES (9101, 1, N'" + P4 + "', " + start + ", 1, N'1', 1)");
             Member.LoadCashPersons();
-            long salary = Account("حقوق هیئت مدیره آزمون", 91006, 1, 0, 0), creditors = Account("بستانکاران آزمون", 91007, 1, 0, 0);
+            long salary = App.Account("حقوق هیئت مدیره آزمون", 91006, 1, 0, 0), creditors = App.Account("بستانکاران آزمون", 91007, 1, 0, 0);
             SandooghTypes savedType = AppSetting.SandooghType;
             long[] saved = { AccountingEngin.AccountingVariables.OperatorSalaryPaymentAccountId, AccountingEngin.AccountingVariables.TarafHesabKarmozeAccountId, AccountingEngin.AccountingVariables.BestankaranMotefaregheAccountId };
             AppSetting.SandooghType = SandooghTypes.Etebar;

@@ -46,17 +46,17 @@ namespace LoanCenter.Tests
             App.Sql("INSERT INTO SalaryFileDocs (orgId, regionId, docYear, docMonth, docId, IsFirst) VALUES (1, " + Region + ", " + year + ", " + month + ", 0, 0)");
             App.Sql("INSERT INTO ActiveRegions (ID, Code, Title, IsBase, IsActive, IsRetired, DebtorAcountID, CreditorAccountID, CurentYear, CurentMonth, ActivityStep, BankType) VALUES ("
                 + Region + ", N'" + Region + "', N'منطقه آزمون کارمزد', 1, 1, 0, 0, 0, " + year + ", " + month + ", 0, 0)");
-            long cash = Account("موجودی نقد", 12001, 1, 0, 1, 0);
-            bank = Account("بانک ملی", 1200101, 2, cash, 0, 0);
-            long deposits = Account("سپرده پاره سهام اعضاء", 1200201, 2, Account("سپرده ها", 12002, 1, 0, 1, 0), 1, 0);
-            long loans = Account("تسهیلات اعطایی", 12003, 1, 0, 1, 0);
-            long loanGroup = Account("وام اعضاء", 1200301, 2, loans, 1, 0), feeGroup = Account("کارمزد اعضاء", 1200302, 2, loans, 1, 0);
-            revenue = Account("سود تقسیمی", 1200401, 2, Account("درآمدها", 12004, 1, 0, 1, 0), 0, 16);
+            long cash = App.Account("موجودی نقد", 12001, 1, 0, 1, 0);
+            bank = App.Account("بانک ملی", 1200101, 2, cash, 0, 0);
+            long deposits = App.Account("سپرده پاره سهام اعضاء", 1200201, 2, App.Account("سپرده ها", 12002, 1, 0, 1, 0), 1, 0);
+            long loans = App.Account("تسهیلات اعطایی", 12003, 1, 0, 1, 0);
+            long loanGroup = App.Account("وام اعضاء", 1200301, 2, loans, 1, 0), feeGroup = App.Account("کارمزد اعضاء", 1200302, 2, loans, 1, 0);
+            revenue = App.Account("سود تقسیمی", 1200401, 2, App.Account("درآمدها", 12004, 1, 0, 1, 0), 0, 16);
             // the fee of coming years: one account a year, ten years, under one group named in the settings
-            long future = Account("کارمزد سالهای آینده تسهیلات", 12005, 1, 0, 1, 0);
+            long future = App.Account("کارمزد سالهای آینده تسهیلات", 12005, 1, 0, 1, 0);
             for (long y = year; y < year + 10; y++)
             {
-                long a = Account("کارمزد سال " + y, 12005 * 10000 + y, 2, future, 0, 0);
+                long a = App.Account("کارمزد سال " + y, 12005 * 10000 + y, 2, future, 0, 0);
                 if (y == year) feeOfThisYear = a;
             }
             foreach (var k in new[] { new { c = Saham, a = deposits, g = 0 }, new { c = Ghest, a = loanGroup, g = 1 }, new { c = Karmozd, a = feeGroup, g = 2 } })
@@ -73,14 +73,6 @@ namespace LoanCenter.Tests
             App.Post(5000000, Own(P3, Ghest), bank, start);
             App.Post(5000000, bank, Own(P3, Ghest), year * 10000 + 601);
             App.Post(300000, Own(P3, Karmozd), revenue, start);
-        }
-
-        static long Account(string title, long code, int level, long parent, int haschild, int tabagheh)
-        {
-            long id = Convert.ToInt64(App.Table("SELECT ISNULL(MAX(accountId),0)+1 AS n FROM accounts").Rows[0]["n"]);
-            App.Sql("INSERT INTO accounts (accountId, orgId, parentId, accountCode, accountLevel, title, isInbalance, isActive, haschild, isBankAccount, accountBase, accountType, isCost, isRevenue, isPermanent, isSystemic, tabagheh) VALUES ("
-                + id + ", 1, " + parent + ", " + code + ", " + level + ", N'" + title + "', 1, 1, " + haschild + ", 0, 0, 0, 0, 0, 1, 1, " + tabagheh + ")");
-            return id;
         }
 
         /// <summary>A payroll person, a member, and unless the deposit is 0 a share of 500,000 on the deposit code and the deposit.</summary>
