@@ -387,8 +387,6 @@ namespace LoanCenter.Tests
         static void Settings()
         {
             AccountingEngin.frmAccountingSetting.LoadSetting(AppSetting.LoanCenterID);
-            AccountingEngin.AccountingVariables.BestankaranMotefaregheAccountId = 930010;
-            AccountingEngin.AccountingVariables.SarmayeNamoshakhasAccountId = Unknown;
             Regions.LoadAllRegions();
             main.LoadCurrentSYearSetting();
         }
@@ -424,6 +422,8 @@ namespace LoanCenter.Tests
             Account(9300, 0, 1, "بدهي 91", 1, 2, 1);
             Account(930010, 9300, 2, "بستانکاران 91", 1, 2, 1);
             Account(Creditor, 930010, 3, "بستانکار 91", 1, 2, 0);
+            // the sundry creditors' and the unknown deposit's accounts, as the accounting settings keep them
+            App.Sql("UPDATE Setting SET BestankaranMotefaregheAccountId=930010, SarmayeNamoshakhasAccountId=" + Unknown);
             // the active cheque book: internal slips are paid from (and into) its bank account
             App.Sql("INSERT INTO chequeBooks (chequeBookId, orgId, bankAccountId, title, startSerialNo, endSerialNo, isActive) VALUES (9101, 1, " + Bank + ", N'دسته چک 91', 910001, 910100, 1)");
             App.Sql("INSERT INTO KossooratCodes (ID, Code, accountId, IsGhest, RegionId, Comment, PareSahamMinValue, MaxParesahmOnweb, MaxAllPayVamOnweb, FromDateMaxAllPayVamOnweb, ToDateMaxAllPayVamOnweb, FromTimeMaxAllPayVamOnweb, ToTimeMaxAllPayVamOnweb, WaitingForRequestVam, CanSendThisKasrCode) VALUES (9101, 9101, 910020, 1, 91, N'وام 91', 0, 0, 0, 0, 0, 0, 0, 0, 1), (9201, 9201, 920010, 0, 91, N'سپرده 91', 0, 0, 0, 0, 0, 0, 0, 0, 1)");

@@ -34,12 +34,13 @@ namespace LoanCenter.Tests
                 main = new frmMain();
                 Dialogs.Run(() => { main.Show(); Application.DoEvents(); });
             }
-            Member.ShredShareAmountMin = 100000;
         }
 
         static void MakeData()
         {
             App.Sql("IF NOT EXISTS (SELECT * FROM ActionType) INSERT INTO ActionType (CodeID, Description) VALUES (1, N'ایجاد'), (2, N'ویرایش'), (3, N'حذف')");
+            // the fund's smallest share, which the main window reads from the settings row
+            App.Sql("UPDATE Setting SET PareSahamMin=100000");
             today = DateTimeManager.GetNowDateLong();
             long year = today / 10000;
             start = year * 10000 + 101;
