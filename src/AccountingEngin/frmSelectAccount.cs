@@ -49,12 +49,14 @@ namespace AccountingEngin
         {
             tvAccounts.BeginUpdate();
             tvAccounts.Nodes.Clear();
-            DBAccess db = commonFunction.getDB();
-            AccountClass root = Accounts.getAccountById(db, rootAccountId);
-            db.Clear();
             // The chart's own node: the general accounts are those with parent 0.
-            if (rootAccountId == 0)
-                root = new AccountClass { title = "سرفصل\u200Cها و حساب\u200Cها" };
+            AccountClass root = new AccountClass { title = "سرفصل\u200Cها و حساب\u200Cها" };
+            if (rootAccountId != 0)
+            {
+                DBAccess db = commonFunction.getDB();
+                root = Accounts.getAccountById(db, rootAccountId);
+                db.Clear();
+            }
             if (root != null)
             {
                 TreeNode rootNode = AddNode(tvAccounts.Nodes, root);
