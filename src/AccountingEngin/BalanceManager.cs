@@ -561,8 +561,8 @@ namespace AccountingEngin
 
         /// <summary>
         /// Sums the creditor remain of the GhetEghtesadi accounts together with the Sarmaye account
-        /// found by GetOtherMemberAccount. The Sarmaye balance is added once for each matching
-        /// account.
+        /// found by GetOtherMemberAccount. The Sarmaye balance is added once, when the first
+        /// matching account is found.
         /// </summary>
         public long GetRemainCreditorMemberAccounts(Common.MemberClass member, Common.HeirClass heir)
         {
@@ -586,17 +586,19 @@ namespace AccountingEngin
                         // For an heir, the Sarmaye account is looked up by the parent's personnel
                         // code and the heir row. For a member, it is looked up by the person code
                         // with row 0.
-                        accountId = Common.LoanManager.GetOtherMemberAccount(db, heir.ParentPersonnelCode, heir.HeirRow, AccountTypes.Sarmaye);
+                        if (acountBalanceOtherMemberAccounts == null)
+                        {
+                            accountId = Common.LoanManager.GetOtherMemberAccount(db, heir.ParentPersonnelCode, heir.HeirRow, AccountTypes.Sarmaye);
 
-                        acountBalanceOtherMemberAccounts = mBManager.getAccountBalance(accountId,
-                                                 AccountingVariables.FiscalYearId, true, db);
+                            acountBalanceOtherMemberAccounts = mBManager.getAccountBalance(accountId,
+                                                     AccountingVariables.FiscalYearId, true, db);
 
+                            if (acountBalanceOtherMemberAccounts != null)
+                                totalRemainCreditorMemberAccounts += (long)acountBalanceOtherMemberAccounts.creditorRemain;
+                        }
 
                         if (acountBalance != null)
                             totalRemainCreditorMemberAccounts += (long)acountBalance.creditorRemain;
-
-                        if (acountBalanceOtherMemberAccounts != null)
-                            totalRemainCreditorMemberAccounts += (long)acountBalanceOtherMemberAccounts.creditorRemain;
                     }
                 }
             }
@@ -609,16 +611,19 @@ namespace AccountingEngin
                         acountBalance = mBManager.getAccountBalance(memberaccount.AccountID,
                             AccountingVariables.FiscalYearId, true, db);
 
-                        accountId = Common.LoanManager.GetOtherMemberAccount(db, member.PersonCode, 0, AccountTypes.Sarmaye);
+                        if (acountBalanceOtherMemberAccounts == null)
+                        {
+                            accountId = Common.LoanManager.GetOtherMemberAccount(db, member.PersonCode, 0, AccountTypes.Sarmaye);
 
-                        acountBalanceOtherMemberAccounts = mBManager.getAccountBalance(accountId,
-                                                 AccountingVariables.FiscalYearId, true, db);
+                            acountBalanceOtherMemberAccounts = mBManager.getAccountBalance(accountId,
+                                                     AccountingVariables.FiscalYearId, true, db);
+
+                            if (acountBalanceOtherMemberAccounts != null)
+                                totalRemainCreditorMemberAccounts += (long)acountBalanceOtherMemberAccounts.creditorRemain;
+                        }
 
                         if (acountBalance != null)
                             totalRemainCreditorMemberAccounts += (long)acountBalance.creditorRemain;
-
-                        if (acountBalanceOtherMemberAccounts != null)
-                            totalRemainCreditorMemberAccounts += (long)acountBalanceOtherMemberAccounts.creditorRemain;
 
                     }
                 }
