@@ -469,11 +469,11 @@ namespace AccountingEngin
                         continue;
                     if (long.Parse(dr["accountId"].ToString()) == AccountingVariables.KarmozeTahaghoghNayafteSaleJariAccountId)
                         continue;
-                    // sandoghaye_vam is a comma-joined list of account ids, so Contains is a
-                    // substring test on that text, not an exact id comparison. When the list is
+                    // sandoghaye_vam is a comma-joined list of account ids, so the id is matched
+                    // with commas on both sides, giving an exact id comparison. When the list is
                     // empty, nothing is skipped here.
                     if (sandoghaye_vam != "")
-                        if (sandoghaye_vam.Contains(dr["accountId"].ToString().Trim()))
+                        if (("," + sandoghaye_vam + ",").Contains("," + dr["accountId"].ToString().Trim() + ","))
                             continue;
 
                     DocErrorClass d = new DocErrorClass();
