@@ -50,13 +50,13 @@ namespace AccountingEngin
                 {
                     // Drops lines of new-fiscal-year and first documents, so the listing starts
                     // without the opening entry when ContainEftetahyeh is false.
-                    str2 = " AND docid not in(select Docid from Docs where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' OR DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    str2 = " AND docRows.docid not in(select Docid from Docs where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' OR DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
                 }
                 if (!ContainEkhtetahyeh)
                 {
                     // Drops lines of closing and temporary closing documents when
                     // ContainEkhtetahyeh is false.
-                    str3 = " AND docid not in(select Docid from Docs where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' OR DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    str3 = " AND docRows.docid not in(select Docid from Docs where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' OR DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
                 }
             }
             else if (acc.accountLevel.Equals(AccountingVariables.MiddleAccountLevel))
@@ -66,11 +66,11 @@ namespace AccountingEngin
                 {
                     // docMiddles has no docid of its own here, so the filter goes by docrowid
                     // through docrows.
-                    str2 = " AND docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' OR DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    str2 = " AND docMiddles.docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' OR DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
                 }
                 if (!ContainEkhtetahyeh)
                 {
-                    str3 = " AND docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' OR DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    str3 = " AND docMiddles.docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' OR DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
                 }
             }
             else
@@ -84,11 +84,11 @@ namespace AccountingEngin
                 {
                     // docFormals is reached through docMiddleId, so the filter joins docrows and
                     // docmiddles to get to the document type.
-                    str2 = " AND docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' OR DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    str2 = " AND docFormals.docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' OR DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
                 }
                 if (!ContainEkhtetahyeh)
                 {
-                    str3 = " AND docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' OR DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    str3 = " AND docFormals.docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' OR DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
                 }
             }
             // The carried-forward total covers the fiscal year start up to, but not including,
@@ -181,7 +181,7 @@ namespace AccountingEngin
             }
             // The order is date, then document number, then row order within the document. The
             // running balance depends on this order.
-            selectSql = selectSql + " WHERE (" + str + ".issueDate>=" + startDate.ToString() + ")  AND (" + str + ".issueDate<=" + endDate.ToString() + ") AND (" + str + ".orgId=" + AppSetting.LoanCenterID.ToString() + ") AND (" + str + ".accountId=" + acc.accountId.ToString() + ") ORDER BY " + str + ".issueDate, docs.docNo, " + str + ".rowOrder ";
+            selectSql = selectSql + " WHERE (" + str + ".issueDate>=" + startDate.ToString() + ")  AND (" + str + ".issueDate<=" + endDate.ToString() + ") AND (" + str + ".orgId=" + AppSetting.LoanCenterID.ToString() + ") AND (" + str + ".accountId=" + acc.accountId.ToString() + ")" + str2 + str3 + " ORDER BY " + str + ".issueDate, docs.docNo, " + str + ".rowOrder ";
             this.db.SelectSql = selectSql;
             dataSet = this.db.GetDataSet();
             if (commonFunction.isDataSetEmpty(dataSet))
