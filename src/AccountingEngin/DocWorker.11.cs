@@ -385,8 +385,8 @@ namespace AccountingEngin
             }
             List<BookRowClass> bookRows = new List<BookRowClass>();
             // An opening row is added only when the totals are unequal, so an account whose prior
-            // debits and credits balance gets no opening row. Its running sums still start from
-            // those totals.
+            // debits and credits balance gets no opening row. The running sums of the listed rows
+            // start from zero, since the listed rows are the ones those totals cover.
             if (remain > 0)
             {
                 // The opening row uses 0 for docId, dailyRowIndex and issueDate; callers can use
@@ -394,6 +394,8 @@ namespace AccountingEngin
                 BookRowClass bna = new BookRowClass(0, 0,0, "مانده از قبل", debtorSum, creditorSum, remain, tashkhis);
                 bookRows.Add(bna);
             }
+            debtorSum = 0;
+            creditorSum = 0;
 
             if (acc.accountLevel.Equals(AccountingVariables.MainAccountLevel))
             {
@@ -432,8 +434,7 @@ namespace AccountingEngin
                 debtorSum += debtor;
                 creditorSum += creditor;
 
-                // This variant has no else branch, so when the sums become equal, remain and
-                // tashkhis keep their previous values.
+                // When the sums become equal, remain is zero and tashkhis keeps its previous value.
                 if (debtorSum > creditorSum)
                 {
                     remain = debtorSum - creditorSum;
@@ -444,6 +445,8 @@ namespace AccountingEngin
                     remain = creditorSum - debtorSum;
                     tashkhis = "بس";
                 }
+                else
+                    remain = 0;
                 BookRowClass bna = new BookRowClass( Convert.ToInt64(dr["docId"].ToString()), Convert.ToInt64(dr["dailyRowIndex"].ToString()),Convert.ToInt64(dr["issueDate"].ToString()), dr["docTitle"].ToString(),debtor, creditor,remain,tashkhis);
                 bookRows.Add(bna);
 
