@@ -569,6 +569,7 @@ namespace AccountingEngin
                     // empty set, sumRemain keeps the previous month's value.
                     debtor += monthDebtor;
                     creditor += monthCreditor;
+                    sumRemain = 0;
                     if (debtor > creditor)
                     {
                         sumRemain = debtor - creditor;
