@@ -289,10 +289,10 @@ namespace AccountingEngin
                 docRows.Rows.Add(doc);
             }
 
-            // Zero totals become empty strings and are then formatted again when assigned to the
+            // Zero totals become empty strings, and the totals are formatted when assigned to the
             // report variables.
-            debtorTotal = deb > decimal.Zero ?  commonFunction.getFarsiText(commonFunction.changeToCurencyText(deb.ToString())) : ""; 
-            creditorTotal = cred > decimal.Zero ?  commonFunction.getFarsiText(commonFunction.changeToCurencyText(cred.ToString())) : "";
+            debtorTotal = deb > decimal.Zero ?  deb.ToString() : ""; 
+            creditorTotal = cred > decimal.Zero ?  cred.ToString() : "";
             remainState = state;
             remainTotal = rem > decimal.Zero ? commonFunction.getFarsiText(commonFunction.changeToCurencyText(rem.ToString())) : "" ;
 
