@@ -379,7 +379,7 @@ namespace AccountingEngin
                         dr2["DailyPageNo"] = common.commonFunction.getFarsiText(dt.Rows[i]["DailyPageNo"].ToString());
                         // The IssueDate column must hold a numeric value for
                         // DateTimeManager.ChangeDate. A null or text value makes long.Parse throw,
-                        // and the partial table is returned.
+                        // and the exception is passed on to the caller.
                         dr2["IssueDate"] = common.commonFunction.getFarsiText(System.DateTimeManager.ChangeDate(long.Parse(dt.Rows[i]["IssueDate"].ToString())));
                         dr2["RowTitle"] = dr;
                         dr2["currPageNo"] = common.commonFunction.getFarsiText(currPageNo.ToString());
@@ -530,8 +530,8 @@ namespace AccountingEngin
                     }
                     // The page totals are added after the row is written. A carry row emitted for
                     // row i therefore holds the totals of the rows before i, not including i.
-                    // long.Parse throws on a non-numeric amount, and the catch then returns
-                    // whatever rows were built so far.
+                    // long.Parse throws on a non-numeric amount, and the catch then passes the
+                    // exception on to the caller.
                     TempdebtorSum += long.Parse(dt.Rows[i]["debtor"].ToString());
                     TempcredtorSum += long.Parse(dt.Rows[i]["creditor"].ToString());
                     newPageCount++;
@@ -542,9 +542,8 @@ namespace AccountingEngin
 
             catch
             {
-                // Any failure returns the rows built so far, without reporting an error to the
-                // caller.
-                return dt2;
+                // Any failure is passed on to the caller instead of returning a partial table.
+                throw;
 
             }
             finally { d.DisConnect(); }
