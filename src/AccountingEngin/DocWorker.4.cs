@@ -339,7 +339,7 @@ namespace AccountingEngin
             }
             catch
             {
-                return temp;
+                throw;
             }
             finally
             {
@@ -491,6 +491,12 @@ namespace AccountingEngin
                 dC.docType = row["docType"].ToString();
 
                 drList.Clear();
+                if (row["docRowId"].ToString().Equals(""))
+                {
+                    dC.docRows = drList.ToArray();
+                    d.Add(dC);
+                    continue;
+                }
                 while (row["docId"].ToString().Equals(ds.Tables[0].Rows[i]["docId"].ToString()))
                 {
                     row = ds.Tables[0].Rows[i];
