@@ -793,6 +793,7 @@ namespace AccountingEngin
         {
             if (db == null)
                 db = commonFunction.getDB("docs");
+            db.SetTableName("docs");
             db.AddBoolean("isFinalized", true);
             db.SetCondition("docId=" + docId.ToString());
             db.Update();
