@@ -52,9 +52,9 @@ namespace AccountingEngin
                 mainTableName = "docMiddles";
 
                 if (!ContainEftetahyeh)
-                    Eftetahyeh = " AND docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' AND DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    Eftetahyeh = " AND " + mainTableName + ".docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType in (N'" + AccountingVariables.DocType_CreateNewFiscalYear + "', N'" + AccountingVariables.DocType_MainFirstDoc + "') )";
                 if (!ContainEkhtetahyeh)
-                    Ekhtetahyeh = " AND docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' AND DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    Ekhtetahyeh = " AND " + mainTableName + ".docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType in (N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "', N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "') )";
 
             }
             else if (acc.accountLevel.Equals(AccountingVariables.MiddleAccountLevel))
@@ -62,9 +62,9 @@ namespace AccountingEngin
                 mainTableName = "docFormals";
 
                 if (!ContainEftetahyeh)
-                    Eftetahyeh = " AND docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docmiddleid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' AND DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    Eftetahyeh = " AND " + mainTableName + ".docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType in (N'" + AccountingVariables.DocType_CreateNewFiscalYear + "', N'" + AccountingVariables.DocType_MainFirstDoc + "') )";
                 if (!ContainEkhtetahyeh)
-                    Ekhtetahyeh = " AND docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docmiddleid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' AND DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    Ekhtetahyeh = " AND " + mainTableName + ".docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType in (N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "', N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "') )";
 
             }
             else
@@ -100,7 +100,7 @@ namespace AccountingEngin
 
             // Ordered by child account first, then date, voucher number and row order, so one
             // child's postings stay together.
-            strSql += " WHERE (" + mainTableName + ".issueDate>=" + startDate.ToString() + ")  AND (" + mainTableName + ".issueDate<=" + endDate.ToString() + ") AND (" + mainTableName + ".orgId=" + AppSetting.LoanCenterID.ToString() + ") AND (" + mainTableName + ".accountId in (select accountId from accounts where parentid=" + acc.accountId.ToString() + ")) ORDER BY " + mainTableName + ".accountId, " + mainTableName + ".issueDate, docs.docNo, " + mainTableName + ".rowOrder ";
+            strSql += " WHERE (" + mainTableName + ".issueDate>=" + startDate.ToString() + ")  AND (" + mainTableName + ".issueDate<=" + endDate.ToString() + ") AND (" + mainTableName + ".orgId=" + AppSetting.LoanCenterID.ToString() + ") AND (" + mainTableName + ".accountId in (select accountId from accounts where parentid=" + acc.accountId.ToString() + "))" + Eftetahyeh + Ekhtetahyeh + " ORDER BY " + mainTableName + ".accountId, " + mainTableName + ".issueDate, docs.docNo, " + mainTableName + ".rowOrder ";
             db.SelectSql=strSql;
 
             DataSet ds = db.GetDataSet();
@@ -214,9 +214,9 @@ namespace AccountingEngin
                 mainTableName = "docRows";
 
                 if (!ContainEftetahyeh)
-                    Eftetahyeh = " AND docid not in(select Docid from Docs where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' AND DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    Eftetahyeh = " AND " + mainTableName + ".docid not in(select Docid from Docs where DocType in (N'" + AccountingVariables.DocType_CreateNewFiscalYear + "', N'" + AccountingVariables.DocType_MainFirstDoc + "') )";
                 if (!ContainEkhtetahyeh)
-                    Ekhtetahyeh = " AND docid not in(select Docid from Docs where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' AND DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    Ekhtetahyeh = " AND " + mainTableName + ".docid not in(select Docid from Docs where DocType in (N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "', N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "') )";
 
             }
             else if (acc.accountLevel.Equals(AccountingVariables.MiddleAccountLevel))
@@ -224,9 +224,9 @@ namespace AccountingEngin
                 mainTableName = "docMiddles";
 
                 if (!ContainEftetahyeh)
-                    Eftetahyeh = " AND docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' AND DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    Eftetahyeh = " AND " + mainTableName + ".docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType in (N'" + AccountingVariables.DocType_CreateNewFiscalYear + "', N'" + AccountingVariables.DocType_MainFirstDoc + "') )";
                 if (!ContainEkhtetahyeh)
-                    Ekhtetahyeh = " AND docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' AND DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    Ekhtetahyeh = " AND " + mainTableName + ".docrowid not in(select docrowid from Docs inner join docrows on docs.docid=docrows.docid where DocType in (N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "', N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "') )";
 
             }
             else if (acc.accountLevel.Equals(AccountingVariables.FormalAccountLevel))
@@ -234,9 +234,9 @@ namespace AccountingEngin
                 mainTableName = "docFormals";
 
                 if (!ContainEftetahyeh)
-                    Eftetahyeh = " AND docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docmiddleid where DocType=N'" + AccountingVariables.DocType_CreateNewFiscalYear + "' AND DocType=N'" + AccountingVariables.DocType_MainFirstDoc + "' )";
+                    Eftetahyeh = " AND " + mainTableName + ".docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType in (N'" + AccountingVariables.DocType_CreateNewFiscalYear + "', N'" + AccountingVariables.DocType_MainFirstDoc + "') )";
                 if (!ContainEkhtetahyeh)
-                    Ekhtetahyeh = " AND docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docmiddleid where DocType=N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "' AND DocType=N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "' )";
+                    Ekhtetahyeh = " AND " + mainTableName + ".docMiddleId not in(select docMiddleId from Docs inner join docrows on docs.docid=docrows.docid inner join docmiddles on docrows.docrowid=docmiddles.docrowid where DocType in (N'" + AccountingVariables.DocType_CloseFiscalYearDoc + "', N'" + AccountingVariables.DocType_CloseFiscalYearTemporaryDoc + "') )";
 
             }
             else
@@ -331,7 +331,7 @@ namespace AccountingEngin
 
             // The filter and sort use the table of acc's level chosen above, so the two queries
             // must keep their levels in step.
-            strSql += " WHERE (" + mainTableName + ".issueDate>=" + startDate.ToString() + ")  AND (" + mainTableName + ".issueDate<=" + endDate.ToString() + ") AND (" + mainTableName + ".orgId=" + AppSetting.LoanCenterID.ToString() + ") AND (" + mainTableName + ".accountId=" + acc.accountId.ToString() + ") ORDER BY " + mainTableName + ".issueDate, docs.docNo, " + mainTableName + ".rowOrder ";
+            strSql += " WHERE (" + mainTableName + ".issueDate>=" + startDate.ToString() + ")  AND (" + mainTableName + ".issueDate<=" + endDate.ToString() + ") AND (" + mainTableName + ".orgId=" + AppSetting.LoanCenterID.ToString() + ") AND (" + mainTableName + ".accountId=" + acc.accountId.ToString() + ")" + Eftetahyeh + Ekhtetahyeh + " ORDER BY " + mainTableName + ".issueDate, docs.docNo, " + mainTableName + ".rowOrder ";
 
             db.SelectSql=strSql;
 
