@@ -348,8 +348,8 @@ namespace AccountingEngin
 
 
             db.SetTableName("FiscalYears");
-            // The new id comes from GetProperValue. The static cache is not reloaded here, so the
-            // lookups above do not see the new year until it is refreshed.
+            // The new id comes from GetProperValue. The static cache is cleared after the insert, so
+            // the lookups reload it and see the new year.
             long nextFiscalYearId = db.GetProperValue("fiscalYearId");
 
 
@@ -363,6 +363,7 @@ namespace AccountingEngin
             db.AddLong("endDate", endDate);
 
             db.Insert();
+            fiscalYears = null;
 
             //------------------------
             createFiscalYearForOrg(orgId, nextFiscalYearId);
