@@ -355,7 +355,8 @@ namespace AccountingEngin
             }
             if (txtDaftarKolNum.Text != "")
             {
-                // The ledger number is checked only for top-level accounts.
+                // Top-level accounts need a positive ledger number; child accounts need only a
+                // number.
                 if (parent == null)
                 {
                     long daftarkol = -1;
@@ -363,6 +364,16 @@ namespace AccountingEngin
                     // rejected; "12" passes.
                     long.TryParse(txtDaftarKolNum.Text, out daftarkol);
                     if (daftarkol <= 0)
+                    {
+                        txtDaftarKolNum.Focus();
+                        common.FarsiMSGBox.Show("شماره دفتر کل بايد عددي باشد");
+                        return false;
+                    }
+                }
+                else
+                {
+                    long childDaftarkol;
+                    if (!long.TryParse(txtDaftarKolNum.Text.Trim(), out childDaftarkol))
                     {
                         txtDaftarKolNum.Focus();
                         common.FarsiMSGBox.Show("شماره دفتر کل بايد عددي باشد");
@@ -414,7 +425,7 @@ namespace AccountingEngin
                 db.ResetFieldCount();
                 db.RemoveOrderBy();
                 db.SelectSql = "";
-                if (parent == null)
+                if (parent == null && txtDaftarKolNum.Text != "0")
                 {
                     // Here accountObject is the account being edited, so its own row is left out
                     // of the count.
@@ -435,13 +446,13 @@ namespace AccountingEngin
             }
             else
             {
-                if (parent == null)
+                if (parent == null && txtDaftarKolNum.Text != "0")
                 {
                     db.RemoveCondition();
                     db.ResetFieldCount();
-                    // No account has this code, so any existing row with this ledger number and a
+                    // No account has this code, so any other row with this ledger number and a
                     // positive id is a duplicate.
-                    db.SelectSql = "select accountid from accounts where DaftarKolNum=" + long.Parse(txtDaftarKolNum.Text.Trim()).ToString();
+                    db.SelectSql = "select accountid from accounts where DaftarKolNum=" + long.Parse(txtDaftarKolNum.Text.Trim()).ToString() + (account != null ? " and accountid != " + account.accountId.ToString() : "");
                     
                     DataSet ds = db.GetDataSet();
                     if (!common.commonFunction.isDataSetEmpty(ds))
