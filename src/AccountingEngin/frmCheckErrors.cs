@@ -127,7 +127,7 @@ namespace AccountingEngin
             if (mouseDownRowIndex == -1) return;
 
             int errorType = Convert.ToInt16(dgv1.Rows[mouseDownRowIndex].Cells["errorType"].Value.ToString());
-            long docId = Convert.ToInt16(dgv1.Rows[mouseDownRowIndex].Cells["docId"].Value.ToString());
+            long docId = Convert.ToInt64(dgv1.Rows[mouseDownRowIndex].Cells["docId"].Value.ToString());
             if (errorType == DocErrorTypes.AccountBaseDebtorError || errorType == DocErrorTypes.AccountBaseCreditorError)
             {
                 frmSortDocs frm = new frmSortDocs(orgId);
