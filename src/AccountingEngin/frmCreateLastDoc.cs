@@ -367,7 +367,7 @@ namespace AccountingEngin
             int Count = db.GetCount();
             // A new fiscalYears row and a matching orgFiscalYears row for this org are inserted
             // only when no year with this start date exists. Otherwise the existing year's id is
-            // reused and no orgFiscalYears row is added.
+            // reused and an orgFiscalYears row is added for this org if it has none.
             if (Count == 0)
             {
                 db.RemoveCondition();
@@ -396,6 +396,26 @@ namespace AccountingEngin
             {
                 // This relies on the startDate condition still being set from the count above.
                 AccountingVariables.FiscalYearId = db.GetLong("fiscalYearId");
+
+                db.RemoveCondition();
+                db.ResetFieldCount();
+                db.SetTableName("orgFiscalYears");
+                db.SetCondition("(orgId=" + AppSetting.LoanCenterID.ToString() + ")AND(fiscalYearId=" + AccountingVariables.FiscalYearId.ToString() + ")");
+                if (db.GetCount() == 0)
+                {
+                    db.RemoveCondition();
+                    db.ResetFieldCount();
+                    db.SetTableName("orgFiscalYears");
+                    db.AddLong("orgId", AppSetting.LoanCenterID);
+                    db.AddLong("fiscalYearId", AccountingVariables.FiscalYearId);
+                    db.AddLong("isClosed", 0);
+                    db.AddLong("debtorSum", 0);
+                    db.AddLong("creditorSum", 0);
+                    db.AddLong("debtorRemain", 0);
+                    db.AddLong("creditorRemain", 0);
+                    db.AddLong("is_updating_done", 0);
+                    db.Insert();
+                }
             }
 
             db.RemoveCondition();
