@@ -382,7 +382,7 @@ WHERE  docMiddles.docRowId IN(SELECT docRowId FROM DocRows WHERE docRows.docId I
                 dbo.AddLong("fiscalYearId", AccountingVariables.FiscalYearId);
                 dbo.AddString("title", "سال مالي " + t.ToString());
                 dbo.AddLong("startDate", Convert.ToInt64(t.ToString() + "0101"));
-                dbo.AddLong("endDate", Convert.ToInt64(t.ToString() + "1229"));
+                dbo.AddLong("endDate", Convert.ToInt64(t.ToString() + "12" + new System.Globalization.PersianCalendar().GetDaysInMonth((int)t, 12).ToString()));
                 dbo.Insert();
                 dbo.ResetFieldCount();
                 dbo.SetTableName("orgFiscalYears");
