@@ -194,7 +194,8 @@ namespace AccountingEngin
 
             // Separators are stripped before conversion because the text box holds
             // currency-formatted text.
-            decimal remain = System.Convert.ToDecimal(common.commonFunction.removeNonNumericChar(this.txtKarmozdRemain.Text));
+            string remainText = common.commonFunction.removeNonNumericChar(this.txtKarmozdRemain.Text);
+            decimal remain = remainText == "" ? 0 : System.Convert.ToDecimal(remainText);
             if (remain <= 0)
             {
                 common.FarsiMSGBox.Show("مبلغ سود تقسیمی بایستی عددی بزرگتر از صفر باشد");
@@ -536,7 +537,8 @@ namespace AccountingEngin
                         ShredShareAmount = System.Convert.ToInt64(dr["ShredShareAmount"].ToString());
                 // The form 3 balance is this year's deposit balance plus the share being posted
                 // now.
-                long RemaindSarmayeFiscalYear = System.Convert.ToInt64(dr["RemainSarmayeCurrent"].ToString()) + amunt;
+                string remainCurrent = dr["RemainSarmayeCurrent"].ToString();
+                long RemaindSarmayeFiscalYear = (remainCurrent == "" ? 0 : System.Convert.ToInt64(remainCurrent)) + amunt;
                 Common.Form3Manager f3m = new Common.Form3Manager();
                 f3m.DBMustBeClosed = false;
                 // The old form 3 record for this person, heir row and code is deleted before a new
@@ -720,6 +722,14 @@ namespace AccountingEngin
                 mh.Add(m);
             }
 
+            // Amounts are recomputed over the rows kept, so the shares follow each row's paid
+            // loans and add up to remain apart from rounding.
+            decimal totalPayment = 0;
+            foreach (DataRow dr in dt.Rows)
+                totalPayment += System.Convert.ToDecimal(dr["PaymentAmount"].ToString());
+            foreach (DataRow dr in dt.Rows)
+                dr["Amount"] = Math.Round(remain / totalPayment * System.Convert.ToDecimal(dr["PaymentAmount"].ToString()));
+
 
 
             decimal totalCalc = 0;
@@ -831,6 +841,13 @@ namespace AccountingEngin
                 db.AddInteger("isInbalance",0 );
                 db.AddInteger("isActive", 1);
                 int index = KC.FindIndex(x => x.Code == int.Parse(dr["PareSahamCode"].ToString()) && x.RegionId == int.Parse(dr["AreaCodeID"].ToString()));
+                if (index < 0)
+                {
+                    frmP.Close();
+                    FarsiMSGBox.Show("برای منطقه " + dr["FirstName"].ToString() + " " + dr["LastName"].ToString() + " کد پاره سهام معادل تعریف نشده است");
+                    db.Clear();
+                    return;
+                }
                 db.AddLong("parentId", KC[index].accountId);
                 db.AddInteger("haschild",0 );
                 db.AddInteger("isBankAccount",0 );
@@ -1111,7 +1128,7 @@ namespace AccountingEngin
             if (rdoBaseOnSepordeh.Checked)
             {
                 btnSetting.Enabled = false;
-                CORK.Clear();
+                if (CORK != null) CORK.Clear();
             }
         }
 
@@ -1120,7 +1137,7 @@ namespace AccountingEngin
             if (rdoBasedOnPayVams.Checked)
             {
                 btnSetting.Enabled = true;
-                CORK.Clear();
+                if (CORK != null) CORK.Clear();
             }
         }
 
