@@ -578,6 +578,8 @@ namespace AccountingEngin
             // stored cell. The action itself works on SelectedRows[0].
             if (mouseDownRowIndex == -1)
                 return;
+            gotoCell(mouseDownRowIndex, docNo.Name);
+            dgv1.Rows[mouseDownRowIndex].Selected = true;
             editDocButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
@@ -587,6 +589,8 @@ namespace AccountingEngin
         {
             if (mouseDownRowIndex == -1)
                 return;
+            gotoCell(mouseDownRowIndex, docNo.Name);
+            dgv1.Rows[mouseDownRowIndex].Selected = true;
             deleteButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
