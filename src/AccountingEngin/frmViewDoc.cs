@@ -396,8 +396,9 @@ namespace AccountingEngin
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Skips printing when the button is disabled, even if this handler is reached.
-            if (!button1.Enabled)
+            // Skips printing when the button is disabled, even if this handler is reached, or
+            // when the form has no document.
+            if (!button1.Enabled || doc == null)
                 return;
 
             DocWorker dw = new DocWorker();
