@@ -345,8 +345,10 @@ namespace AccountingEngin
         private void cmbGeneral_ItemSelected(object sender, common.ItemSelectedEventArgs e)
         {
             isFirstTime2 = true;
-            // The flag keeps loadData from running until the middle list has been refilled.
+            // The flag keeps loadData from running until the middle and formal lists have been
+            // refilled.
             loadMiddleAccounts();
+            loadFormalAccounts();
             isFirstTime2 = false;
             loadData();
         }
@@ -539,6 +541,7 @@ namespace AccountingEngin
                 DataRow dr2;
 
                 BookRowClass[] bkRows = new DocWorker().getBookRowsWithTajmi(ma, AccountingVariables.FiscalYearId);
+                if (bkRows == null) return;
                 decimal totalDebtor = 0;
                 decimal totalCreditor = 0;
                 for (int i = 0; i < bkRows.Length; i++)
