@@ -169,10 +169,11 @@ namespace AccountingEngin
                     printRowIndex = 0;
                 }
             }
-            // rowCounter is not reset before the subtracted lists are measured, so if both
-            // subtracted lists are null it keeps the added count.
+            // rowCounter is reset before the subtracted lists are measured, so a null list counts
+            // as empty.
             if (!isInAddedList)
             {
+                rowCounter = 0;
                 if (systemSubtractedList != null)
                     rowCounter = systemSubtractedList.Length;
                 if (bankSubtractedList != null)
@@ -428,6 +429,7 @@ namespace AccountingEngin
             }
             if (!isInAddedList)
             {
+                rowCounter = 0;
                 if (systemSubtractedList != null)
                     rowCounter = systemSubtractedList.Length;
                 if (bankSubtractedList != null)
