@@ -152,8 +152,10 @@ namespace AccountingEngin
                 {
                     // Non-numeric characters are removed before the amount is parsed. For example,
                     // "1,200" becomes 1200.
-                    debtorSum += Convert.ToDecimal(common.commonFunction.removeNonNumericChar(dg.Cells["amount"].Value.ToString()));
                     dg = common.PrintManagment.RepairDataRow(dg);
+                    string amountText = common.commonFunction.removeNonNumericChar(Convert.ToString(dg.Cells["amount"].Value));
+                    if (amountText != "")
+                        debtorSum += Convert.ToDecimal(amountText);
                     this.X = F_X;
                     string s;
                     int col = 0;
