@@ -183,9 +183,9 @@ namespace AccountingEngin
         public override void printHeader()
         {
             // loadData reads the accounts and rows again, and it also zeroes the carried sums and
-            // the printed flag. After printFooter clears currentAccount on the last page, a later
-            // print run starts from fresh data.
-            if (currentAccount == null)
+            // the printed flag. After printFooter clears currentAccount and currentAccounts on the
+            // last page, a later print run starts from fresh data.
+            if (currentAccount == null && currentAccounts == null)
             {
                 loadData();
             }
@@ -554,10 +554,11 @@ namespace AccountingEngin
             }
 
             // These resets let the same instance print again from the start: the next printHeader
-            // sees a null currentAccount and reloads.
+            // sees a null currentAccount and currentAccounts and reloads.
             if (this.isCurrentAccountPrinted)
             {
                 this.currentAccount = null;
+                this.currentAccounts = null;
                 this.printRowIndex = 0;
             }
         }
