@@ -90,7 +90,7 @@ namespace Commons
                                 }
                                 else if (col.Format.Equals("time"))
                                 {
-                                    wsheet.Cells[excel_row, excel_col].Style.Numberformat.Format = "####/##/##";
+                                    wsheet.Cells[excel_row, excel_col].Style.Numberformat.Format = "##:##:##";
                                 }
                                 else if (col.Format.Contains("price"))
                                 {
