@@ -191,7 +191,11 @@ namespace LoanCenter
             if (RC == null)
                 return "";
             if (RC.ParentRegion > 0)
-                RegionCode = GetRegionById(RC.ParentRegion).Code;
+            {
+                RegionClass parentRegion = GetRegionById(RC.ParentRegion);
+                if (parentRegion != null)
+                    RegionCode = parentRegion.Code;
+            }
             common.DBAccess db = common.commonFunction.getDB("StateCode");
             // Single quotes are doubled so the code stays inside the N'...' literal.
             db.SetCondition("StateCodeID IN (SELECT StateCodeID FROM AreaCode WHERE AreaCodeID=N'" + (RegionCode ?? "").Replace("'", "''") + "')");
