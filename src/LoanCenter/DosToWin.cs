@@ -326,9 +326,12 @@ namespace LoanCenter
                 if (b == 13) //endofrecord
                 {
                     // Byte 13 is taken to be followed by a line feed, which is skipped without
-                    // being checked. A 13 as the very last byte makes this index throw.
-                    b = allBytes[pos];
-                    pos++;
+                    // being checked. A 13 as the very last byte has nothing after it to skip.
+                    if (pos < allBytes.Length)
+                    {
+                        b = allBytes[pos];
+                        pos++;
+                    }
                     ss.Add(getStr(sa.ToArray()));
                     sa.Clear();
                     return ss.ToArray();
@@ -342,8 +345,9 @@ namespace LoanCenter
                     sa.Add(b);
                 cond = (pos > -1 & pos < allBytes.Length);
             }
-            // At end of file without a 13, the bytes collected since the last delimiter are
-            // dropped and only the fields already closed are returned.
+            // At end of file without a 13, the bytes collected since the last delimiter form
+            // the last field of the record.
+            ss.Add(getStr(sa.ToArray()));
             if (ss.Count == 0) return null;
             return ss.ToArray();
         }
