@@ -681,7 +681,7 @@ group by p.PersonnelCode, p.FirstName, p.LastName, ha.AccountID
                   AND(Vams.LoanState=" + (int)LoanEnums.memberShare_VamState.PaidSarmayeBeVam + @")";
             db.ExecuteSQL(sql);
 
-            sql = "UPDATE Vams SET docIdDeactiveMeberOfRegion=" + doc.docId.ToString() + @" WHERE (MemberID in
+            sql = "UPDATE Vams SET docIdDeactiveMeberOfRegion=" + doc.docId.ToString() + @" WHERE (HeirId in
                     (SELECT Heir.ID FROM Heir WHERE Heir.ParentPersonnelCode IN 
                       (" + personneAll + @" ))
               )
