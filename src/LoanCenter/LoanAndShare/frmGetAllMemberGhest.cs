@@ -405,11 +405,11 @@ namespace LoanCenter.LoanAndShare
                 }
                 db.RemoveCondition();
                 db.ResetFieldCount();
-                // Only the literal text "0" in the heir column selects the member query. Any other
-                // value, including a blank cell, goes to the heir query with heirType as HeirRow.
+                // A heir row of 0, including a blank cell, selects the member query. Any other
+                // value goes to the heir query with heirType as HeirRow.
                 // The left outer join still returns the person when no account link exists for
                 // this code. In that case AccountID comes back empty.
-                if (dr[1].ToString()=="0")  
+                if (heirType == 0)  
                     db.SelectSql = "select eee.*,m.*,0 as MemberAccountId from Member m left outer join (\r\n" +
                     "                    select ma.PersonelCode as mapersonelode,ma.MemberId,ma.AccountID,k.Code,k.id as KossoratCodeID from MemberAcountIDs ma " +
                     " inner join KossooratCodes k on ma.KossoratCodeID=k.ID \r\n" +
@@ -446,7 +446,7 @@ namespace LoanCenter.LoanAndShare
                           // The account code is built by joining digit strings, not by adding
                           // numbers. Personnel code 1234 with deduction code 56 gives 123456. With
                           // heir row 2 it gives 1234256. A member uses no heir digit.
-                          if(dr[1].ToString()=="0")
+                          if(heirType == 0)
                               db.SelectSql = "select * from accounts where accountCode=" + persCode.ToString()  + KasrCode.ToString();
                           else
                             db.SelectSql = "select * from accounts where accountCode=" + persCode.ToString() + dr[1].ToString() + KasrCode.ToString();
@@ -459,7 +459,7 @@ namespace LoanCenter.LoanAndShare
                               // directly.
                               db.RemoveCondition();
                               db.ResetFieldCount();
-                              if (dr[1].ToString() == "0")
+                              if (heirType == 0)
                               {
                                   db.SetTableName("MemberAcountIDs");
                                   db.AddLong("PersonelCode", persCode);
