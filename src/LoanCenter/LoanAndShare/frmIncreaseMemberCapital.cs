@@ -713,6 +713,7 @@ namespace LoanCenter.LoanAndShare
 
                         personelCode = CurrentHeir.ParentPersonnelCode;
                         kasrCode = deductions[i];
+                        shareamount = 0;
                        
                         // shareamount is taken from the person's deduction code whose ID equals
                         // this KasrCode.
@@ -753,6 +754,7 @@ namespace LoanCenter.LoanAndShare
 
                         personelCode = CurrentMember.PersonCode;
                         kasrCode = deductions[i];
+                        shareamount = 0;
 
                         for (int j = 0; j < CurrentMember.DeductionsCode.Length; j++)
                         {
