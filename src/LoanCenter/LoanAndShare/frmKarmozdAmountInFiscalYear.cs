@@ -127,12 +127,19 @@ WHERE(Vams.KarmozdWayBankMarkazi = 1) AND(Vams.RemainAmount > 0) ";
             // This sums creditor postings per code and personnel code for accounts whose code has
             // IsGhest=2, within the fiscal year. Documents of the three fiscal-year closing types
             // are left out.
-            db.SelectSql = "select sum(df.creditor) billAmount ,k.ID,k.Code ,ma.PersonelCode\r\n"
+            db.SelectSql = "select sum(df.creditor) billAmount ,k.ID,k.Code ,ma.PersonelCode, 0 as HeirNo\r\n"
        + "from docFormals df inner join MemberAcountIDs ma on df.accountId=ma.AccountID inner join KossooratCodes k on ma.KossoratCodeID=k.ID\r\n"
        + "where k.IsGhest=2 and df.issueDate>=" + startDateValue + " and df.issueDate<=" + endDateValue + "\r\n"
        + "  and df.docFormalId in (select df1.docFormalId from docFormals df1 inner join docMiddles dm on df1.docMiddleId=dm.docMiddleId inner join docRows dr on dm.docRowId=dr.docRowId inner join docs d on dr.docId=d.docId\r\n"
        + "                         where  df.issueDate>=" + startDateValue + " and df.issueDate<=" + endDateValue + " and d.DocType!=N'CloseFiscalYearDoc' and d.DocType!=N'CloseFiscalYearTemporaryDoc' and d.DocType!=N'CloseUnPermanentAcountsDoc') \r\n"
-       + "group by k.ID ,k.Code,ma.PersonelCode";
+       + "group by k.ID ,k.Code,ma.PersonelCode\r\n"
+       + "union all\r\n"
+       + "select sum(df.creditor) billAmount ,k.ID,k.Code ,ha.HeirPersCode as PersonelCode, ha.HeirRow as HeirNo\r\n"
+       + "from docFormals df inner join HeirAcountIDs ha on df.accountId=ha.AccountId inner join KossooratCodes k on ha.KossoratCodeID=k.ID\r\n"
+       + "where k.IsGhest=2 and df.issueDate>=" + startDateValue + " and df.issueDate<=" + endDateValue + "\r\n"
+       + "  and df.docFormalId in (select df1.docFormalId from docFormals df1 inner join docMiddles dm on df1.docMiddleId=dm.docMiddleId inner join docRows dr on dm.docRowId=dr.docRowId inner join docs d on dr.docId=d.docId\r\n"
+       + "                         where  df.issueDate>=" + startDateValue + " and df.issueDate<=" + endDateValue + " and d.DocType!=N'CloseFiscalYearDoc' and d.DocType!=N'CloseFiscalYearTemporaryDoc' and d.DocType!=N'CloseUnPermanentAcountsDoc') \r\n"
+       + "group by k.ID ,k.Code,ha.HeirPersCode,ha.HeirRow";
             pr.Increase();
             DataSet dstAccount1 = db.GetDataSet();
             // When no bills are found, an empty table with the filtered column stands in, so the
@@ -143,6 +150,7 @@ WHERE(Vams.KarmozdWayBankMarkazi = 1) AND(Vams.RemainAmount > 0) ";
                 dstAccount1 = new DataSet();
                 DataTable emptyBills = dstAccount1.Tables.Add();
                 emptyBills.Columns.Add("PersonelCode", typeof(System.Int64));
+                emptyBills.Columns.Add("HeirNo", typeof(System.Int64));
                 emptyBills.Columns.Add("billAmount", typeof(System.Int64));
             }
             pr.Close();
@@ -209,10 +217,10 @@ WHERE(Vams.KarmozdWayBankMarkazi = 1) AND(Vams.RemainAmount > 0) ";
                 // billed for them.
                 if (karmozdAmountInFiscalYear > 0)
                 {
-                    // Matching is by personnel code alone, and only the first matching bill row is
-                    // used. Heir rows carry the parent's personnel code as PersonCode, so an
-                    // heir's loan is compared with bills under the parent's code.
-                    DataRow[] dr = dstAccount1.Tables[0].Select("PersonelCode=" + drVam["PersonCode"].ToString());
+                    // Matching is by personnel code and heir number, and only the first matching bill
+                    // row is used. Heir rows carry the parent's personnel code as PersonCode and
+                    // their heir row as HeirNo.
+                    DataRow[] dr = dstAccount1.Tables[0].Select("PersonelCode=" + drVam["PersonCode"].ToString() + " and HeirNo=" + drVam["HeirNo"].ToString());
                     long billAmountInFiscalYerar = 0;
                     if (dr.Length > 0)
                         if (dr[0]["billAmount"] != null)
