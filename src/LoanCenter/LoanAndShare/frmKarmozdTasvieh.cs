@@ -12,6 +12,7 @@ namespace LoanCenter.LoanAndShare
     public partial class frmKarmozdTasvieh : DockContent
     {
         bool DoOk = false;
+        string DoOkCode = "";
         public frmKarmozdTasvieh()
         {
             InitializeComponent();
@@ -172,6 +173,7 @@ namespace LoanCenter.LoanAndShare
                 dgv1.SetDataBinding(dt, "PayedLoansDT");
             }
             DoOk = true;
+            DoOkCode = cmbKarmozdCode.SelectedItem.ToString();
         }
         private void BTNExit_Click(object sender, EventArgs e)
         {
@@ -188,7 +190,7 @@ namespace LoanCenter.LoanAndShare
             }
             // DoOk is set by the display button and cleared on a region change. A voucher can only
             // be built after a list has been shown for the current region.
-            if (DoOk == false)
+            if (DoOk == false || DoOkCode != cmbKarmozdCode.SelectedItem.ToString())
             {
                 common.FarsiMSGBox.Show("منطقه انتخاب شده است. قبل از ایجاد سند ابتدا دکمه نمایش را بزنید");
                 return;
@@ -258,7 +260,7 @@ namespace LoanCenter.LoanAndShare
             SqlTransaction transaction = conn.BeginTransaction();
             DataSet ds = new DataSet();
             // This is the same two-table batch as the display query, but it returns one row with
-            // the database-side total of the matched balances. It does not total the grid.
+            // the database-side total of the matched non-negative balances. It does not total the grid.
             string sql = "select ma.AccountID,ma.PersonelCode ,p.FirstName,p.LastName,p.FatherName, " +
                         "(sum(df.debtor) - sum(df.creditor)) KarmozdAmount " +
                         " into #a1 from docFormals df " +
@@ -274,7 +276,7 @@ namespace LoanCenter.LoanAndShare
                          "inner join Personnel p on ma.PersonelCode = p.PersonnelCode " +
                          " where kc.IsGhest = 1 and  kc.RegionId = @RegionId and p.AreaCodeID=@RegionId" +
                          " group by ma.PersonelCode having(sum(df.debtor) - sum(df.creditor)) = 0; " +
-                       "select sum(tt.KarmozdAmount) as sumKarmozd from (select #a1.* from #a1 inner join #a2 on #a1.PersonelCode = #a2.PersonelCode) tt; " +
+                       "select sum(tt.KarmozdAmount) as sumKarmozd from (select #a1.* from #a1 inner join #a2 on #a1.PersonelCode = #a2.PersonelCode) tt where tt.KarmozdAmount >= 0; " +
                        "drop table #a1;drop table #a2";
             try
             {
@@ -388,6 +390,8 @@ namespace LoanCenter.LoanAndShare
                 foreach (var item in all)
                 {
                     currentfrmProgress.Increase();
+                    if (long.Parse(item.Cells["KarmozdAmount"].Value.ToString()) < 0)
+                        continue;
                     // The existing Form3 entries for this member and code are removed before the
                     // Delete-type row is recorded. That row references doc.docId, so this runs
                     // only after SaveDoc has returned the stored voucher.
