@@ -1212,7 +1212,8 @@ namespace LoanCenter.LoanAndShare
             // AccIds "11,13", KasrCodes "5,7", Amts "400,100" and a total of 500.
             foreach (DataGridViewRow row in dgv1.Rows)
             {
-                long prcAmount = (long)(long.Parse(commonFunction.removeNonNumericChar(row.Cells[PickAmount.Name].Value.ToString())));
+                long prcAmount = 0;
+                long.TryParse(commonFunction.removeNonNumericChar(row.Cells[PickAmount.Name].Value.ToString()), out prcAmount);
                 
                 if (prcAmount > 0)
                 {
