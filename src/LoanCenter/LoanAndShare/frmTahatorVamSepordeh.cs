@@ -317,6 +317,7 @@ namespace LoanCenter.LoanAndShare
                 if (CurrentMember == null)
                 {
                     common.FarsiMSGBox.Show("ابتدا عضوی را انتخاب کنید");
+                    isFirstTime2 = false;
                     return;
                 }
             }
@@ -325,6 +326,7 @@ namespace LoanCenter.LoanAndShare
                 if (CurrentHeir == null)
                 {
                     common.FarsiMSGBox.Show("ابتدا عضوی را انتخاب کنید");
+                    isFirstTime2 = false;
                     return;
                 }
             }
@@ -385,6 +387,7 @@ namespace LoanCenter.LoanAndShare
                 if (CurrentMember == null)
                 {
                     common.FarsiMSGBox.Show("ابتدا عضوی را انتخاب کنید");
+                    isFirstTime2 = false;
                     return;
                 }
             }
@@ -393,6 +396,7 @@ namespace LoanCenter.LoanAndShare
                 if (CurrentHeir == null)
                 {
                     common.FarsiMSGBox.Show("ابتدا عضوی را انتخاب کنید");
+                    isFirstTime2 = false;
                     return;
                 }
             }
@@ -514,6 +518,8 @@ namespace LoanCenter.LoanAndShare
             }
 
             long capitalValue = Convert.ToInt64(common.commonFunction.removeNonNumericChar(txtCurrentCapital.Text));
+            if (txtCurrentCapital.Text.IndexOf("-") >= 0)
+                capitalValue = -capitalValue;
             long debtorValue = 0;
             long.TryParse(common.commonFunction.removeNonNumericChar(txtCurrentDebtor.Text), out debtorValue);
             // Zero or negative deposit stops here, after the empty-text check above.
@@ -843,7 +849,7 @@ namespace LoanCenter.LoanAndShare
                             {
                                 AccountingEngin.AccountBalanceClass accountBalanceClass = null;
                                 accountBalanceClass = balanceManager1.getAccountBalance(accountItem.AccountID, AccountingEngin.AccountingVariables.FiscalYearId, true, db2);
-                                if (accountBalanceClass != null)
+                                if (accountBalanceClass != null && (accountBalanceClass.debtorRemain - accountBalanceClass.creditorRemain) != 0)
                                 {
                                     accountRemain = accountBalanceClass.debtorRemain - accountBalanceClass.creditorRemain;
                                     Array.Resize(ref doc.docRows, doc.docRows.Length + 1);
@@ -864,7 +870,7 @@ namespace LoanCenter.LoanAndShare
                             {
                                 AccountingEngin.AccountBalanceClass accountBalanceClass = null;
                                 accountBalanceClass = balanceManager1.getAccountBalance(accountItem.AccountID, AccountingEngin.AccountingVariables.FiscalYearId, true, db2);
-                                if (accountBalanceClass != null)
+                                if (accountBalanceClass != null && (accountBalanceClass.debtorRemain - accountBalanceClass.creditorRemain) != 0)
                                 {
                                     accountRemain = accountBalanceClass.debtorRemain - accountBalanceClass.creditorRemain;
                                     Array.Resize(ref doc.docRows, doc.docRows.Length + 1);
