@@ -35,10 +35,9 @@ namespace LoanCenter.Models
             db.RemoveOrderBy();
             db.ResetFieldCount();
 
-            // MAX over an empty match returns one NULL row, so ISNULL turns it into 0 and the
-            // query always yields one row; a missing fiscal year reads back as ToDate 0 and
-            // FinalRowIndex 0.
-            db.SelectSql = @"SELECT ISNULL(MAX(ToDate),0) AS ToDate , ISNULL(MAX(FinalRowIndex),0) AS FinalRowIndex  FROM DaftarElectronicSetting ds  WHERE FiscalYearid=" + fiscalYearId.ToString();
+            // HAVING COUNT(*)>0 makes the aggregate return no row when nothing matches, so a
+            // missing fiscal year reads back as ToDate 0 and FinalRowIndex 0.
+            db.SelectSql = @"SELECT ISNULL(MAX(ToDate),0) AS ToDate , ISNULL(MAX(FinalRowIndex),0) AS FinalRowIndex  FROM DaftarElectronicSetting ds  WHERE FiscalYearid=" + fiscalYearId.ToString() + " HAVING COUNT(*)>0";
 
             DataSet ds = db.GetDataSet();
             if (!commonFunction.isDataSetEmpty(ds))
@@ -46,8 +45,7 @@ namespace LoanCenter.Models
                 DataRow row = ds.Tables[0].Rows[0];
                 item.ToDate = long.Parse(row["ToDate"].ToString());
                 // fiscalYearId is set only when a row comes back, so callers treat fiscalYearId 0
-                // as "no setting read"; because of the aggregate above this still happens for
-                // years with no record.
+                // as "no setting read".
                 item.fiscalYearId = fiscalYearId;
                 item.FinalRowIndex = long.Parse(row["FinalRowIndex"].ToString());
             }
