@@ -106,7 +106,9 @@ namespace LoanCenter
         {
             
             common.DBAccess dbo = common.commonFunction.getDB("Personnel");
-            dbo.SetCondition("PersonnelCode="+person.SelectedItem.ID.ToString());
+            long personnelCode;
+            long.TryParse(Convert.ToString(person.SelectedItem.Code), out personnelCode);
+            dbo.SetCondition("PersonnelCode=" + personnelCode.ToString());
             cmbCurrentRegion.selectedValue = dbo.GetLong("AreaCodeID");
         }
 
