@@ -390,9 +390,9 @@ namespace LoanCenter
                 {
                     ACSC[indexOnACSC].RemainBalance += OBtemp.RemainBalance;
                     if (chkInsertDestinationShredShare.Checked) 
-                        ACSC[indexOnACSC].ShredShareAmount = OBtemp.ShredShareAmount ;
+                        ACSC[indexOnACSC].ShredShareAmount += OBtemp.ShredShareAmount ;
                     else if (chkAddDestinationShredShare.Checked)
-                        ACSC[indexOnACSC].ShredShareAmount = OBtemp.ShredShareAmount + long.Parse(DS2.Tables[0].Rows[0]["ShredShareAmount"].ToString());
+                        ACSC[indexOnACSC].ShredShareAmount += OBtemp.ShredShareAmount;
                     ACSC[indexOnACSC].IsGhest = int.Parse(DS2.Tables[0].Rows[0]["IsGhest"].ToString());
                 }
 
