@@ -646,7 +646,7 @@ namespace LoanCenter
                 }
                 if (bankCN.Length > 0)
                 {
-                    con += " And (" + bankCN + ")";
+                    con += " And (" + bankCN.Replace("#a.", "Personnel.") + ")";
 
                 }
                 db.SetCondition(con + "group by Heir.FirstName, Heir.LastName,Heir.ParentPersonnelCode, Heir.AccountNum,Heir.HeirNum,Personnel.PhoneNum  ");
@@ -843,6 +843,28 @@ namespace LoanCenter
             {
                 DBAccess db = commonFunction.getDB();
 
+                con = "";
+                if (RegionID > 0)
+                {
+                    con += " AND p.AreaCodeID=" + RegionID.ToString();
+                }
+                if (BankType > 0)
+                {
+                    foreach (RegionClass reg in Regions.AllRegions)
+                    {
+                        if ((int)reg.BankType == BankType)
+                        {
+                            bankCN += " p.AreaCodeID=" + reg.ID.ToString() + " OR ";
+                        }
+                    }
+                    if (bankCN.Length == 0) con += " AND 1=0";
+                }
+                if (bankCN.Length > 0)
+                {
+                    bankCN = bankCN.Substring(0, bankCN.Length - 3);
+                    con += " And (" + bankCN + ")";
+                }
+
                 // Per person the amount is the absolute difference of summed creditor and debtor,
                 // so creditor 300,000 and debtor 500,000 give 200,000. Members and heirs are
                 // joined with UNION ALL and sorted by PersonnelCode. Heirs carry their parent's
@@ -861,7 +883,7 @@ MemberAcountIDs ma on ma.AccountID=df.accountId
 inner join
 member m on m.id=ma.MemberId
 inner join Personnel p on p.PersonnelCode =m.PersonelCode 
-where d.docId=" + doc.docId.ToString() +@" group by p.PersonnelCode ,p.NationalCode,p.AcountNum,m.MemberNum,p.FirstName ,p.LastName,p.FatherName,p.BirthDate,p.PhoneNum
+where d.docId=" + doc.docId.ToString() + con + @" group by p.PersonnelCode ,p.NationalCode,p.AcountNum,m.MemberNum,p.FirstName ,p.LastName,p.FatherName,p.BirthDate,p.PhoneNum
 union all
 select Monye=case when (sum(df.creditor)-sum(df.debtor))>0 then sum(df.creditor)-sum(df.debtor) else sum(df.debtor)-sum(df.creditor) end ,h.ParentPersonnelCode PersonnelCode ,'' as NationalCode ,h.AccountNum  AcountNum,h.HeirNum MemberNum,h.FirstName + ' ' +h.LastName flname
 ,'' as FatherName,0 as BirthDate,'' as Phone
@@ -876,7 +898,7 @@ inner join
 HeirAcountIDs ha on ha.AccountID=df.accountId
 inner join
 Heir h on h.id=ha.HeirID 
-where d.docId=" + doc.docId.ToString() +@" group by h.ParentPersonnelCode ,h.AccountNum  ,h.HeirNum ,h.FirstName  , h.LastName  
+where d.docId=" + doc.docId.ToString() + (con.Length > 0 ? " AND h.ParentPersonnelCode IN (select p.PersonnelCode from Personnel p where 1=1" + con + ")" : "") + @" group by h.ParentPersonnelCode ,h.AccountNum  ,h.HeirNum ,h.FirstName  , h.LastName  
 order by PersonnelCode";
 
 
@@ -977,6 +999,7 @@ order by PersonnelCode";
             this.saveFileDialog1.Filter = "Excel File(xlsx)|*.xlsx";
 
             DialogResult result = this.saveFileDialog1.ShowDialog();
+            if (result != DialogResult.OK) return;
 
             if (result == DialogResult.OK)
             {
