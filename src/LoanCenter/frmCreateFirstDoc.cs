@@ -677,7 +677,7 @@ namespace LoanCenter
                 }
             }
 
-            db.SelectSql = "SELECT     accounts.accountCode, accounts.title, accounts.accountId, docRows.debtor, docRows.creditor "
+            db.SelectSql = "SELECT     accounts.accountCode, accounts.title, accounts.accountId, docMiddles.debtor, docMiddles.creditor "
                           + " FROM  docMiddles inner join        docRows on docMiddles.docRowId=docRows.docRowId INNER JOIN"
                           + "             docs ON docRows.docId = docs.docId INNER JOIN"
                           + "        accounts ON docMiddles.accountId = accounts.accountId "  
@@ -730,10 +730,12 @@ namespace LoanCenter
                 }
             }
 
-            db.SelectSql = "SELECT     accounts.accountCode, accounts.title, accounts.accountId, docRows.debtor, docRows.creditor "
-                          + " FROM         docRows INNER JOIN"
+            db.SelectSql = "SELECT     accounts.accountCode, accounts.title, accounts.accountId, docFormals.debtor, docFormals.creditor "
+                          + " FROM         docFormals INNER JOIN"
+                          + "                    docMiddles ON docFormals.docMiddleId= docMiddles.docMiddleId INNER JOIN"
+                          + "                    docRows ON docMiddles.docRowId= docRows.docRowId INNER JOIN"
                           + "                       docs ON docRows.docId = docs.docId INNER JOIN"
-                          + "                       accounts ON docRows.accountId = accounts.accountId "
+                          + "                       accounts ON docFormals.accountId = accounts.accountId "
                           + " WHERE     (docs.fiscalYearId = " + AccountingVariables.FiscalYearId.ToString() + ")  AND (docs.DocType = N'" + AccountingVariables.DocType_MainFirstDoc + "')"
 					+ " AND (accounts.accountLevel = 3) AND (accounts.haschild = 0) AND (accounts.accountBase = 2)"
                           + " AND (accounts.isPermanent = 1)  AND"
