@@ -248,7 +248,7 @@ namespace LoanCenter
 
                     foreach (DataRow row in Table2.Rows)
                     {
-                        sql = "delete from Form3Behind where PersonCode=" + row["ParentPersonnelCode"].ToString() + " and KasrCode=" + row["DeductionsCodeID"].ToString() + " and ActionTypeId=2 and docId=-1 and Form3Operation=" + 19;
+                        sql = "delete from Form3Behind where PersonCode=" + row["ParentPersonnelCode"].ToString() + " and KasrCode=" + row["DeductionsCodeID"].ToString() + " and HeirRow=" + row["HeirRow"].ToString() + " and ActionTypeId=2 and docId=-1 and Form3Operation=" + 19;
                         DB.ExecuteSQL(sql);
 
                         sql = "INSERT INTO [dbo].[Form3Behind] ([ID],[PersonCode],[KasrCode] ,[ActionTypeId],[ApplyDate],[Amount],[AllAmount],[RemainAmount], [HeirRow],[docId],[MonthNo],[Form3Operation],[IssueDate],[IssueTime]) Values (" + id + "," + row["ParentPersonnelCode"].ToString() + "," + row["DeductionsCodeID"].ToString()
