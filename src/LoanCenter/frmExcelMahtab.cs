@@ -244,7 +244,7 @@ namespace LoanCenter
                         RemainKarmozdAmount = long.Parse(drKarmozdMaanedeh.Tables[0].Rows[0]["RemainKarmozdAmount"].ToString());
                     ghestCount = ghestCount + lstAtiKarmozd.Count+1;
                 }
-                else
+                else if (row["KarmozdAmount"].ToString() != "")
                     karmozdAmount = long.Parse(row["KarmozdAmount"].ToString());
 
                 
@@ -390,7 +390,7 @@ namespace LoanCenter
                 drExcel["Vasigheh"] = "";//وثيقه
                 drExcel["GhestCountInMonth"] = AitGhestCountInMonth.ToString();
                 // Shows the rate as a percentage rounded up: 0.04 gives 4.
-                drExcel["KarmozdFee"] = ((int)Math.Ceiling((karmoozdFee * 100))).ToString();
+                drExcel["KarmozdFee"] = ((int)Math.Ceiling(Math.Round((decimal)karmoozdFee * 100, 4))).ToString();
                 // This column is the ledger sum over the date range, not the loan record's
                 // RemainAmount.
                 drExcel["RemainAmount"] = AitRemain;
