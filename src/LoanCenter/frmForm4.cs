@@ -428,6 +428,9 @@ namespace LoanCenter
             DBAccess db = commonFunction.getDB("Form4");
             // One connection is held across all deletes and released by Clear at the end.
             db.KeepConnection = true;
+            Common.Form4Manager Form4Manager = new Common.Form4Manager();
+            Form4Manager.db = db;
+            Form4Manager.DBMustBeClosed = false;
             frmProgress frm = new frmProgress();
             // The bar maximum equals the checked count, and Value grows once per checked row, so
             // it never exceeds the maximum.
@@ -442,10 +445,12 @@ namespace LoanCenter
                     continue;
                 frm.progressBar1.Value++;
                 PNo = Convert.ToInt64(dgvSend.Rows[i].Cells[PersonCode2.Name].Value.ToString());
-                // The condition matches on person code only, so every entry of that person,
-                // whatever its heir row, is deleted.
-                db.SetCondition("(PersonCode=" + PNo.ToString() + ")");
-                db.Delete();
+                // Only the entry of this row, matched on person code and heir row, is deleted.
+                int HRow = -1;
+                if (dgvSend.Rows[i].Cells[HeirRow2.Name].Value != null)
+                    if (!dgvSend.Rows[i].Cells[HeirRow2.Name].Value.ToString().Equals(""))
+                        HRow = Convert.ToInt32(dgvSend.Rows[i].Cells[HeirRow2.Name].Value.ToString());
+                Form4Manager.DeleteForm4(PNo, HRow);
                 dgvSend.Rows.RemoveAt(i);
 
             }
@@ -456,9 +461,11 @@ namespace LoanCenter
                     continue;
                 frm.progressBar1.Value++;
                 PNo = Convert.ToInt64(dgvNotSend.Rows[i].Cells[PersonCode.Name].Value.ToString());
-
-                db.SetCondition("(PersonCode=" + PNo.ToString() + ")");
-                db.Delete();
+                int HRow = -1;
+                if (dgvNotSend.Rows[i].Cells[HeirRow.Name].Value != null)
+                    if (!dgvNotSend.Rows[i].Cells[HeirRow.Name].Value.ToString().Equals(""))
+                        HRow = Convert.ToInt32(dgvNotSend.Rows[i].Cells[HeirRow.Name].Value.ToString());
+                Form4Manager.DeleteForm4(PNo, HRow);
                 dgvNotSend.Rows.RemoveAt(i);
             }
 
