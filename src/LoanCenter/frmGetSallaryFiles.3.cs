@@ -331,12 +331,12 @@ namespace LoanCenter
                                     }
                                 }
                             da5.AddLong("OrderNumber", order);
-                            da5.AddLong("PaymentAmount", System.Convert.ToInt64(dr[4].ToString()));
+                            da5.AddLong("PaymentAmount", reqAmount);
                             da5.AddLong("RemainAmount", System.Convert.ToInt64(dr[6].ToString()));
                             long ghstAmnt = 0;
                             long.TryParse(dr[7].ToString(), out ghstAmnt);
                             da5.AddLong("GhestAmount", ghstAmnt);
-                            long kAmnt = Common.CF.GetLongValue(System.Convert.ToInt64(dr[4].ToString()) * Common.LoanManager.LoanFee);
+                            long kAmnt = Common.CF.GetLongValue(reqAmount * Common.LoanManager.LoanFee);
                             da5.AddLong("KarmozdAmount", kAmnt);
                             da5.AddLong("GhestCount", 0);
                             da5.AddLong("LastGhestYear", year);
@@ -358,7 +358,7 @@ namespace LoanCenter
                             else
                             {
                                 int issueDate = 0;
-                                int.TryParse(reqD.ToString(), out issueDate);
+                                int.TryParse(reqD.Length < 8 ? "13" + reqD : reqD, out issueDate);
                                 if (issueDate > 9)
                                 {
                                     maxVamNumber = long.Parse(issueDate.ToString().Substring(0, 4));
@@ -554,7 +554,10 @@ namespace LoanCenter
                     {
                         da5.ResetFieldCount();
                         da5.RemoveCondition();
-                        da5.AddLong("MemberID", memberId);
+                        if (heirRow)
+                            da5.AddLong("HeirId", heirMemberId);
+                        else
+                            da5.AddLong("MemberID", memberId);
                         da5.AddString("ReqNum", "");
                         da5.AddLong("RequestDate", System.DateTimeManager.GetNowDateLong());
                         da5.AddLong("RequestAmount", 0);
@@ -743,7 +746,7 @@ namespace LoanCenter
                         }
                     }//while scan2
 
-                    return true;
+                    return false;
                 }
                 if (System.Convert.ToInt64(dtKosoorat.Rows[i][0].ToString()) >= nextPersonCode)
                 {
