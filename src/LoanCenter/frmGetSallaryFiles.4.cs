@@ -376,7 +376,7 @@ namespace LoanCenter
                         "  Personnel ON Heir.ParentPersonnelCode = Personnel.PersonnelCode inner join "+
                         "  MemberHeirDeductionsCodes mhd on Heir.id=mhd.HeirID"+
                    " WHERE  (Personnel.AreaCodeID="  + RegionID.ToString() + ")AND(Personnel.IsManuallyCreated=0) AND(Heir.SuspendState<>" + ((int)eSuspendType.sueCanceled).ToString() +
-                   ") AND(Heir.ShredShareAmount>0) ORDER BY Personnel.PersonnelCode ";
+                   ") AND(mhd.ShredShareAmount!=0) ORDER BY Personnel.PersonnelCode ";
             dbVams.SelectSql = SQl;
             ds = dbVams.GetDataSet();
             if (!commonFunction.isDataSetEmpty(ds))
