@@ -107,7 +107,7 @@ namespace LoanCenter
                                         // 5 of year 1404 onward get the windows-1256 re-read.
                                         pishkar = Convert.ToInt32(dt.Rows[0][14].ToString().Trim());
                                         yaar = dt.Rows[0][15].ToString().Trim();
-                                        if (Convert.ToInt32(pishkar) >= 5 && Convert.ToInt32(yaar) >= 1404)
+                                        if (Convert.ToInt32(yaar) > 1404 || (Convert.ToInt32(yaar) == 1404 && Convert.ToInt32(pishkar) >= 5))
                                         {
                                             dt.Rows.Clear();
                                             dt.Columns.Clear();
