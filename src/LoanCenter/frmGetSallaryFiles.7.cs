@@ -405,6 +405,8 @@ namespace LoanCenter
             // Walks the deduction rows from last to first so that RemoveAt on the current row
             // never shifts a row not yet visited. Rows removed here are left out of everything
             // recorded later.
+            try
+            {
             for (int Counter = dtKosoorat.Rows.Count - 1; Counter >= 0; Counter--)
             {
                 long kkCode = Convert.ToInt64(dtKosoorat.Rows[Counter][1].ToString()); // کد کسر
@@ -522,6 +524,14 @@ namespace LoanCenter
                     NotPersons.Add(personID);
                 }
                 dtKosoorat.Rows.RemoveAt(Counter);
+            }
+            }
+            catch (Exception ex)
+            {
+                frmP.Close();
+                dbDocs.Clear();
+                common.FarsiMSGBox.Show(ex.Message);
+                return;
             }
             frmP.Close();
             if (hasError.Count > 0)
