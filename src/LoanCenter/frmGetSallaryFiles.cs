@@ -604,7 +604,7 @@ namespace LoanCenter
                     {
                         db.Insert();
                     }
-                    catch { }
+                    catch { throw; }
 
                 }
 
@@ -642,12 +642,12 @@ namespace LoanCenter
                 {
                     lastIndex = i;
                     int i2 = i;
-                    while (i2 < heirAccounts.heirRows.Count)
+                    while (i2 < heirAccounts.heirRows.Count && heirAccounts.personCodes[i2] == personCode)
                     {
                         if (heirAccounts.heirRows[i2] == heirRow)
                         {
                             int i3 = i2;
-                            while (i3 < heirAccounts.KasrCodes.Count)
+                            while (i3 < heirAccounts.KasrCodes.Count && heirAccounts.personCodes[i3] == personCode && heirAccounts.heirRows[i3] == heirRow)
                             {
                                 if (heirAccounts.KasrCodes[i3] == KasrCode)
                                     return i3;
