@@ -479,11 +479,11 @@ namespace LoanCenter
 
                 tmpdb.RemoveCondition(); tmpdb.ResetFieldCount();
 
-                // Only a heir-row cell of exactly "0" looks the person up in Member and
-                // MemberAcountIDs. Any other value looks in Heir and HeirAcountIDs by parent
-                // personnel code and HeirRow. Suspended records in the Saf state are excluded in
-                // both.
-                if (dr[1].ToString() == "0")
+                // Only a heir row of 0 (a cell of "0" or a blank cell) looks the person up in
+                // Member and MemberAcountIDs. Any other value looks in Heir and HeirAcountIDs by
+                // parent personnel code and HeirRow. Suspended records in the Saf state are
+                // excluded in both.
+                if (HeirRow == 0)
                     tmpdb.SelectSql =
                             @"select eee.*,m.*,0 as MemberAccountId from Member m left outer join (
                     select ma.PersonelCode as mapersonelode,ma.MemberId,ma.AccountID,k.Code,k.id as KossoratCodeID from MemberAcountIDs ma  inner join KossooratCodes k on ma.KossoratCodeID=k.ID 
@@ -510,7 +510,7 @@ namespace LoanCenter
                     if (!long.TryParse(tmpds.Tables[0].Rows[0]["AccountID"].ToString(), out memberAcountId))
                     {
                         Common.KossooratCodes cog = KasrCodeObj.GetKossooratCodes((int)KasrCode, cmbRegion.selectedValue);
-                        if (dr[1].ToString() == "0")
+                        if (HeirRow == 0)
                             tmpdb.SelectSql = @"select * from accounts where accountCode=" + personelCode.ToString() + KasrCode.ToString();
                         else
                             tmpdb.SelectSql = @"select * from accounts where accountCode=" + personelCode.ToString() + dr[1].ToString() + KasrCode.ToString();
@@ -523,7 +523,7 @@ namespace LoanCenter
                             // The new link stays in the database even if the user then answers No
                             // or a later row fails.
                             tmpdb.RemoveCondition(); tmpdb.ResetFieldCount();
-                            if (dr[1].ToString() == "0")
+                            if (HeirRow == 0)
                             {
                                 tmpdb.SetTableName("MemberAcountIDs");
                                 tmpdb.AddLong("PersonelCode", personelCode);
@@ -560,7 +560,7 @@ namespace LoanCenter
 
                     // ShredShareAmount comes from the person's deduction row for this code. It
                     // becomes 0 when no such row exists.
-                    if (dr[1].ToString() == "0")
+                    if (HeirRow == 0)
                         tmpdb.SelectSql = @"select * from MemberHeirDeductionsCodes where memberid=" + MemberId.ToString() + " and DeductionsCodeID=" + KasrCode.ToString();
                     else
                         tmpdb.SelectSql = @"select * from MemberHeirDeductionsCodes where HeirID=" + MemberId.ToString() + " and DeductionsCodeID=" + KasrCode.ToString();
@@ -838,7 +838,8 @@ namespace LoanCenter
             sql = @"	SELECT p.PersonnelCode,H.HeirRow,  Ha.AccountID, k.Code as KasrCode, md.ShredShareAmount  
 	            FROM  Heir H inner join Personnel p on H.ParentPersonnelCode=p.PersonnelCode inner join HeirAcountIDs Ha on H.ID=Ha.HeirID inner join
 	                  KossooratCodes k on Ha.KossoratCodeID=k.ID inner join MemberHeirDeductionsCodes md on md.HeirID=H.ID and k.Code=md.DeductionsCodeID
-	                WHERE  (H.SuspendState<>" + ((int)MemberSuspendState.Saf).ToString() + @") and AreaCodeID=" + regionCode.ToString() + @"  and k.IsGhest=0 and k.code=" + kasrCode.ToString();
+	                WHERE  (H.SuspendState<>" + ((int)MemberSuspendState.Saf).ToString() + @") and AreaCodeID=" + regionCode.ToString() + @"  and k.IsGhest=0 and k.code=" + kasrCode.ToString() +
+	@" and k.RegionId=" + regionCode.ToString();
 
             db.SelectSql = sql;
             ds = db.GetDataSet();
