@@ -1092,7 +1092,7 @@ namespace LoanCenter
             int m = (int)((n - (n%12) )/ 12);
             if (n % 12 > 0)
                 m++;
-            txtVamGhestCountPart.Text = Convert.ToString(n);
+            txtVamGhestCountPart.Text = Convert.ToString(n - m);
             txtKarmozdGhestCountPart.Text = m.ToString();
             return m;
         }
@@ -1190,8 +1190,12 @@ namespace LoanCenter
                 DB.AddNull("VamAmountTypeID");
             DB.AddLong("TransferToCapitalAmount", transferToCapitalAmount.Value);
             if (chkBelaAvaz.Checked)
+            {
                 if(!(Common.LoanManager.NahveyeDaryaftKarmozd == 1))
                     DB.AddInteger("BelaAvaz", 1);
+            }
+            else
+                DB.AddInteger("BelaAvaz", 0);
             long mID = -1;
             // No loaded loan means insert with a new ID and LoanState 1. Otherwise the row with
             // CurrentLoan.ID is updated.
@@ -1581,9 +1585,9 @@ namespace LoanCenter
             string mm = yearMonth.ToString().Substring(4,2);
             string yy = yearMonth.ToString().Substring(0, 4);
 
-            if (cmbYear.SelectedIndex >= 0)
+            if (cmbYear.SelectedIndex > 0)
                 yy = cmbYear.SelectedItem.ToString();
-            if (cmbMonth.SelectedIndex >= 0 )
+            if (cmbMonth.SelectedIndex > 0 )
                 mm = CF.GetMonthNumber(cmbMonth.SelectedItem.ToString());
 
             txtVamNumber.Text = yy + mm + txtOrderNumber.Text;
@@ -1883,6 +1887,7 @@ namespace LoanCenter
                 return;
             }
 
+            long sloosNum;
             string sloosCode = cmbPersonParehSahamCode.Text;
             // The "all" entry is turned into a comma list of every code in the combo, skipping
             // blanks and the entry itself.
@@ -1909,7 +1914,7 @@ namespace LoanCenter
                 }
             }
             else
-                if (sloosCode.Trim() == "")
+                if (!long.TryParse(sloosCode.Trim(), out sloosNum))
                 {
                     FarsiMSGBox.Show("کد کسر پاره سهام را انتخاب کنید.");
                     cmbPersonParehSahamCode.Focus();
