@@ -606,14 +606,15 @@ namespace LoanCenter
 
         /// <summary>
         /// If the form is left in multiple-queue mode with no loan types, it falls back to
-        /// single-queue mode and saves at once, without running isDataEntryValid.
+        /// single-queue mode and saves, provided the entries pass isDataEntryValid.
         /// </summary>
         private void frmLoanSetting_Leave(object sender, EventArgs e)
         {
             if (dgv2.RowCount < 1 && rdoUseMultipleQueue.Checked)
             {
                 rdoUseSingleQueue.Checked = true;
-                SaveSetting();
+                if (this.isDataEntryValid())
+                    SaveSetting();
             }
         }
 
