@@ -158,6 +158,8 @@ namespace LoanCenter
             // the old-data database, so the switch comes first. The caller's connection string is
             // put back at the end.
             setConnString();
+            try
+            {
 
             //create columns
             CreateCoumns(table);
@@ -179,7 +181,11 @@ namespace LoanCenter
             db.SelectSql = select;
             dgv.SetDataBinding(db.GetDataSet().Tables[0], "");
             db.Clear();
-            common.SQLDB.SQL_SERVER_CONNECTION = oldConn;
+            }
+            finally
+            {
+                common.SQLDB.SQL_SERVER_CONNECTION = oldConn;
+            }
         }
 
         #region Create coulmns
