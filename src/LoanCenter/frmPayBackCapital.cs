@@ -290,11 +290,14 @@ namespace LoanCenter
             object obj;
             Color cl;
 
-            // Every cell is swapped, including EsterdadId and Order, so each grid row keeps
-            // showing the record that now holds that position. Only dgv1 columns are walked, so
+            // Every cell except Order is swapped, including EsterdadId, so each grid row keeps
+            // showing the record that now holds that position, and Order stays with the position
+            // whose number that record now holds. Only dgv1 columns are walked, so
             // this method takes dgv1 rows only.
             foreach (DataGridViewColumn dc in dgv1.Columns)
             {
+                if (dc.Name == Order.Name)
+                    continue;
 
                 obj = dr1.Cells[dc.Name].Value;
                 dr1.Cells[dc.Name].Value = dr2.Cells[dc.Name].Value;
