@@ -525,8 +525,8 @@ namespace LoanCenter
         //1395/05/09--10:01
         private void ExchangeRows(DataGridViewRow dr1, DataGridViewRow dr2)
         {
-            // Swaps the OrderNumber of two loans in vams, then swaps every cell, tooltip and
-            // colour of the two grid rows, leaving dr2 selected.
+            // Swaps the OrderNumber of two loans in vams, then swaps every cell except Order,
+            // every tooltip and the colour of the two grid rows, leaving dr2 selected.
             long LoanID1 = Convert.ToInt64(dr1.Cells[LoanID.Name].Value.ToString());
             long LoanID2 = Convert.ToInt64(dr2.Cells[LoanID.Name].Value.ToString());
 
@@ -537,8 +537,8 @@ namespace LoanCenter
                    Convert.ToInt64(dr2.Cells[Order.Name].Value.ToString()),
                    common.EventLogOperation.Update));
 
-            // The Order cells are read here, before the loop below swaps them. Running these
-            // updates after the swap would write each loan's own number back.
+            // The Order cells are read here. The loop below leaves them in place, so each row
+            // position keeps its order number and the grid matches the database.
             DBAccess db = commonFunction.getDB("Vams");
             db.AddLong("OrderNumber", Convert.ToInt64(dr2.Cells[Order.Name].Value.ToString()));
             db.SetCondition("ID=" + LoanID1.ToString());
@@ -554,8 +554,11 @@ namespace LoanCenter
             foreach (DataGridViewColumn n in dgv1.Columns)
             {
                 object temp = dr1.Cells[n.Name].Value;
-                dr1.Cells[n.Name].Value = dr2.Cells[n.Name].Value;
-                dr2.Cells[n.Name].Value = temp;
+                if (n.Name != Order.Name)
+                {
+                    dr1.Cells[n.Name].Value = dr2.Cells[n.Name].Value;
+                    dr2.Cells[n.Name].Value = temp;
+                }
                 
                 String temps = dr1.Cells[n.Name].ToolTipText;
                 dr1.Cells[n.Name].ToolTipText = dr2.Cells[n.Name].ToolTipText;
@@ -1460,9 +1463,10 @@ namespace LoanCenter
                 if (findPersonNewLoan)
                     action = Common.Form3ActionType.Edit;
                 // The existing form3 row for person, heir row and code is deleted first, so the
-                // merged totals replace it. For a BelaAvaz loan the row is deleted and no new one
-                // is written.
-                form3Manager.DeleteForm3(BadhkariMemberCode, HeirRow, Convert.ToInt32(dr.Cells[GhestCode2.Name].Value.ToString()), false);
+                // merged totals replace it. For a BelaAvaz loan no new row is written, and the
+                // existing row is kept while an older loan under the same code still owes.
+                if (BelaAvaz <= 0 || !findPersonNewLoan)
+                    form3Manager.DeleteForm3(BadhkariMemberCode, HeirRow, Convert.ToInt32(dr.Cells[GhestCode2.Name].Value.ToString()), false);
                 if (BelaAvaz <= 0)
                     form3Manager.CreateNewRow(BadhkariMemberCode, Convert.ToInt32(dr.Cells[GhestCode2.Name].Value.ToString()), action, GhestAmountValue, PaymentKharidCapacity, BadhkariAmountHarMemberCode, HeirRow, Convert.ToInt64(dr.Cells[Order2.Name].Value.ToString()), AppSetting.CurentMonth, Common.Form3Operations.PayLoan, asnadNo);
                 //1396/9/14
@@ -1866,8 +1870,11 @@ namespace LoanCenter
                 {
                     break;
                 }
-                // Each pass relies on btnAdd_Click removing dgv1.Rows[0].
+                // The loop stops when btnAdd_Click leaves dgv1.Rows[0] in place.
+                int rowCountBefore = dgv1.Rows.Count;
                 btnAdd_Click(sender, e);
+                if (dgv1.Rows.Count == rowCountBefore)
+                    break;
             }
         }
         //1395/10/6
@@ -2249,14 +2256,14 @@ namespace LoanCenter
         //1397/8/28
         private void dgv2_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex != -1)
+            if (e.RowIndex != -1 && e.ColumnIndex == IsChecked2.Index)
             {
                 if ((bool) dgv2.Rows[e.RowIndex].Cells[IsChecked2.Name].Value)
                     dgv2.Rows[e.RowIndex].Cells[IsChecked2.Name].Value=false;
                 else
                     dgv2.Rows[e.RowIndex].Cells[IsChecked2.Name].Value = true; 
             }
-            if (e.ColumnIndex == IsChecked.Index)
+            else if (e.ColumnIndex == IsChecked2.Index)
             {
                 if (e.RowIndex == -1) return;
                 dgv2.Rows[e.RowIndex].Cells[IsChecked2.Name].Value =!(bool) dgv2.Rows[e.RowIndex].Cells[IsChecked2.Name].Value;
