@@ -1196,28 +1196,36 @@ group by vams.VamNumber,Heir.ParentPersonnelCode,Personnel.FirstName,Personnel.L
                 progress.Increase();
                 System.Windows.Forms.Application.DoEvents();
                 // The deduction code must be one of the installment-type codes loaded above.
-                int index = kCodes.FindIndex(x => x.Code == int.Parse(dr[5].ToString()));
+                int kasr5 = 0;
+                bool kasr5Ok = int.TryParse(dr[5].ToString(), out kasr5);
+                int index = kasr5Ok ? kCodes.FindIndex(x => x.Code == kasr5) : 0;
                 if (index < 0)
                 {
                     progress.Close();
                     DB.Clear();
                     DB.DisConnect();
-                    common.FarsiMSGBox.Show("کد کسر " + int.Parse(dr[5].ToString()).ToString() + " در سیستم تعریف نشده است.");
+                    common.FarsiMSGBox.Show("کد کسر " + kasr5.ToString() + " در سیستم تعریف نشده است.");
                     return false;
                 }
 
-                ccCodes.Add(long.Parse(dr[5].ToString()));
+                if (kasr5Ok)
+                    ccCodes.Add(kasr5);
 
                 
                 // Codes with no matching pair are only collected here. They are reported after
                 // every row has passed the value checks.
-                int ind = personCodes2.FindIndex(y => y.personCode == long.Parse(dr[0].ToString()) && y.HierRow == long.Parse(dr[1].ToString()));
-                if (ind < 0)
+                long pc0 = 0;
+                long hr1 = 0;
+                if (long.TryParse(dr[0].ToString(), out pc0) && long.TryParse(dr[1].ToString(), out hr1))
                 {
-                    if (rStr == "")
-                        rStr = dr[0].ToString();
-                    else
-                        rStr += "," + dr[0].ToString();
+                    int ind = personCodes2.FindIndex(y => y.personCode == pc0 && y.HierRow == hr1);
+                    if (ind < 0)
+                    {
+                        if (rStr == "")
+                            rStr = dr[0].ToString();
+                        else
+                            rStr += "," + dr[0].ToString();
+                    }
                 }
                 Int64 vPer = 0;
                 try
