@@ -254,7 +254,7 @@ namespace LoanCenter
                     // In every other case the new-member form keeps its own default.
                     if (dgv1.CurrentRow.Cells["MemberShipDate"].Value != null)
                         if (dgv1.CurrentRow.Cells["MemberShipDate"].Value.ToString() != "")
-                            if(long.Parse( dgv1.CurrentRow.Cells["MemberShipDate"].Value.ToString())>0)
+                            if(long.Parse(common.commonFunction.removeNonNumericChar(dgv1.CurrentRow.Cells["MemberShipDate"].Value.ToString()))>0)
                                 frmMem.MembershipStartDate.SetDate(long.Parse(common.commonFunction.removeNonNumericChar(dgv1.CurrentRow.Cells["MemberShipDate"].Value.ToString())));
 
                     // The applicant's identity and heir choice are locked so the member form
