@@ -571,11 +571,11 @@ namespace LoanCenter
             DBAccess db = commonFunction.getDB();
             db.KeepConnection = true;
             #region member
-            // DISTINCT keeps only the listed columns and drops GhestCode and DebtorAcountID.
+            // DISTINCT keeps only the listed columns and drops DebtorAcountID.
             // Groups that agree on every kept column collapse into one row. HeirRow is a constant
             // '0' for members.
             string sql = "SELECT distinct " +
-                " MemberID,HeirRow,FirstName,LastName, PersonnelCode,PaymentAmount,RemainAmount,BillAmount "+
+                " GhestCode,MemberID,HeirRow,FirstName,LastName, PersonnelCode,PaymentAmount,RemainAmount,BillAmount "+
                         "FROM ( "+
                      " SELECT    vams.GhestCode, Vams.MemberID, MemberAcountIDs.AccountID as DebtorAcountID,'0' as HeirRow, Personnel.FirstName, " +
                             "       Personnel.LastName, Personnel.PersonnelCode, " +
@@ -647,9 +647,10 @@ namespace LoanCenter
                 }
                 else
                 {
-                    // Selects every Sanctioned or Finished loan of the member, whatever its
-                    // GhestCode or PayDate, so all of them share the one balance.
+                    // Selects every Sanctioned or Finished loan of the member with this row's
+                    // GhestCode, whatever its PayDate, so all of them share the one balance.
                     vamCondition = "(MemberID=" + dr["MemberID"].ToString() +
+                        ")AND(GhestCode='" + dr["GhestCode"].ToString() + "'" +
                         ")AND((LoanState=" + Common.LoanState.Sanctioned.GetHashCode().ToString() +
                         ")OR(LoanState=" + Common.LoanState.Finished.GetHashCode().ToString() + "))";
                     lc = lm.GetLoans(db, vamCondition);
