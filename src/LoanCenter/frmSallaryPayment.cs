@@ -518,13 +518,13 @@ namespace LoanCenter
                     return false;
                 }
 
-            // The staff and other non-board total must fit within the cost share in row 7.
+            // The staff and other non-board total must fit within the remaining cost share in row 3.
             if (AppSetting.SandooghType == SandooghTypes.Zaroori)
-                if (CostAmount > GetCostPayAbleAmount())
+                if (CostAmount > (long)dgv3.Rows[3].Cells[Amount3.Name].Value)
                 {
                     string txt = "مجموع مبلغ قابل پرداخت براي عوامل اجرائي، نمي تواند بيشتر از حداکثر قابل پرداخت باشد";
                     txt += "\n       مجموع مبالغ : " + common.commonFunction.changeToCurencyText(CostAmount.ToString());
-                    txt += "\nحداکثر قابل پرداخت : " + common.commonFunction.changeToCurencyText(GetCostPayAbleAmount().ToString());
+                    txt += "\nحداکثر قابل پرداخت : " + common.commonFunction.changeToCurencyText(dgv3.Rows[3].Cells[Amount3.Name].Value.ToString());
                     common.FarsiMSGBox.Show(txt);
                     return false;
                 }
