@@ -464,16 +464,16 @@ namespace LoanCenter {
             long TransferCapital = 0;
 
             foreach (DataGridViewRow r in dgv1.Rows) {
-                // This count must agree with the debit loop below, which skips rows whose amount
-                // is zero or less.
-                if (long.Parse(common.commonFunction.removeNonNumericChar(r.Cells[TransferSepordehAmount.Name].Value.ToString())) > 0) {
-                    RowCount++;
-                }
                 long tmpAmount = 0;
                 // A null cell adds 0 to the total instead of throwing.
                 if (r.Cells[TransferSepordehAmount.Name].Value != null)
                     long.TryParse(r.Cells[TransferSepordehAmount.Name].Value.ToString(), out tmpAmount);
-                TransferCapital += tmpAmount;
+                // This count must agree with the debit loop below, which skips rows whose amount
+                // is zero or less.
+                if (tmpAmount > 0) {
+                    RowCount++;
+                    TransferCapital += tmpAmount;
+                }
             }
 
             AccountingEngin.docClass doc = new AccountingEngin.docClass();
@@ -540,7 +540,9 @@ namespace LoanCenter {
             // index goes out of range or a slot stays null.
             doc.docRows = new AccountingEngin.docRowClass[RowCount + 1];
             foreach (DataGridViewRow r in dgv1.Rows) {
-                long tmpAmount = long.Parse(r.Cells[TransferSepordehAmount.Name].Value.ToString());
+                long tmpAmount = 0;
+                if (r.Cells[TransferSepordehAmount.Name].Value != null)
+                    long.TryParse(r.Cells[TransferSepordehAmount.Name].Value.ToString(), out tmpAmount);
                 if (tmpAmount <= 0)
                     continue;
                 long rowAccountId = 0;
