@@ -185,15 +185,15 @@ namespace LoanCenter
                     where  df.issueDate >= " + AccountingEngin.FiscalYears.getFiscalYearStartDate(AccountingEngin.AccountingVariables.FiscalYearId) + " and df.issueDate <= " + AccountingEngin.FiscalYears.getFiscalYearEndDate(AccountingEngin.AccountingVariables.FiscalYearId) + @" and k2.IsGhest = 1 " + btr + @" and H.SuspendState = 1  
                     group by k2.code,p.PersonnelCode,p.FirstName,p.LastName,ha.HeirID,p.AreaCodeID,H.HeirRow;
 
-                    select p.PersonnelCode, v.GhestCode, max(v.ordernumber) as vamno,max(v.PaymentAmount) as PaymentAmount, v.RemainAmount 
+                    select p.PersonnelCode, v.GhestCode, max(v.ordernumber) as vamno,max(v.PaymentAmount) as PaymentAmount, v.RemainAmount, v.HeirId 
                         into #b from HeirAcountIDs Ha inner  join Heir H on H.ParentPersonnelCode = ha.HeirPersCode and H.HeirRow=Ha.HeirRow inner join Personnel p on p.PersonnelCode = H.ParentPersonnelCode inner join 
 	                        KossooratCodes k2 on Ha.KossoratCodeID = k2.ID inner join vams v on v.GhestCode = k2.Code and Ha.HeirID = v.HeirId and H.ID = v.HeirId  
                     where   k2.IsGhest = 1 " + btr + @" and v.RemainAmount > 0 and v.LoanState >= " + ((int)LoanState.AmountSet) + @" and H.SuspendState = 1 AND(v.PayDate<=" + AccountingEngin.FiscalYears.getFiscalYearEndDate(AccountingEngin.AccountingVariables.FiscalYearId) + @")  
-                    group by p.PersonnelCode, v.MemberID, v.GhestCode, v.RemainAmount,v.ID;
+                    group by p.PersonnelCode, v.MemberID, v.GhestCode, v.RemainAmount,v.ID,v.HeirId;
 
                     select * from (
                     select a.MemberId,a.HeirRow,a.FirstName,a.LastName,a.PersonnelCode,sum(isnull(b.PaymentAmount,0)) PaymentAmount,sum(isnull(b.RemainAmount,0)) as RemainAmount ,a.BillAmount,a.KasrCode,a.AreaCodeID as RegionId 
-                    from #a a left join  #b b on a.PersonnelCode=b.PersonnelCode and a.KasrCode=b.GhestCode
+                    from #a a left join  #b b on a.PersonnelCode=b.PersonnelCode and a.KasrCode=b.GhestCode and a.MemberId=b.HeirId
                     group by a.MemberId,a.HeirRow,a.FirstName,a.LastName,a.PersonnelCode,a.BillAmount,a.KasrCode,a.AreaCodeID) aa
                     where RemainAmount!=BillAmount order by PersonnelCode; ";
 
@@ -587,7 +587,7 @@ namespace LoanCenter
 
                     // Zeroes every loan of this member under this code, except those with
                     // KarmozdWayBankMarkazi = 1, as label2 tells the user.
-                    db.ExecuteSQL("update vams set RemainAmount=0 where memberid=" + memberid + " and ghestcode=" + localghestcode + " and KarmozdWayBankMarkazi!=1");
+                    db.ExecuteSQL("update vams set RemainAmount=0 where " + (this.rdoVoras.Checked ? "heirid=" : "memberid=") + memberid + " and ghestcode=" + localghestcode + " and KarmozdWayBankMarkazi!=1");
                 }
                 db.DisConnect();
                 frm.Close();
