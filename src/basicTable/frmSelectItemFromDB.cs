@@ -120,7 +120,7 @@ namespace basicTable
                     // space, the same way the title column is built below.
                     locTmp = "(" + setting.titleField + " + ' ' + " + setting.titleField2 + " LIKE N'%" + locTitleText + "%')";
                 }
-                locWhere += (locWhere.Equals("") ? locTmp : "AND" + locTmp);
+                locWhere += (locWhere.Equals("") ? locTmp : " AND " + locTmp);
             }
             if (!textBox2.Text.Trim().Equals(""))
             {
@@ -130,12 +130,12 @@ namespace basicTable
                     // STR turns the numeric code into padded text so LIKE can match part of it.
                     // For example, 42 becomes "        42", which still matches '%42%'.
                     String locCodeCondition = "(STR(" + setting.CodeField + ") LIKE N'%" + locCodeText + "%')";
-                    locWhere += (locWhere.Equals("") ? locCodeCondition : "AND" + locCodeCondition);
+                    locWhere += (locWhere.Equals("") ? locCodeCondition : " AND " + locCodeCondition);
                 }
                 else
                 {
                     String locCodeCondition = "(" + setting.CodeField + " LIKE N'%" + locCodeText + "%')";
-                    locWhere += (locWhere.Equals("") ? locCodeCondition : "AND" + locCodeCondition);
+                    locWhere += (locWhere.Equals("") ? locCodeCondition : " AND " + locCodeCondition);
                 }
             }
             #endregion
