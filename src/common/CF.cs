@@ -1016,7 +1016,7 @@ namespace Common
         public static string StringFitter(string text, int startPosition, int length, char fillchar)
         {
             string newText = string.Empty;
-            text = text.Substring(startPosition, length);
+            text = text.Length >= startPosition + length ? text.Substring(startPosition, length) : (text.Length > startPosition ? text.Substring(startPosition) : string.Empty);
             if (text.Length < length)
             {
                 for (int i = text.Length; i < length; i++)
@@ -1388,14 +1388,15 @@ namespace Common
             if (IsFirst)
             {
                 // Only the first two ids are tested together. If docId3 is positive along with
-                // docId1 or docId2, the delete is chosen by those ids alone.
+                // docId2, the delete is chosen by that id alone; along with docId1, fee rows are
+                // deleted as well.
                 if (docId1 > 0 && docId2 > 0)
                 {
                     Condition = "((RegionID=" + RegionID.ToString() + ")AND(IsFirst=1))";
                 }
                 else if (docId1 > 0)
                 {
-                    Condition = "((RegionID=" + RegionID.ToString() + ")AND(IsFirst=1))AND(docId IN (SELECT docId FROM docs WHERE DocType=N'" + AccountingVariables.DocType_TransferCapitalRemain + "'))";
+                    Condition = "((RegionID=" + RegionID.ToString() + ")AND(IsFirst=1))AND(docId IN (SELECT docId FROM docs WHERE DocType=N'" + AccountingVariables.DocType_TransferCapitalRemain + "'" + (docId3 > 0 ? " OR DocType=N'" + AccountingVariables.DocType_TakeLoanKarmozd + "'" : "") + "))";
                 }
                 else if (docId2 > 0)
                 {
