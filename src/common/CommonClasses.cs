@@ -402,7 +402,7 @@ namespace Common
             {
                 if (SelectedIndex >= 0)
                 {
-                    cmb.SelectedIndex = SelectedIndex + 1;  
+                    cmb.SelectedIndex = SelectedIndex;
                 }
                 else
                     cmb.SelectedIndex = 0;
