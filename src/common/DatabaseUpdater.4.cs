@@ -510,12 +510,12 @@ namespace common
                     // 1,000,000 * 0.04 * 12 / 24 = 20,000. Other types use PaymentAmount*LoanFee.
                     // The column is made NOT NULL only after this fill.
                     db.ExecuteSQL( "UPDATE " + tableName + " SET KarmozdAmount=((PaymentAmount*"
-                                        + Common.LoanManager.LoanFee.ToString() + "*(GhestCount+1))/24)" );
+                                        + Common.LoanManager.LoanFee.ToString( System.Globalization.CultureInfo.InvariantCulture ) + "*(GhestCount+1))/24)" );
                 }
                 else
                 {
                     db.ExecuteSQL( "UPDATE " + tableName + " SET KarmozdAmount=(PaymentAmount*"
-                                    + Common.LoanManager.LoanFee.ToString() + ")" );
+                                    + Common.LoanManager.LoanFee.ToString( System.Globalization.CultureInfo.InvariantCulture ) + ")" );
                 }
                 db.ExecuteSQL( "ALTER TABLE " + tableName + " ALTER COLUMN KarmozdAmount bigint NOT NULL" );
             }
@@ -766,9 +766,9 @@ namespace common
      (
   	SELECT     Member.ID,Member.ID, N'', " + DateTimeManager.GetNowDateLong().ToString()
                + @", Member.SuspendState"
-               + @"	  		,Member.SuspendOrder, (SELECT SUM(docFormals.creditor-docformals.debtor) FROM docformals inner join MemberAcountIDs ma on docformals.accountId=ma.AccountID inner join
+               + @"	  		,Member.SuspendOrder, ISNULL((SELECT SUM(docFormals.creditor-docformals.debtor) FROM docformals inner join MemberAcountIDs ma on docformals.accountId=ma.AccountID inner join
         KossooratCodes kc on ma.KossoratCodeID=kc.ID
-     WHERE (kc.IsGhest=0 and Member.id=ma.MemberId)) AS Amount  , " + DateTimeManager.GetNowDateLong().ToString()
+     WHERE (kc.IsGhest=0 and Member.id=ma.MemberId)),0) AS Amount  , " + DateTimeManager.GetNowDateLong().ToString()
                 + @"	  	FROM  Member  	WHERE     ((Member.SuspendState<>" + (((int)Common.MemberStates.Free).ToString())
                + @")AND(Member.SuspendState<>" + ((int)Common.LoanManager.LoanStates.FinalPaid).ToString() + @"))     )";
                 db.ExecuteSQL( sql );
