@@ -199,8 +199,6 @@ namespace common
                     
 
                 db.ExecuteSQL(sql);
-
-                db.ExecuteSQL(sql);
             }
 
             db.RemoveCondition();
