@@ -765,7 +765,7 @@ namespace common
                     long value = 0;
                     if (!long.TryParse(commonFunction.removeNonNumericChar(dr["CanSendThisKasrCode"].ToString()), out value))
                         dr["CanSendThisKasrCode"] = 1;
-                    if (value == 0)
+                    else if (value == 0)
                         dr["CanSendThisKasrCode"] = 0;
                     haveNew = true;
                 }
