@@ -578,7 +578,7 @@ namespace common
 
                             backupTable.Rows.Add(row);
 
-                            db2.SelectSql = "select top " + MaxRowsPerTable.ToString() + " * from docFormalsTemp";
+                            db2.SelectSql = "select top " + MaxRowsPerTable.ToString() + " * from docFormalsTemp order by docFormalId";
 
                             DataSet ds2 = db2.GetDataSet();
 
@@ -621,8 +621,8 @@ namespace common
                                 // The delete must come after the file is written; if writing
                                 // throws, the batch is still in the temp copy and the original
                                 // docFormals rows are untouched.
-                                db2.ExecuteSQL(" delete top(" + MaxRowsPerTable.ToString() + ") from docFormalsTemp ");
-                                db2.SelectSql = "select top " + MaxRowsPerTable.ToString() + " * from docFormalsTemp";
+                                db2.ExecuteSQL(" delete from docFormalsTemp where docFormalId in (select top (" + MaxRowsPerTable.ToString() + ") docFormalId from docFormalsTemp order by docFormalId) ");
+                                db2.SelectSql = "select top " + MaxRowsPerTable.ToString() + " * from docFormalsTemp order by docFormalId";
                                 ds2.Dispose();
                                 ds2 = null;
                                 ds2 = new DataSet();
