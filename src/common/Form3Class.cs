@@ -291,14 +291,18 @@ namespace Common
                 " FROM         Form3Behind INNER JOIN"+
                 "                        ActionType ON Form3Behind.ActionTypeId = ActionType.CodeID ";
             string cond = "(Form3Behind.PersonCode=" + PersonCode.ToString() + ")AND(Form3Behind.KasrCode=" + KasrCode.ToString() + ")";
-            // For a member (HeirRow of zero or less) the history of heirs under the same person
-            // code is matched too.
+            // For a member (HeirRow of zero or less) only the member's own history is matched.
             if (HeirRow > 0)
             {
                 cond += "AND(Form3Behind.HeirRow=" + HeirRow.ToString() + ")";
             }
+            else
+            {
+                cond += "AND((Form3Behind.HeirRow<=0)OR(Form3Behind.HeirRow is null))";
+            }
             db.SetCondition(cond);
             db.SelectSql = selectSql;
+            db.SetOrderBy("Form3Behind.IssueDate, Form3Behind.IssueTime, Form3Behind.ID");
             System.Data.DataSet ds = db.GetDataSet();
             bool form3MustBeDelete = false;
             // GetAction runs only when history exists. With no current Form3 row, res is null and
@@ -386,10 +390,10 @@ namespace Common
                         db.RemoveOrderBy();
                         if (HeirRow > 0)
                         {
-                            // The heir sum is not filtered by deduction code and has no isnull,
-                            // unlike the member query below.
-                            db.SelectSql=" select sum(mh.ShredShareAmount) ShredShareAmount from Personnel p inner join Heir m on p.PersonnelCode=m.ParentPersonnelCode " +
-                            " inner join 	 MemberHeirDeductionsCodes mh on m.id=mh.HeirID where  mh.HeirID=" + MemberId.ToString() + " and  m.id=" + MemberId.ToString();
+                            // The heir sum is filtered by deduction code and uses isnull, like
+                            // the member query below.
+                            db.SelectSql=" select isnull(sum(mh.ShredShareAmount),0) ShredShareAmount from Personnel p inner join Heir m on p.PersonnelCode=m.ParentPersonnelCode " +
+                            " inner join 	 MemberHeirDeductionsCodes mh on m.id=mh.HeirID where  mh.HeirID=" + MemberId.ToString() + " and  m.id=" + MemberId.ToString() + " and mh.DeductionsCodeID=" + KasrCode.ToString();
                             DataSet ds1 = db.GetDataSet();
                             if (common.commonFunction.isDataSetEmpty(ds1)) res.Amount = 0; else res.Amount = db.GetLong("ShredShareAmount");
                         }
@@ -466,14 +470,14 @@ namespace Common
         #region DeleteForm3 :
         /// <summary>
         /// Removes the Form3 row, and its history when DeleteBehind is true. For HeirRow of zero or
-        /// less, every row of the person and code is matched, including heir rows.
+        /// less, the member rows of the person and code are matched, not heir rows.
         /// </summary>
         public void DeleteForm3(long PersonCode,int HeirRow , long KasrCode,bool DeleteBehind)
         {
             string cond = "(PersonCode=" + PersonCode.ToString() + ")AND(KasrCode=" + KasrCode.ToString() + ")AND(HeirRow=" + HeirRow.ToString() + ")";
             if (HeirRow <= 0)
             {
-                cond = "(PersonCode=" + PersonCode.ToString() + ")AND(KasrCode=" + KasrCode.ToString() + ")";
+                cond = "(PersonCode=" + PersonCode.ToString() + ")AND(KasrCode=" + KasrCode.ToString() + ")AND((HeirRow<=0)OR(HeirRow is null))";
             }
             if (db == null)
             {
