@@ -53,7 +53,7 @@ namespace Common
             bool DBMustBeClosed = this.DBMustBeClosed;
             this.DBMustBeClosed = false;
             // Removing any existing row first keeps one Form4 row per person and heir. For a
-            // member row, every row of that PersonCode is removed, heirs included.
+            // member row, only the member's own rows of that PersonCode are removed.
             this.DeleteForm4(PersonCode, HeirRow);
             this.DBMustBeClosed = DBMustBeClosed;
 
@@ -80,12 +80,11 @@ namespace Common
 
         public void DeleteForm4(long PersonCode, int HeirRow)
         {
-            // A HeirRow of zero or less matches every row for the person, not only the member's
-            // own row.
+            // A HeirRow of zero or less matches the member's own rows of the person, not heir rows.
             string cond = "(PersonCode=" + PersonCode.ToString() + ")AND(HeirRow=" + HeirRow.ToString() + ")";
             if (HeirRow <= 0)
             {
-                cond = "(PersonCode=" + PersonCode.ToString() + ")";
+                cond = "(PersonCode=" + PersonCode.ToString() + ")AND((HeirRow<=0)OR(HeirRow is null))";
             }
             if (this.db == null)
             {
@@ -111,7 +110,7 @@ namespace Common
             string cond = "(Form4.PersonCode=" + PersonCode.ToString() + ")AND(Form4.HeirRow=" + HeirRow.ToString() + ")";
             if (HeirRow <= 0)
             {
-                cond = "(Form4.PersonCode=" + PersonCode.ToString() + ")";
+                cond = "(Form4.PersonCode=" + PersonCode.ToString() + ")AND((Form4.HeirRow<=0)OR(Form4.HeirRow is null))";
             }
             Form4Class[] res = GetForm4Rows(cond);
 
