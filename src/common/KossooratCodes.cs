@@ -279,7 +279,7 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
             else
                 where = "";
 
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode  from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
             dba.KeepConnection = true;
@@ -302,8 +302,8 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
                 KossooratCodes.ID = int.Parse(dr["ID"].ToString());
                 KossooratCodes.RegionId = Int64.Parse(dr["RegionId"].ToString());
                 // Unlike the region overload, these fields use Parse. A code whose account has no
-                // parent still parses, because parentAccountId is only a problem if the parent id
-                // is null, and parentAccountCode is covered by ISNULL.
+                // parent still parses, because parentAccountId and parentAccountCode are both
+                // covered by ISNULL.
                 KossooratCodes.accountId = Int64.Parse(dr["accountId"].ToString());
                 KossooratCodes.accountCode = Int64.Parse(dr["accountCode"].ToString());
                 KossooratCodes.accountComment = dr["title"].ToString();
@@ -315,8 +315,7 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
                 else
                     KossooratCodes.CodeType = "پاره سهام";
 
-                // parentId is not wrapped in ISNULL, so an account with a null parentId makes this
-                // Parse throw.
+                // parentId is wrapped in ISNULL, so an account with a null parentId gives 0 here.
                 KossooratCodes.parentAccountId = Int64.Parse(dr["parentAccountId"].ToString());
                 KossooratCodes.parentAccountCode = Int64.Parse(dr["parentAccountCode"].ToString());
                 KossooratCodes.PareSahamMinValue = Int64.Parse(dr["PareSahamMinValue"].ToString());
@@ -393,7 +392,7 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
             KossooratCodes KossooratCodes = new KossooratCodes();
 
             string where = " where kc.ID=" + ID.ToString();
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode  from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
             dba.KeepConnection = true;
@@ -455,7 +454,7 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
             KossooratCodes KossooratCodes = new KossooratCodes();
 
             string where = " where kc.Code=" + KasrCode.ToString() + " AND kc.RegionId=" + regionId.ToString();
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode 
  from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
@@ -509,7 +508,7 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
             List<KossooratCodes> result = new List<KossooratCodes>();
 
             string where = " where kc.id in (select KossoratCodeID from MemberAcountIDs where PersonelCode=" + PersonelCode.ToString() + ")";
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode  
 from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
@@ -568,7 +567,7 @@ from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + whe
             List<KossooratCodes> result = new List<KossooratCodes>();
 
             string where = " where kc.id in (select KossoratCodeID from HeirAcountIDs where HeirPersCode=" + PersonelCode.ToString() + " and HeirRow=" + HeirRow.ToString() + ")";
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode 
  from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
@@ -633,7 +632,7 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
             else if (kt == KossooratType.karmozd)
                 where += " AND (Kc.IsGhest=2)";
 
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode  
 from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
@@ -698,7 +697,7 @@ from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + whe
                 where += " AND (Kc.IsGhest=0)";
           
 
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode  
 from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
@@ -761,7 +760,7 @@ from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + whe
             else if (kt == KossooratType.karmozd)
                 where += " AND (Kc.IsGhest=2)";
 
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode  from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
             dba.KeepConnection = true;
@@ -822,7 +821,7 @@ ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0
                 where += " AND (Kc.IsGhest>0)";
             else if (KossoratType == "sepordeh")
                 where += " AND (Kc.IsGhest=0)";
-            string sqlText = @" SELECT kc.*,a.accountCode,a.title,a.parentId as parentAccountId  ,
+            string sqlText = @" SELECT kc.*,a.accountCode,a.title,ISNULL(a.parentId, 0) as parentAccountId  ,
 ISNULL((select accountCode from accounts where accounts.accountId=a.parentid), 0) as parentAccountCode 
  from KossooratCodes kc inner join accounts a on kc.accountId=a.accountId " + where;
             common.DBAccess dba = common.commonFunction.getDB();
