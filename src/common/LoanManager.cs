@@ -100,7 +100,8 @@ namespace Common
                 db.RemoveCondition();
                 db.ResetFieldCount();
                 db.SetCondition("accountid=" + ParentKarmozdSalhayeAtiID.ToString());
-                AccoundCode = db.GetLong("accountCode");
+                if (ParentKarmozdSalhayeAtiID > 0)
+                    AccoundCode = db.GetLong("accountCode");
             }
 
 
@@ -2867,8 +2868,8 @@ namespace Common
 
                 ReplaceInWordDoc(range, "raeess", sf.raeess);
 
-                // The loop ends at RowCount - 2 without adding another page.
-                if (s >= dgv1.RowCount - 2)
+                // The loop ends at RowCount - 1 without adding another page.
+                if (s >= dgv1.RowCount - 1)
                     break;
 
                 Object EOF = doc.Words.Last;
