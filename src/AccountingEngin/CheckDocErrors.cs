@@ -526,7 +526,7 @@ namespace AccountingEngin
                         continue;
 
                     if (sandoghaye_vam != "")
-                        if (sandoghaye_vam.Contains(dr["accountId"].ToString().Trim()))
+                        if (("," + sandoghaye_vam + ",").Contains("," + dr["accountId"].ToString().Trim() + ","))
                             continue;
 
                     AccountingEngin.DocErrorClass d = new AccountingEngin.DocErrorClass();
@@ -575,7 +575,7 @@ namespace AccountingEngin
                     if (long.Parse(dr["accountId"].ToString()) == AccountingVariables.KarmozeTahaghoghNayafteSaleJariAccountId)
                         continue;
                     if (sandoghaye_vam != "")
-                        if (sandoghaye_vam.Contains(dr["accountId"].ToString().Trim()))
+                        if (("," + sandoghaye_vam + ",").Contains("," + dr["accountId"].ToString().Trim() + ","))
                             continue;
 
                     AccountingEngin.DocErrorClass d = new AccountingEngin.DocErrorClass();
@@ -623,7 +623,7 @@ namespace AccountingEngin
                         continue;
 
                     if (sandoghaye_vam != "")
-                        if (sandoghaye_vam.Contains(dr["accountId"].ToString().Trim()))
+                        if (("," + sandoghaye_vam + ",").Contains("," + dr["accountId"].ToString().Trim() + ","))
                             continue;
 
                     AccountingEngin.DocErrorClass d = new AccountingEngin.DocErrorClass();
@@ -668,7 +668,7 @@ namespace AccountingEngin
                         continue;
 
                     if (sandoghaye_vam != "")
-                        if (sandoghaye_vam.Contains(dr["accountId"].ToString().Trim()))
+                        if (("," + sandoghaye_vam + ",").Contains("," + dr["accountId"].ToString().Trim() + ","))
                             continue;
 
                     AccountingEngin.DocErrorClass d = new AccountingEngin.DocErrorClass();
@@ -714,7 +714,7 @@ namespace AccountingEngin
                         continue;
 
                     if (sandoghaye_vam != "")
-                        if (sandoghaye_vam.Contains(dr["accountId"].ToString().Trim()))
+                        if (("," + sandoghaye_vam + ",").Contains("," + dr["accountId"].ToString().Trim() + ","))
                             continue;
 
                     AccountingEngin.DocErrorClass d = new AccountingEngin.DocErrorClass();
