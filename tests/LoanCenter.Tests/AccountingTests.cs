@@ -399,6 +399,23 @@ namespace LoanCenter.Tests
         }
 
         [Fact]
+        public void TheMonthlyLedgerShowsNoRemainForAMonthThatClearsTheAccount()
+        {
+            Start();
+            long general = App.Account("تنخواه ها آزمون", 96, 1, 0, 1), middle = App.Account("تنخواه گردان آزمون", 9601, 2, general, 1), imprest = App.Account("تنخواه ماهانه آزمون", 960101, 3, middle, 0);
+            NewDoc(D(2, 10), "تنخواه ماهانه آزمون", 960101, "", 700000, 0, cash.accountCode, "", 0, 700000);
+            NewDoc(D(3, 10), "برگشت تنخواه ماهانه آزمون", cash.accountCode, "", 700000, 0, 960101, "", 0, 700000);
+
+            frmViewGeneralBook book = App.Open<frmViewGeneralBook>(main, "AcountingTotalAndMoinBook");
+            Dialogs.Run(() => App.Field<common.SearchBox>(book, "cmbGeneral").SelectedValue = general);
+            Dialogs.Run(() => App.Field<common.SearchBox>(book, "cmbMiddle").SelectedValue = middle);
+            Dialogs.Run(() => App.Field<common.SearchBox>(book, "cmbFormal").SelectedValue = imprest);
+            Dialogs.Run(() => App.Field<RadioButton>(book, "rdoTajmi").Checked = true);
+            List<DataGridViewRow> months = App.Field<DataGridView>(book, "dgv1").Rows.Cast<DataGridViewRow>().Where(r => ("" + r.Cells["title"].Value).StartsWith("تراکنشهای")).ToList();
+            Assert.Equal(new[] { "700,000", "0" }, months.Select(r => "" + r.Cells["remain"].Value).ToArray());
+        }
+
+        [Fact]
         public void TheErrorCheckListsAnUnbalancedVoucherExplainsItAndSortingRenumbersByDate()
         {
             Start();
