@@ -348,7 +348,8 @@ namespace AccountingEngin
         {
             long so = FiscalYears.getFiscalYearStartDate(AccountingVariables.FiscalYearId);
             // The first four digits of the start date are taken as the year. A start date of Y
-            // followed by MMDD gives a new year running from (Y+1)0101 to (Y+1)1229.
+            // followed by MMDD gives a new year running from (Y+1)0101 to the last day of its
+            // twelfth month, (Y+1)1229, or (Y+1)1230 in a leap year.
             so = Convert.ToInt64(so.ToString().Substring(0, 4));
             so = so + 1;
             long startDate = long.Parse(so.ToString() + "0101");
@@ -377,7 +378,7 @@ namespace AccountingEngin
                 db.AddLong("fiscalYearId", AccountingVariables.FiscalYearId);
                 db.AddString("title", "سال مالي " + so.ToString());
                 db.AddLong("startDate", System.Convert.ToInt64(so.ToString() + "0101"));
-                db.AddLong("endDate", System.Convert.ToInt64(so.ToString() + "1229"));
+                db.AddLong("endDate", System.Convert.ToInt64(so.ToString() + "12" + new System.Globalization.PersianCalendar().GetDaysInMonth((int)so, 12).ToString()));
                 db.Insert();
 
                 db.ResetFieldCount();
