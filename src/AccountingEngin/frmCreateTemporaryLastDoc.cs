@@ -371,7 +371,8 @@ WHERE  docMiddles.docRowId IN(SELECT docRowId FROM DocRows WHERE docRows.docId I
             dbo.KeepConnection = true;
             dbo.SetCondition("(startDate=" + date.ToString() + ")");
             // If a year with that start date already exists, it is reused rather than inserted
-            // again, so repeating the close does not add a second year.
+            // again, so repeating the close does not add a second year; this org gets its
+            // orgFiscalYears row for it if it has none.
             int countNewFiscalYearId = dbo.GetCount();// اگر سال مالی ایجاد شده بود
             if (countNewFiscalYearId == 0)
             {
@@ -400,6 +401,7 @@ WHERE  docMiddles.docRowId IN(SELECT docRowId FROM DocRows WHERE docRows.docId I
             else
             {
                 AccountingVariables.FiscalYearId = dbo.GetLong("fiscalYearId");
+                FiscalYears.createFiscalYearForOrg(AppSetting.LoanCenterID, AccountingVariables.FiscalYearId);
             }
             dbo.RemoveCondition();
             dbo.ResetFieldCount();
