@@ -575,7 +575,8 @@ namespace AccountingEngin
         private void mnuEditDoc_Click(object sender, EventArgs e)
         {
             // The row-menu handlers act only after a right click on a data row, then clear the
-            // stored cell. The action itself works on SelectedRows[0].
+            // stored cell. The action itself works on SelectedRows[0], so the clicked row is
+            // selected first.
             if (mouseDownRowIndex == -1)
                 return;
             gotoCell(mouseDownRowIndex, docNo.Name);
@@ -600,6 +601,8 @@ namespace AccountingEngin
         {
             if (mouseDownRowIndex == -1)
                 return;
+            gotoCell(mouseDownRowIndex, docNo.Name);
+            dgv1.Rows[mouseDownRowIndex].Selected = true;
             printButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
@@ -614,6 +617,8 @@ namespace AccountingEngin
         {
             if (mouseDownRowIndex == -1)
                 return;
+            gotoCell(mouseDownRowIndex, docNo.Name);
+            dgv1.Rows[mouseDownRowIndex].Selected = true;
             finalizeDocButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
