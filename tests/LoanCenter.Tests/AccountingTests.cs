@@ -269,6 +269,23 @@ namespace LoanCenter.Tests
             Assert.Empty(App.Table("SELECT docRowId FROM docRows WHERE docId=" + copyId).Rows);
         }
 
+        [Fact]
+        public void TheVoucherListsRowMenuDeletesTheRightClickedVoucherNotTheSelectedOne()
+        {
+            Start();
+            docClass selected = NewDoc(D(2, 22), "سند انتخاب شده آزمون", tea.accountCode, "", 70000, 0, cash.accountCode, "", 0, 70000);
+            docClass clicked = NewDoc(D(2, 23), "سند کليک شده آزمون", tea.accountCode, "", 80000, 0, cash.accountCode, "", 0, 80000);
+            frmDocs list = App.Open<frmDocs>(main, "AcountingDocsList");
+            DataGridView g = App.Field<DataGridView>(list, "dgv1");
+            Select(g, selected.docId);
+            // a right click on the other voucher's row keeps the selection and opens the row menu
+            int row = g.Rows.Cast<DataGridViewRow>().Single(r => "" + r.Cells["docId"].Value == clicked.docId.ToString()).Index;
+            typeof(frmDocs).GetField("mouseDownRowIndex", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, row);
+            Dialogs.Run(() => App.Call(list, "mnuDeleteDoc_Click", list, EventArgs.Empty));
+            Assert.Empty(App.Table("SELECT docRowId FROM docRows WHERE docId=" + clicked.docId).Rows);
+            Assert.NotEmpty(App.Table("SELECT docRowId FROM docRows WHERE docId=" + selected.docId).Rows);
+        }
+
         /// <summary>A misc. (manually created) member with a loan, a share account and a fee account.</summary>
         static void MiscMember(long code, long memberId, long vamId, out Dictionary<int, long> accounts)
         {
