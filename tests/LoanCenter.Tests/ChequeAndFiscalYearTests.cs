@@ -226,6 +226,25 @@ namespace LoanCenter.Tests
             }
         }
 
+        [Fact]
+        public void TheTemporaryCloseOfTheYearBeforeALeapYearEndsTheNewYearOnEsfandThe30th()
+        {
+            using (Session s = new Session(NewYear(1398)))
+            {
+                s.Docs.Add(Post(13980101, Bank, Capital, 50000000));
+                frmCloseFiscalYear close = App.Open<frmCloseFiscalYear>(s.Main, "CloseFiscalYear");
+                App.Call(close, "btnCloseFiscalYearTemporary_Click", close, EventArgs.Empty);
+                frmCreateTemporaryLastDoc last = s.Docked<frmCreateTemporaryLastDoc>();
+                App.Field<CheckBox>(last, "chkAccept").Checked = true;
+                Dialogs.Run(() => App.Call(last, "btnOK_Click", last, EventArgs.Empty));
+                long next = AccountingVariables.FiscalYearId;
+                if (next > s.Year) s.Years.Add(next);
+                // 1399 is a leap year: its last day, Esfand 30, belongs to it
+                Assert.Equal(13990101L, FiscalYears.getFiscalYearStartDate(next));
+                Assert.True(FiscalYears.isInFiscalYear(13991230, next));
+            }
+        }
+
         // ---- helpers ----
 
         /// <summary>
