@@ -767,6 +767,7 @@ namespace LoanCenter.LoanAndShare
                         // Heir records are keyed by the parent's personnel code plus the heir row.
                         personCode = CurrentHeir.ParentPersonnelCode;
                         KasrCodeID = long.Parse(commonFunction.removeNonNumericChar(row.Cells["kasrCode"].Value.ToString()));
+                        KasrShareAmount = 0;
 
                         for (int i = 0; i < CurrentHeir.DeductionsCode.Length; i++)
                         {
@@ -825,6 +826,7 @@ namespace LoanCenter.LoanAndShare
 
                         personCode = CurrentMember.PersonCode;
                         KasrCodeID = long.Parse(commonFunction.removeNonNumericChar(row.Cells["kasrCode"].Value.ToString()));
+                        KasrShareAmount = 0;
 
                         for (int i = 0; i < CurrentMember.DeductionsCode.Length; i++)
                         {
@@ -1093,6 +1095,7 @@ namespace LoanCenter.LoanAndShare
 
 
                     KasrCodeID = long.Parse(groupsKasrCodes[mkl]);
+                    KasrShareAmount = 0;
 
                     if (heirRow > 0)
                     {
