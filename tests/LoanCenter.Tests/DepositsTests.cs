@@ -106,6 +106,33 @@ namespace LoanCenter.Tests
         }
 
         [Fact]
+        public void RegionInstalmentsFromAnExcelFileTakeABlankHeirCellForTheMember()
+        {
+            Ready();
+            AddMember(91012, "مينا", "نود");
+            long code = 0;
+            long loan = Common.LoanManager.CreateMemberAccount(91012, 91012, 0, 0, 9101, "وام", 91, "VamAccount", common.commonFunction.getDB(), ref code, false);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "d2-region-ghest-blank.xlsx");
+            using (OfficeOpenXml.ExcelPackage p = new OfficeOpenXml.ExcelPackage())
+            {
+                OfficeOpenXml.ExcelWorksheet ws = p.Workbook.Worksheets.Add("Sheet1");
+                object[] head = { "کد پرسنلي", "رديف ورثه", "نام", "نام خانوادگي", "مبلغ", "کد کسر" }, one = { 91012, null, "مينا", "نود", 400000, 9101 };
+                for (int c = 0; c < 6; c++) { ws.Cells[1, c + 1].Value = head[c]; ws.Cells[2, c + 1].Value = one[c]; }
+                ws.Cells[2, 2].Style.Numberformat.Format = "0";   // a formatted heir cell left blank
+                p.SaveAs(new System.IO.FileInfo(file));
+            }
+            LoanAndShare.frmGetAllMemberGhest f = App.Open<LoanAndShare.frmGetAllMemberGhest>(main, "GetAllMemberGhest");
+            App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
+            App.Field<RadioButton>(f, "rdoExcel").Checked = true;
+            App.Field<Label>(f, "lblFileName").Text = file;
+            App.Field<ComboBox>(f, "cmbBankAccounts").SelectedIndex = BankIndex(App.Field<AccountingEngin.AccountClass[]>(f, "accounts"));
+            App.Field<System.FaDate>(f, "faDate1").SetDate(day);
+            App.Click(f, "btnOK_Click");
+
+            Assert.Equal(new[] { "1:" + Bank + ":400000", "0:" + loan + ":400000" }, Rows(LastDoc("IncreaseAllMemberLoan")));
+        }
+
+        [Fact]
         public void DepositIncreasePostsTheSlipAndTheNewBalanceForTheDeductionFile()
         {
             Ready();
