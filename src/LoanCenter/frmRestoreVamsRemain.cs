@@ -741,8 +741,10 @@ namespace LoanCenter
                 }
                 else
                 {
-                    // Only HeirId is matched, not HeirRow, so all loans of that heir ID take part.
+                    // Only HeirId and this row's GhestCode are matched, not HeirRow, so all loans
+                    // of that heir ID under this code take part.
                     vamCondition = "(HeirId=" + dr2["MemberId"].ToString() +
+                        ")AND(GhestCode='" + dr2["GhestCode"].ToString() + "'" +
                         ")AND((LoanState=" + Common.LoanState.Sanctioned.GetHashCode().ToString() +
                         ")OR(LoanState=" + Common.LoanState.Finished.GetHashCode().ToString() + "))";
                     lc = lm.GetLoans(db, vamCondition);
