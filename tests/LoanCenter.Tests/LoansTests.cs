@@ -169,6 +169,35 @@ namespace LoanCenter.Tests
         }
 
         [Fact]
+        public void RequestWhoseFeeIsDeductedInInstalmentsSpreadsTheLoanOverItsLoanInstalmentsOnly()
+        {
+            long feeAccount = AccountingEngin.AccountingVariables.KarmozeSalhayeAtiAccountId;
+            Common.LoanManager.NahveyeDaryaftKarmozd = 1;
+            AccountingEngin.AccountingVariables.KarmozeSalhayeAtiAccountId = Revenue;
+            string shown = null;
+            try
+            {
+                frmRequestList f = App.Open<frmRequestList>(main, "LoanConfirm");
+                Dialogs.Run(() => App.Call(f, "AddLoan_Click", f, EventArgs.Empty), d =>
+                {
+                    if (!(d is frmLoanRequest)) return DialogResult.Yes;
+                    frmLoanRequest lr = (frmLoanRequest)d;
+                    lr.person.SelectedValue = 96006;
+                    lr.txtRequestAmount.Text = "20000000";
+                    lr.txtGhestCount.Text = "22";
+                    // 22 instalments are 20 of the loan and 2 of the fee
+                    shown = lr.txtVamGhestCountPart.Text + " " + lr.txtGhestAmount.Text;
+                    return DialogResult.Cancel;
+                });
+            }
+            finally
+            {
+                AccountingEngin.AccountingVariables.KarmozeSalhayeAtiAccountId = feeAccount;
+            }
+            Assert.Equal("20 1,000,000", shown);
+        }
+
+        [Fact]
         public void RequestOfAmountZeroIsNotApprovedAndIsDeletedWithTheOtherZeroRequests()
         {
             long id = Loan(96002, 9602, 0, 0, 0, 1, 0);
@@ -321,6 +350,25 @@ namespace LoanCenter.Tests
             Assert.Contains("محدوده سال مالي", shown);
             Assert.Equal(4, Convert.ToInt32(App.Table("SELECT LoanState FROM Vams WHERE ID=" + id).Rows[0][0]));
             App.Sql("DELETE FROM Vams WHERE ID=" + id);
+        }
+
+        [Fact]
+        public void TwoLoansSwappedInTheQueueAndBackKeepTheirOrderNumbersAsTheGridShowsThem()
+        {
+            long a = Loan(96007, 9607, 0, 0, 10000000, 2, 400000), b = Loan(96008, 9608, 0, 0, 10000000, 2, 400000);
+            frmPayLoans f = App.Open<frmPayLoans>(main, "LoanPayeing");
+            DataGridView g1 = App.Field<DataGridView>(f, "dgv1");
+            Func<long, DataGridViewRow> row = id => g1.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["LoanID"].Value.ToString() == id.ToString());
+            Func<long, string> order = id => App.Table("SELECT OrderNumber FROM Vams WHERE ID=" + id).Rows[0][0] + "/" + row(id).Cells["Order"].Value;
+            foreach (long first in new[] { a, b })
+            {
+                g1.ClearSelection();
+                row(first).Selected = true;
+                App.Call(f, "btnDecreaseOrder_Click", f, EventArgs.Empty);
+            }
+            string orders = order(a) + " " + order(b);
+            App.Sql("DELETE FROM Vams WHERE ID IN (" + a + ", " + b + ")");
+            Assert.Equal(a + "/" + a + " " + b + "/" + b, orders);
         }
 
         // ---------------------------------------------------------------- J14
