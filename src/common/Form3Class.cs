@@ -507,15 +507,15 @@ namespace Common
         #endregion
         #region GetForm3Row :
         /// <summary>
-        /// Returns the first matching row, or null. For HeirRow of zero or less it may return an
-        /// heir's row of the same person.
+        /// Returns the first matching row, or null. For HeirRow of zero or less only the member's
+        /// row of the person is matched, not an heir's.
         /// </summary>
         public Form3Class GetForm3Row(long  PersonCode, int HeirRow, long KasrCode)
         {
             string cond = "(Form3.PersonCode=" + PersonCode.ToString() + ")AND(Form3.KasrCode=" + KasrCode.ToString() + ")AND(Form3.HeirRow=" + HeirRow.ToString() + ")";
             if (HeirRow <= 0)
             {
-                cond = "(Form3.PersonCode=" + PersonCode.ToString() + ")AND(Form3.KasrCode=" + KasrCode.ToString() + ")";
+                cond = "(Form3.PersonCode=" + PersonCode.ToString() + ")AND(Form3.KasrCode=" + KasrCode.ToString() + ")AND((Form3.HeirRow<=0)OR(Form3.HeirRow is null))";
             }
             Form3Class[] res = GetForm3Rows(cond);
             if (res == null) return null;
