@@ -296,6 +296,31 @@ namespace LoanCenter.Tests
             f.Close();
         }
 
+        // J9: a member whose heir is enrolled on the same deposit code
+        [Fact]
+        public void CancellingAMemberKeepsHisHeirsForm3RowOfTheSameCode()
+        {
+            Ready();
+            const long P8 = 9100008;
+            Person(P8, "کاظم", "حیدری", A); Join(P8, SahamA, A, 400000);
+            App.Sql("INSERT INTO Heir (ID, ParentPersonnelCode, HeirRow, FirstName, LastName, Relation, NetPay, AccountNum, CreditorACID, DebtorACID, MembershipStartDate, MembershipEndDate, ShredShareAmount, ShredShareDate, DeductionsCodeID, SuspendState, SuspendOrder, HeirNum, RequestNum, PhoneNum, Email, Address, AvordehAvalieh, SendToCenterState, SendToCenterDate) VALUES (9108, "
+                + P8 + ", 1, N'سارا', N'حیدری', N'همسر', 3000000, N'', 0, 0, 0, 0, 0, 0, 0, " + (int)Common.LoanState.SuspendedState + ", 0, N'', N'', N'', N'', N'', 0, 0, 0)");
+            frmNewMember m = new frmNewMember();
+            m.chkVoras.Checked = true;
+            m.person.SelectedValue = P8;
+            m.PhoneNum.Text = "09120000008";
+            Assert.Empty(Dialogs.Run(() => App.Call(m, "btnOk_Click", m, EventArgs.Empty)));
+            string heirRow = "SELECT * FROM Form3 WHERE PersonCode=" + P8 + " AND KasrCode=" + SahamA + " AND HeirRow=1";
+            Assert.Single(App.Table(heirRow).Rows);
+
+            frmRemoveMemberShip f = Open<frmRemoveMemberShip>("RepealMembership");
+            Dialogs.Run(() => App.Field<common.SearchBox>(f, "person").SelectedValue = P8);
+            Assert.Contains(App.Click(f, "Repeal_Click"), s => s.Contains("در نوبت پرداخت استرداد"));
+            Assert.Single(App.Table("SELECT * FROM Form3 WHERE PersonCode=" + P8 + " AND KasrCode=" + SahamA + " AND HeirRow<=0 AND ActionTypeId=" + (int)Common.Form3ActionType.Delete).Rows);
+            Assert.Single(App.Table(heirRow).Rows);
+            f.Close();
+        }
+
         // J10
         [Fact]
         public void FullStatementFromTheMenuShowsTheChosenMembersLoanRows()
