@@ -175,7 +175,8 @@ namespace AccountingEngin
 
         /// <summary>
         /// frmAccountEdit for a new account (account null, its code typed) or for the selected one; after a
-        /// save the copies of the account in the vouchers follow it and the tree is read again.
+        /// save the copies of the account in the vouchers follow it (a new account under a leaf takes its postings;
+        /// one that already has sub-accounts has them below it) and the tree is read again.
         /// </summary>
         private void EditAccount(AccountClass parent, AccountClass account)
         {
@@ -183,9 +184,9 @@ namespace AccountingEngin
             frm.ShowDialog();
             if (frm.winState != vars.NEXT_STATE)
                 return;
-            if (account == null)
+            if (account == null && (parent == null || !parent.hasChild))
                 Accounts.CascadeNewSubAccount(frm.getAccount());
-            else
+            else if (account != null)
                 Accounts.CascadeAccountChange(frm.getAccount());
             LoadAccounts();
         }
