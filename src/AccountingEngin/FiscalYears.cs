@@ -340,8 +340,8 @@ namespace AccountingEngin
             issueYear = "سال مالي " + y.ToString();
             curEndDate = Convert.ToInt64(y.ToString() + "0101");
 
-            // The end date is the start plus 364 days, so the new year spans 365 days inclusive.
-            long endDate = System.DateTimeManager.addInteger(curEndDate, 364);
+            // The end date is the last day of the twelfth month, Esfand 30 in a leap year.
+            long endDate = Convert.ToInt64(y.ToString() + "12" + new System.Globalization.PersianCalendar().GetDaysInMonth(y, 12).ToString());
 
 
 
