@@ -760,20 +760,20 @@ namespace LoanCenter
                 if (Convert.ToInt64(dtVaras2.Rows[i][0].ToString()) == prsCode)
                 {
                     lastIndex = i;
-                    bool flljkjlk = true;
+                    bool samePerson = true;
                     // The inner walk ends on the first row of another person or at row 0. The heir
                     // is reported missing if none of this person's rows carries that number.
-                    while (flljkjlk)
+                    while (samePerson)
                     {
                         if (Convert.ToInt32(dtVaras2.Rows[i][1].ToString()) == hier)
                             return true;
                         i--;
                         if (i < 0)
-                            flljkjlk = false;
-                        if (flljkjlk)
+                            samePerson = false;
+                        if (samePerson)
                         {
                             if (Convert.ToInt64(dtVaras2.Rows[i][0].ToString()) != prsCode)
-                                flljkjlk = false;
+                                samePerson = false;
                         }
                     }
 
