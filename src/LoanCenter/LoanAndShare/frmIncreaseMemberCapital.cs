@@ -440,10 +440,10 @@ namespace LoanCenter.LoanAndShare
                 return false;
             }
 
-            DBAccess db666 = commonFunction.getDB("DaftarElectronicSetting");
+            DBAccess dbSetting = commonFunction.getDB("DaftarElectronicSetting");
             LoanCenter.Models.DaftarElectronicSettingModel daft = new LoanCenter.Models.DaftarElectronicSettingModel();
-            LoanCenter.Models.DaftarElectronicSettingModel.Item DElectronic = daft.GetDaftarElectronicSetting(db666, AccountingEngin.AccountingVariables.FiscalYearId);
-            db666.DisConnect();
+            LoanCenter.Models.DaftarElectronicSettingModel.Item DElectronic = daft.GetDaftarElectronicSetting(dbSetting, AccountingEngin.AccountingVariables.FiscalYearId);
+            dbSetting.DisConnect();
 
             // A ToDate of 0 or less means no electronic-ledger date is set, so the check is
             // skipped. Otherwise the slip date must fall strictly after it; a slip dated on ToDate
