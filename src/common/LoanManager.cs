@@ -3224,15 +3224,15 @@ namespace Common
                 ReplaceInWordDoc(range, "KarmozdChar", commonFunction.getFarsiText(commonFunction.getCharactricalOfNumber((decimal)l.KarmozdAmount)));
                 //22======================================
                 ReplaceInWordDoc(range, "ChequeSerialNo", "..............");
-                long allCount = 0;
+                long ghestCount = 0;
 
-                allCount = l.GhestCount;
-                long tqtq = l.GhestCount;
-                ReplaceInWordDoc(range, "GhestCount", commonFunction.getFarsiText(System.Convert.ToString(allCount)));
+                ghestCount = l.GhestCount;
+                long allCount = l.GhestCount;
+                ReplaceInWordDoc(range, "GhestCount", commonFunction.getFarsiText(System.Convert.ToString(ghestCount)));
                 ReplaceInWordDoc(range, "KarmozdCount", commonFunction.getFarsiText(System.Convert.ToString(l.KarmozdDivision)));
                 // The total shown is instalments plus fee instalments.
-                tqtq = tqtq + l.KarmozdDivision;
-                ReplaceInWordDoc(range, "AllCount", commonFunction.getFarsiText(System.Convert.ToString(tqtq)));
+                allCount = allCount + l.KarmozdDivision;
+                ReplaceInWordDoc(range, "AllCount", commonFunction.getFarsiText(System.Convert.ToString(allCount)));
 
 
 
