@@ -973,14 +973,14 @@ namespace LoanCenter
                 result = "فرد مورد نظر برای کد(های) کسر زیر دارای بدهي مي باشد\n" + commonFunction.getFarsiText(codes) + "\nآيا مي خواهيد درخواست را ثبت کنيد؟";
                 if (FarsiMSGBox.Show(result, "", FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO) == DialogResult.Yes)
                 {
-                    long lplb = Convert.ToInt64(commonFunction.removeNonNumericChar(txtCurrentDebtor.Text));
-                    long larw = Convert.ToInt64(commonFunction.removeNonNumericChar(txtPayAbleAmount.Text));
-                    if (lplb + larw > LoanManager.LoanMaxAmount)
+                    long currentDebt = Convert.ToInt64(commonFunction.removeNonNumericChar(txtCurrentDebtor.Text));
+                    long loanAmount = Convert.ToInt64(commonFunction.removeNonNumericChar(txtPayAbleAmount.Text));
+                    if (currentDebt + loanAmount > LoanManager.LoanMaxAmount)
                     {
                         result = "مجموع وام و بدهي اين فرد، بيشتر از حد مجاز وام است";
-                        result += "\nميزان بدهي : " + commonFunction.changeToCurencyText(lplb.ToString()) + "";
-                        result += "\nمبلغ وام : " + commonFunction.changeToCurencyText(larw.ToString()) + "";
-                        result += "\nمجموع وام و بدهي : " + commonFunction.changeToCurencyText(Convert.ToString(lplb + larw)) + "";
+                        result += "\nميزان بدهي : " + commonFunction.changeToCurencyText(currentDebt.ToString()) + "";
+                        result += "\nمبلغ وام : " + commonFunction.changeToCurencyText(loanAmount.ToString()) + "";
+                        result += "\nمجموع وام و بدهي : " + commonFunction.changeToCurencyText(Convert.ToString(currentDebt + loanAmount)) + "";
                         result += "\nحداکثر مبلغ مجاز وام : " + commonFunction.changeToCurencyText(LoanManager.LoanMaxAmount.ToString()) + "";
                         result += "\nآيا مي خواهيد درخواست را ثبت کنيد؟";
                         if (FarsiMSGBox.Show(result, "", FarsiMSGBoxButtons.YES_NO, FarsiMSGBoxDefaultButtons.NO) != DialogResult.Yes)
