@@ -368,8 +368,7 @@ namespace LoanCenter.Tests
             long today = DateTimeManager.GetNowDateLong();
             App.LoggedIn();
             DataTable t = App.Table("SELECT fiscalYearId FROM fiscalYears WHERE startDate<=" + today + " AND endDate>=" + today);
-            long year = t.Rows.Count > 0 ? Convert.ToInt64(t.Rows[0][0]) : NewYear(today / 10000);
-            return year;
+            return t.Rows.Count > 0 ? Convert.ToInt64(t.Rows[0][0]) : NewYear(today / 10000);
         }
 
         /// <summary>A fiscal year of its own (id 88xx) for the Persian year given.</summary>
