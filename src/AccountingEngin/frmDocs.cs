@@ -375,8 +375,8 @@ namespace AccountingEngin
 
         private int getDocNo()
         {
-            int rivd = Convert.ToInt32(dgv1.SelectedRows[0].Cells["docNo"].Value.ToString());
-            return rivd;
+            int docNo = Convert.ToInt32(dgv1.SelectedRows[0].Cells["docNo"].Value.ToString());
+            return docNo;
         }
 
         private void deleteButtonClick()
