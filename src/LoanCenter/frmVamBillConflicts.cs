@@ -354,19 +354,19 @@ namespace LoanCenter
             output.Columns.Add("KasrCode");
             output.Columns.Add("RegionId");
             DataRow dr;
-            int eheret = table.Rows.Count;
+            int rowCount = table.Rows.Count;
             int p = 0;
             System.Windows.Forms.Application.DoEvents();
 
             // Maximum is the row count + 1 because Value starts at 1.
-            frm.progressBar1.Maximum = eheret + 1;
+            frm.progressBar1.Maximum = rowCount + 1;
             frm.progressBar1.Value = 0;
             frm.progressBar1.Value++;
             Application.DoEvents();
             frm.Show();
             Application.DoEvents();
 
-            while (p < eheret)
+            while (p < rowCount)
             {
                 frm.progressBar1.Value++;
                 Application.DoEvents();
