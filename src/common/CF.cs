@@ -1475,10 +1475,10 @@ namespace Common
         public static string ExistAccountsOfSalhayeAti(ref long[] AtiAccountIDs, ref long[] AtiAccountCodes)
         {
             //در این متد بررسی میشود که حسابهای سالهای بعدی در گروه معین حساب کل کارمزد سالهای آتی سال مالی مورد نظر تعریف شده استیا خیر
-            long fiyri = FiscalYears.getFiscalYearStartDate(AccountingVariables.FiscalYearId);
+            long startYear = FiscalYears.getFiscalYearStartDate(AccountingVariables.FiscalYearId);
             // The start date is an eight-digit yyyymmdd number, so its first four characters are
             // the year; for example 14010101 gives 1401.
-            fiyri = Convert.ToInt64(fiyri.ToString().Substring(0, 4));
+            startYear = Convert.ToInt64(startYear.ToString().Substring(0, 4));
             DBAccess db = commonFunction.getDB();
             long GMain = 0;
             db.SetTableName("accounts");
@@ -1501,7 +1501,7 @@ namespace Common
             db.RemoveCondition();
             db.ResetFieldCount();
             int i = 0;
-            for (long yr = fiyri; yr < fiyri + 10; yr++)
+            for (long yr = startYear; yr < startYear + 10; yr++)
             {
                 // A yearly account code is the group code with the four-digit year appended as
                 // text; for example code 4120 and year 1402 give 41201402.
