@@ -397,26 +397,7 @@ namespace AccountingEngin
             {
                 // This relies on the startDate condition still being set from the count above.
                 AccountingVariables.FiscalYearId = db.GetLong("fiscalYearId");
-
-                db.RemoveCondition();
-                db.ResetFieldCount();
-                db.SetTableName("orgFiscalYears");
-                db.SetCondition("(orgId=" + AppSetting.LoanCenterID.ToString() + ")AND(fiscalYearId=" + AccountingVariables.FiscalYearId.ToString() + ")");
-                if (db.GetCount() == 0)
-                {
-                    db.RemoveCondition();
-                    db.ResetFieldCount();
-                    db.SetTableName("orgFiscalYears");
-                    db.AddLong("orgId", AppSetting.LoanCenterID);
-                    db.AddLong("fiscalYearId", AccountingVariables.FiscalYearId);
-                    db.AddLong("isClosed", 0);
-                    db.AddLong("debtorSum", 0);
-                    db.AddLong("creditorSum", 0);
-                    db.AddLong("debtorRemain", 0);
-                    db.AddLong("creditorRemain", 0);
-                    db.AddLong("is_updating_done", 0);
-                    db.Insert();
-                }
+                FiscalYears.createFiscalYearForOrg(AppSetting.LoanCenterID, AccountingVariables.FiscalYearId);
             }
 
             db.RemoveCondition();
