@@ -580,7 +580,6 @@ namespace AccountingEngin
             if (mouseDownRowIndex == -1)
                 return;
             gotoCell(mouseDownRowIndex, docNo.Name);
-            dgv1.Rows[mouseDownRowIndex].Selected = true;
             editDocButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
@@ -591,7 +590,6 @@ namespace AccountingEngin
             if (mouseDownRowIndex == -1)
                 return;
             gotoCell(mouseDownRowIndex, docNo.Name);
-            dgv1.Rows[mouseDownRowIndex].Selected = true;
             deleteButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
@@ -602,7 +600,6 @@ namespace AccountingEngin
             if (mouseDownRowIndex == -1)
                 return;
             gotoCell(mouseDownRowIndex, docNo.Name);
-            dgv1.Rows[mouseDownRowIndex].Selected = true;
             printButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
@@ -618,7 +615,6 @@ namespace AccountingEngin
             if (mouseDownRowIndex == -1)
                 return;
             gotoCell(mouseDownRowIndex, docNo.Name);
-            dgv1.Rows[mouseDownRowIndex].Selected = true;
             finalizeDocButtonClick();
             mouseDownRowIndex = -1;
             mouseDownColumnIndex = -1;
