@@ -337,10 +337,6 @@ namespace AccountingEngin
                 }
                 return temp;
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 db.DisConnect();

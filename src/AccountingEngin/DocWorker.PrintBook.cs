@@ -530,8 +530,8 @@ namespace AccountingEngin
                     }
                     // The page totals are added after the row is written. A carry row emitted for
                     // row i therefore holds the totals of the rows before i, not including i.
-                    // long.Parse throws on a non-numeric amount, and the catch then passes the
-                    // exception on to the caller.
+                    // long.Parse throws on a non-numeric amount, and the exception goes on to the
+                    // caller.
                     TempdebtorSum += long.Parse(dt.Rows[i]["debtor"].ToString());
                     TempcredtorSum += long.Parse(dt.Rows[i]["creditor"].ToString());
                     newPageCount++;
@@ -539,13 +539,7 @@ namespace AccountingEngin
                 }
                 return dt2;
             }
-
-            catch
-            {
-                // Any failure is passed on to the caller instead of returning a partial table.
-                throw;
-
-            }
+            // Any failure goes on to the caller instead of returning a partial table.
             finally { d.DisConnect(); }
 
 

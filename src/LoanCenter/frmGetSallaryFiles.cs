@@ -600,11 +600,7 @@ namespace LoanCenter
                     db.AddString("Address", "");
                     db.AddString("PhoneNum", "");
                     db.AddString("Email", "");
-                    try
-                    {
-                        db.Insert();
-                    }
-                    catch { throw; }
+                    db.Insert();
 
                 }
 
