@@ -1008,7 +1008,9 @@ namespace common
                 string hashpassword = Common.CF.Hash(password.Text);
                 if (!ds.Tables[0].Rows[0]["Password"].ToString().Equals(hashpassword))
                 {
-                    if (!CheckUserFile())
+                    // The user file brings back a password only over the password 1 that frmLogin_Load
+                    // resets users to; a password changed since is not overwritten by the old one.
+                    if (!ds.Tables[0].Rows[0]["Password"].ToString().Equals(Common.CF.Hash("1")) || !CheckUserFile())
                     {
                         password.Focus();
                         FarsiMSGBox.Show("کلمه عبور معتبر نمي باشد");

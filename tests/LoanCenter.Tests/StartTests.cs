@@ -88,6 +88,31 @@ namespace LoanCenter.Tests
             Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), f => f is frmMain);
         }
 
+        [Fact]
+        public void PasswordChangedInTheUsersTableRefusesTheOldOneKeptInTheUserFile()
+        {
+            App.Start();
+            string file = Path.Combine(Directory.GetCurrentDirectory(), "User_u7.info");
+            App.Sql("INSERT INTO Users (Username, Password, FirstName, LastName) VALUES (N'u7', N'" + Common.CF.Hash("old7") + "', N'کاربر', N'آزمون')");
+            try
+            {
+                Assert.DoesNotContain("کلمه عبور معتبر نمي باشد", Login("u7", "old7").Last());
+                Assert.True(File.Exists(file));
+                App.Sql("UPDATE Users SET Password=N'" + Common.CF.Hash("new7") + "' WHERE Username=N'u7'");
+                Assert.Contains("کلمه عبور معتبر نمي باشد", Login("u7", "old7").Last());
+                Assert.Equal(Common.CF.Hash("new7"), App.Table("SELECT Password FROM Users WHERE Username=N'u7'").Rows[0]["Password"].ToString());
+                Assert.DoesNotContain("کلمه عبور معتبر نمي باشد", Login("u7", "new7").Last());
+                App.Sql("UPDATE Users SET Password=N'" + Common.CF.Hash("1") + "' WHERE Username=N'u7'");
+                Assert.DoesNotContain("کلمه عبور معتبر نمي باشد", Login("u7", "new7").Last());
+                Assert.Equal(Common.CF.Hash("new7"), App.Table("SELECT Password FROM Users WHERE Username=N'u7'").Rows[0]["Password"].ToString());
+            }
+            finally
+            {
+                App.Sql("DELETE FROM Users WHERE Username=N'u7'");
+                File.Delete(file);
+            }
+        }
+
         static System.Collections.Generic.List<string> Login(string user, string password)
         {
             using (common.frmLogin login = new common.frmLogin(false))
