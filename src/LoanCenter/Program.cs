@@ -158,9 +158,9 @@ namespace LoanCenter
                     common.UserManager usrmngr = new common.UserManager(Common.Functions.filename);
                     foreach (DataRow dr in ds.Tables[0].Rows)
                     {
-                        // Every imported user becomes Admin with placeholder details, since the
+                        // Every imported user becomes a normal user with placeholder details, since the
                         // table supplies only name and password.
-                        usrmngr.UpdateUser(dr["UserName"].ToString(), dr["Password"].ToString(), common.UserType.Admin, "نامشخص", "نامشخص");
+                        usrmngr.UpdateUser(dr["UserName"].ToString(), dr["Password"].ToString(), common.UserType.NormalUser, "نامشخص", "نامشخص");
                     }
                 }
             }
