@@ -473,7 +473,7 @@ namespace AccountingEngin
             else
             {
                 db.SetTableName("Member m inner join HeirAcountIDs ha on m.Id=ha.MemberID inner join KossooratCodes kc on ha.KossooratCodeID=kc.ID");
-                db.SetCondition("(PersonelCode=N'" + personId.ToString() + "')AND (Kc.Code=" + KasrCode.ToString() + ")ORDER BY MembershipStartDate)");
+                db.SetCondition("(PersonelCode=N'" + personId.ToString() + "')AND (Kc.Code=" + KasrCode.ToString() + ")ORDER BY MembershipStartDate");
                 if (db.GetCount() == 0)
                     return -1;
                 return db.GetLong("AccountID");
