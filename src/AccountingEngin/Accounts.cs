@@ -405,8 +405,8 @@ namespace AccountingEngin
             }
             else
             {
-                db.SetTableName("Member m inner join HeirAcountIDs ha on m.Id=ha.MemberID inner join KossooratCodes kc on ha.KossooratCodeID=kc.ID");
-                db.SetCondition("(PersonelCode=N'" + personId.ToString() + "')AND (Kc.Code=" + KasrCode.ToString() + ")ORDER BY MembershipStartDate");
+                db.SetTableName("Member m inner join MemberAcountIDs ha on m.Id=ha.MemberID inner join KossooratCodes kc on ha.KossoratCodeID=kc.ID");
+                db.SetCondition("(m.PersonelCode=N'" + personId.ToString() + "')AND (Kc.Code=" + KasrCode.ToString() + ")ORDER BY MembershipStartDate");
                 if (db.GetCount() == 0)
                     return -1;
                 return db.GetLong("AccountID");
@@ -472,8 +472,8 @@ namespace AccountingEngin
             }
             else
             {
-                db.SetTableName("Member m inner join HeirAcountIDs ha on m.Id=ha.MemberID inner join KossooratCodes kc on ha.KossooratCodeID=kc.ID");
-                db.SetCondition("(PersonelCode=N'" + personId.ToString() + "')AND (Kc.Code=" + KasrCode.ToString() + ")ORDER BY MembershipStartDate");
+                db.SetTableName("Member m inner join MemberAcountIDs ha on m.Id=ha.MemberID inner join KossooratCodes kc on ha.KossoratCodeID=kc.ID");
+                db.SetCondition("(m.PersonelCode=N'" + personId.ToString() + "')AND (Kc.Code=" + KasrCode.ToString() + ")ORDER BY MembershipStartDate");
                 if (db.GetCount() == 0)
                     return -1;
                 return db.GetLong("AccountID");
