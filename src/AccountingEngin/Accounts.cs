@@ -397,8 +397,8 @@ namespace AccountingEngin
             // Row 0 means the member.
             if (Row > 0)
             {
-                db.SetTableName("Heir h inner join HeirAcountIDs ha on h.Id=ha.HeirID inner join KossooratCodes kc on ha.KossooratCodeID=kc.ID");
-                db.SetCondition("(ParentPersonnelCode=N'" + personId.ToString() + "')AND(HeirRow=" + Row.ToString() + ")AND (Kc.Code=" + KasrCode.ToString() + ")");
+                db.SetTableName("Heir h inner join HeirAcountIDs ha on h.Id=ha.HeirID inner join KossooratCodes kc on ha.KossoratCodeID=kc.ID");
+                db.SetCondition("(ParentPersonnelCode=N'" + personId.ToString() + "')AND(h.HeirRow=" + Row.ToString() + ")AND (Kc.Code=" + KasrCode.ToString() + ")");
                 if (db.GetCount() == 0)
                     return -1;
                 return db.GetLong("AccountID");
@@ -464,8 +464,8 @@ namespace AccountingEngin
             db.RemoveOrderBy();
             if (Row > 0)
             {
-                db.SetTableName("Heir h inner join HeirAcountIDs ha on h.Id=ha.HeirID inner join KossooratCodes kc on ha.KossooratCodeID=kc.ID");
-                db.SetCondition("(ParentPersonnelCode=N'" + personId.ToString() + "')AND(HeirRow=" + Row.ToString() + ")AND (Kc.Code=" + KasrCode.ToString() + ")");
+                db.SetTableName("Heir h inner join HeirAcountIDs ha on h.Id=ha.HeirID inner join KossooratCodes kc on ha.KossoratCodeID=kc.ID");
+                db.SetCondition("(ParentPersonnelCode=N'" + personId.ToString() + "')AND(h.HeirRow=" + Row.ToString() + ")AND (Kc.Code=" + KasrCode.ToString() + ")");
                 if (db.GetCount() == 0)
                     return -1;
                 return db.GetLong("AccountID");
