@@ -26,10 +26,10 @@ namespace Common
         public enum LoanStates { FinalPaid = 32 }
 
         /// <summary>
-        /// Default fee rate. GetLoans passes it straight into CalcVamKarmozd as the per-year
-        /// multiplier.
+        /// Default fee rate as a fraction, 1 percent as the settings' default. GetLoans passes it
+        /// straight into CalcVamKarmozd as the per-year multiplier.
         /// </summary>
-        public static float LoanFee = 10;
+        public static float LoanFee = 0.01f;
         public static string FormTaahodDirectoryName = "فرم هاي تعهد";
         public static string FormSahamDirectoryName = "فرم هاي سهام";
         
