@@ -267,7 +267,8 @@ namespace Common
         /// <summary>
         /// Rebuilds one Form3 row from its Form3Behind history. The action comes from the history.
         /// The amounts come from paid loans when IsLoan is true, otherwise from the account balance
-        /// and share amounts. Null is returned when the row ends up deleted.
+        /// and share amounts. Null is returned when there is no current row or the row ends up
+        /// deleted.
         /// </summary>
         public Form3Class CreateForm3FromBehind(long MemberId, long PersonCode, int HeirRow, long KasrCode,bool IsLoan, long AccountId)
         {
@@ -305,9 +306,19 @@ namespace Common
             db.SetOrderBy("Form3Behind.IssueDate, Form3Behind.IssueTime, Form3Behind.ID");
             System.Data.DataSet ds = db.GetDataSet();
             bool form3MustBeDelete = false;
-            // GetAction runs only when history exists. With no current Form3 row, res is null and
-            // the next statements throw.
+            // GetAction runs only when history exists. With no current Form3 row, as for a person
+            // CreateNewRow writes no row for, there is nothing to rebuild and null is returned.
             Form3Class res = GetForm3Row(PersonCode, HeirRow, KasrCode);
+            if (res == null)
+            {
+                if (dbNull) DBMustBeClosed = true;
+                if (DBMustBeClosed)
+                {
+                    db.Clear();
+                    db = null;
+                }
+                return null;
+            }
             if (!common.commonFunction.isDataSetEmpty(ds))
             {
                 res.Action = GetAction(ds, ref form3MustBeDelete);

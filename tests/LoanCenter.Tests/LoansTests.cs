@@ -434,6 +434,39 @@ namespace LoanCenter.Tests
         }
 
         [Fact]
+        public void DebtTransferToAMiscPersonGuarantorEndsWithoutAForm3RowOfHis()
+        {
+            // 96013 a member, 96014 a misc person with a deposit account: the guarantor who takes the debt
+            foreach (long c in new long[] { 96013, 96014 })
+            {
+                App.Sql("INSERT INTO Personnel (PersonnelCode, NationalCode, FirstName, LastName, FatherName, BirthCertificate, EmployeeTypeID, OrganizationalUnitCode, OrganizationalUnitDesc, BankCode, AcountNum, AreaCodeID, NetPayments, NetHokm, SumTotal, BirthDate, PayStatuse, SalaryDate, Sex, IsDead, IsManuallyCreated, AreaCodeID_Old, PhoneNum, Email, Address, BirthPlace) VALUES ("
+                    + c + ", '00" + c + "', N'نام" + c + "', N'فاميل" + c + "', N'پدر', '" + c + "', '1', '1', N'اداره', '1', '0100" + c + "', 1096, 80000000, 90000000, 100000000, 13600101, 1, 13960601, 1, 0, " + (c == 96014 ? 1 : 0) + ", 1, '0912" + c + "', '', N'', N'')");
+                App.Sql("INSERT INTO Member (ID, PersonelCode, MembershipStartDate, DeductionsCodeID, ShredShareAmount, ShredShareDate, SuspendState, MemberNum) VALUES (" + (c - 86400) + ", " + c + ", 13900101, 9602, 500000, 13900101, 1, N'" + (c - 86400) + "')");
+            }
+            common.DBAccess db = common.commonFunction.getDB();
+            long accCode = 0;
+            Common.LoanManager.CreateMemberAccount(96014, 9614, 0, 0, 9602, "سپرده 96014", 1096, "CapitalAccount", db, ref accCode, false);
+            db.Clear();
+            long id = Loan(96013, 9613, 0, 0, 50000000, 8, 2000000, 96014);
+            frmTransferDebtorToOther f = App.Open<frmTransferDebtorToOther>(main, "TransferRemainDebtToOther");
+            App.Field<System.FaDate>(f, "faDate1").SetDate(13960620);
+            App.Field<common.SearchBox>(f, "person").SelectedValue = 96013;
+            Assert.Equal(96014, App.Field<common.SearchBox>(f, "DebtorPerson").SelectedItem.ID);
+            DataGridView g = App.Field<DataGridView>(f, "dgv1");
+            g.Rows.Cast<DataGridViewRow>().Single(x => (x.Cells["VamId"].Value ?? "").ToString() == id.ToString()).Cells["payAmount"].Value = "20000000";
+            App.Field<ComboBox>(f, "cmbKasrCode").SelectedIndex = 0;
+            App.Field<common.NumberBox>(f, "numGhestAmount").Value = 1000000;
+            App.Field<CheckBox>(f, "checkBox1").Checked = true;
+            Assert.Contains("عمليات با موفقيت انجام شد", Dialogs.Run(() => App.Call(f, "btnOk_Click", f, EventArgs.Empty)).Last());
+            Assert.Equal(30000000L, Convert.ToInt64(App.Table("SELECT RemainAmount FROM Vams WHERE ID=" + id).Rows[0][0]));
+            DataRow n = App.Table("SELECT LoanState, RemainAmount, MemberID FROM Vams WHERE ParentVamId=" + id).Rows[0];
+            Assert.Equal("8 20000000 9614", n[0] + " " + n[1] + " " + n[2]);
+            Assert.Equal("30000000", App.Table("SELECT RemainAmount FROM Form3 WHERE PersonCode=96013 AND KasrCode=9601").Rows[0][0].ToString());
+            // a misc person is on no payroll, so no Form 3 row is written for him
+            Assert.Equal(0, App.Table("SELECT * FROM Form3 WHERE PersonCode=96014").Rows.Count);
+        }
+
+        [Fact]
         public void LoanOfAMiscPersonIsBookedWithItsVoucher()
         {
             frmSetUnMemberLoanAmount f = App.Open<frmSetUnMemberLoanAmount>(main, "SetUnMemberLoanAmount");
