@@ -193,7 +193,7 @@ namespace AccountingEngin
             List<docRowClass> DrsMarge = new List<docRowClass>();
 
             
-            foreach (docRowClass drcOrignal in doc.docRows)
+            foreach (docRowClass drcOrignal in Array.ConvertAll(doc.docRows, CopyDocRow))
             {
                 bool marged = false;
                 // A line goes into DrsMarge only when no row already there has the same accountId
@@ -210,10 +210,10 @@ namespace AccountingEngin
                         if (marged)
                         {
 
-                            // The totals are written into the docRowClass object that came first
-                            // in doc.docRows, so this call changes the caller's voucher lines. For
+                            // The totals are written into the copy of the line that came first
+                            // in doc.docRows, so the caller's voucher lines stay as they were. For
                             // example, debits of 100 and 250 on one account print as a single line
-                            // of 350, and that first row object now holds 350.
+                            // of 350.
                             drcMarge.debtor += drcOrignal.debtor;
                             drcMarge.creditor += drcOrignal.creditor;
 
@@ -440,6 +440,48 @@ namespace AccountingEngin
             return dtDocRows;
         }
 
-        
+        /// <summary>
+        /// Copies a voucher line with its sub-accounts, detail accounts, details and cheque ids, so
+        /// that lines merged for print change the copies and not the voucher.
+        /// </summary>
+        private docRowClass CopyDocRow(docRowClass dr)
+        {
+            return new docRowClass
+            {
+                docId = dr.docId, docRowId = dr.docRowId, orgId = dr.orgId, issueDate = dr.issueDate,
+                accountId = dr.accountId, accountCode = dr.accountCode, dailyPageNo = dr.dailyPageNo,
+                dailyRowIndex = dr.dailyRowIndex, title = dr.title, debtor = dr.debtor, creditor = dr.creditor,
+                rowOrder = dr.rowOrder, isDebtor = dr.isDebtor, fishNo = dr.fishNo,
+                chequeIds = dr.chequeIds == null ? null : new List<long>(dr.chequeIds),
+                docDetails = CopyDocDetails(dr.docDetails),
+                docMiddles = dr.docMiddles == null ? null : Array.ConvertAll(dr.docMiddles, dm => new docMiddleClass
+                {
+                    docMiddleId = dm.docMiddleId, docRowId = dm.docRowId, orgId = dm.orgId, issueDate = dm.issueDate,
+                    accountId = dm.accountId, accountCode = dm.accountCode, dailyPageNo = dm.dailyPageNo,
+                    dailyRowIndex = dm.dailyRowIndex, title = dm.title, debtor = dm.debtor, creditor = dm.creditor,
+                    rowOrder = dm.rowOrder, isDebtor = dm.isDebtor, fishNo = dm.fishNo,
+                    chequeIds = dm.chequeIds == null ? null : new List<long>(dm.chequeIds),
+                    docDetails = CopyDocDetails(dm.docDetails),
+                    docFormals = dm.docFormals == null ? null : Array.ConvertAll(dm.docFormals, df => new docFormalClass
+                    {
+                        docMiddleId = df.docMiddleId, docFormalId = df.docFormalId, orgId = df.orgId, issueDate = df.issueDate,
+                        accountId = df.accountId, accountCode = df.accountCode, dailyPageNo = df.dailyPageNo,
+                        dailyRowIndex = df.dailyRowIndex, title = df.title, debtor = df.debtor, creditor = df.creditor,
+                        rowOrder = df.rowOrder, isDebtor = df.isDebtor, fishNo = df.fishNo,
+                        chequeIds = df.chequeIds == null ? null : new List<long>(df.chequeIds),
+                        docDetails = CopyDocDetails(df.docDetails)
+                    })
+                })
+            };
+        }
+
+        private docDetailClass[] CopyDocDetails(docDetailClass[] details)
+        {
+            return details == null ? null : Array.ConvertAll(details, dd => new docDetailClass
+            {
+                docDetailId = dd.docDetailId, parentLevel = dd.parentLevel, relationId = dd.relationId, title = dd.title,
+                amount = dd.amount, rowOrder = dd.rowOrder, isDebtor = dd.isDebtor, billNo = dd.billNo, docId = dd.docId
+            });
+        }
     }
 }
