@@ -64,12 +64,12 @@ namespace AccountingEngin
                 vrows.Clear();
                 // The input order is kept. A line that matches an earlier one is folded into the
                 // first occurrence, and the merged row prints where that first occurrence stood.
-                foreach (docRowClass x in doc.docRows)
+                foreach (docRowClass x in Array.ConvertAll(doc.docRows, CopyDocRow))
                 {
                     bool drminus = false;
-                    // The merged rows are the caller's own docRowClass objects, added to vrows by
-                    // reference. Folding a duplicate into them changes the amounts, cheque lists,
-                    // docMiddles and docDetails of the vouchers the caller passed in.
+                    // The merged rows are copies of the caller's docRowClass objects, so folding a
+                    // duplicate into them leaves the amounts, cheque lists, docMiddles and
+                    // docDetails of the vouchers the caller passed in as they were.
                     foreach (docRowClass y in vrows)
                     {
                         // Two lines merge only when both the account and the debtor/creditor side
