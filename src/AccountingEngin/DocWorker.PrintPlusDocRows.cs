@@ -21,7 +21,7 @@ namespace AccountingEngin
                 return null;
             List<docRowClass> docRows = new List<docRowClass>();
 
-            foreach (var inputRow in doc.docRows)
+            foreach (var inputRow in Array.ConvertAll(doc.docRows, CopyDocRow))
             {
                 bool isMerged = false;
                 foreach (var writenRow in docRows)
