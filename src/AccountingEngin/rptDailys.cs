@@ -229,20 +229,18 @@ namespace AccountingEngin
             {
 
                 // The row index prints only on the first row of each document, so rows that follow
-                // look grouped under it.
+                // look grouped under it. rn counts the document's credit rows on this page.
                 if (Convert.ToInt64(dr["docId"].ToString()) != currentDocId)
                 {
                     currentDocId = Convert.ToInt64(dr["docId"].ToString());
                     isChanged = true;
+                    rn = 0;
                 }
 
                 // Rows that are pure debit (debit above zero, credit zero) print here. Rows with
                 // both values nonzero, or both zero, are skipped and not added to any total.
                 if (Convert.ToDecimal(dr["debtor"].ToString()) > 0 && Convert.ToDecimal(dr["creditor"].ToString()) == 0)
                 {
-                    // The credit row counter restarts on each debit row, so rn counts the credit
-                    // rows that follow the latest debit row.
-                    rn = 0;
                     prePageDebtorSum += Convert.ToDecimal(dr["debtor"].ToString());
 
                     Y += H;

@@ -520,6 +520,37 @@ namespace LoanCenter.Tests
         }
 
         [Fact]
+        public void TheJournalPrintsEachVouchersTitleUnderItsLastCreditLine()
+        {
+            Start();
+            long g1 = App.Account("حساب الف آزمون", 97, 1, 0, 1), m1 = App.Account("معین الف آزمون", 9701, 2, g1, 1);
+            long g2 = App.Account("حساب ب آزمون", 98, 1, 0, 1), m2 = App.Account("معین ب آزمون", 9801, 2, g2, 1);
+            App.Account("تفصیلی الف یک آزمون", 970101, 3, m1, 0); App.Account("تفصیلی الف دو آزمون", 970102, 3, m1, 0);
+            App.Account("تفصیلی ب یک آزمون", 980101, 3, m2, 0); App.Account("تفصیلی ب دو آزمون", 980102, 3, m2, 0);
+            // debit and credit lines alternate in the first voucher; the second begins with a credit line
+            docClass mixed = NewDoc(D(12, 20), "سند يک در ميان دفتر روزنامه آزمون", 970101, "", 100000, 0, 980101, "", 0, 100000, 980102, "", 50000, 0, 970102, "", 0, 50000);
+            docClass creditFirst = NewDoc(D(12, 21), "سند بستانکار اول دفتر روزنامه آزمون", 980101, "", 0, 30000, 970101, "", 30000, 0);
+            new DocWorker().RebuildDocs(AppSetting.LoanCenterID, AccountingVariables.FiscalYearId);
+            common.PaperTypeClass paper = common.PrintManagment.GetPaperSetting(common.PrintManagment.GetPrintFontsFileName());
+            long[] pageNos = App.Table("SELECT DISTINCT dailyPageNo FROM docRows WHERE docId IN (" + mixed.docId + "," + creditFirst.docId + ")").Rows
+                .Cast<DataRow>().Select(r => Convert.ToInt64(r[0])).ToArray();
+            Func<int> ink = () => pageNos.Sum(p =>
+            {
+                Bitmap page;
+                Pages(ev => new rptDailys(ev, mixed.orgId, AccountingVariables.FiscalYearId, new[] { p }, 0, 0, paper), out page);
+                return Inked(page);
+            });
+
+            int titled = ink();
+            foreach (docClass doc in new[] { mixed, creditFirst })
+            {
+                App.Sql("UPDATE docs SET title=N'' WHERE docId=" + doc.docId);
+                Assert.True(ink() < titled, doc.title);
+                App.Sql("UPDATE docs SET title=N'" + doc.title + "' WHERE docId=" + doc.docId);
+            }
+        }
+
+        [Fact]
         public void ThePageReportsDrawTheirPages()
         {
             Start();
