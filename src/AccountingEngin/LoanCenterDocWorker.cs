@@ -385,7 +385,8 @@ namespace AccountingEngin
                 common.DBAccess db_balance = common.commonFunction.getDB();
                 Array.Resize(ref doc.docRows, doc.docRows.Length + 1);
                 // This row is written at the current docrowOrder without advancing it. The rows
-                // after it advance docrowOrder before they write.
+                // after it in this block advance docrowOrder before they write, and the block
+                // then leaves it at the next free row, as the capital rows do.
                 doc.docRows[docrowOrder] = dw.createDocRow(LoanCenter.AppSetting.LoanCenterID, KarmozAccountId, true, RemainKarmozd, doc.issueDate, docrowOrder + 1, null, "");
                 
                 if (HeirRow > 0)
@@ -426,13 +427,14 @@ namespace AccountingEngin
                         }
                     }
                 }
+                docrowOrder++;
             }
             //Fill Loan Rows for person that not return capital
             for (int i = 0; i < soodSaleJariAccountIds.Count; i++)
             {
                 Array.Resize(ref doc.docRows, doc.docRows.Length + 1);
-                docrowOrder++;
                 doc.docRows[docrowOrder] = dw.createDocRow(orgId, soodSaleJariAccountIds[i], false, soodSaleJariAmount[i], doc.issueDate, docrowOrder + 1, null, "");
+                docrowOrder++;
             }
 
             doc = dw.SaveDoc(doc);
