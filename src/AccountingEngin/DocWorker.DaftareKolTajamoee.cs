@@ -263,9 +263,9 @@ namespace AccountingEngin
             }
             catch
             {
-                // Any failure, such as a null accountId that long.Parse cannot read, returns the
-                // rows built up to that point. No error is reported.
-                return dtOrdered;
+                // Any failure, such as a null accountId that long.Parse cannot read, is passed on
+                // to the caller instead of returning a partial ledger.
+                throw;
             }
 
             finally
