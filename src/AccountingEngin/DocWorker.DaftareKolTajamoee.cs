@@ -175,6 +175,10 @@ namespace AccountingEngin
                     dNew["DocNo"] = commonFunction.getFarsiText(curdocNo.ToString());
                     long farsiissueDate = 0;
                     long.TryParse(dLedger["IssueDate3"].ToString(), out farsiissueDate); 
+                    // The last day of Esfand is taken from the Persian calendar: 30 in a leap year,
+                    // otherwise 29.
+                    if (farsiissueDate / 100 % 100 == 12)
+                        farsiissueDate = farsiissueDate / 100 * 100 + new System.Globalization.PersianCalendar().GetDaysInMonth((int)(farsiissueDate / 10000), 12);
                     // An IssueDate3 that does not parse becomes 0 and prints as an empty date.
                     if (farsiissueDate!=0)
                         dNew["IssueDate"] = commonFunction.getFarsiText(System.DateTimeManager.ChangeDate(farsiissueDate));
