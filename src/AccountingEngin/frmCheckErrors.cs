@@ -271,6 +271,18 @@ namespace AccountingEngin
                 return;
             }
 
+            // Every member needs a share-capital account in the region for the credit row; a
+            // member without one stops the correction here, before any document is created.
+            foreach (System.Data.DataRow row in ds.Tables[0].Rows)
+            {
+                if (row["ParehSahamAccountId"] == DBNull.Value)
+                {
+                    db.DisConnect();
+                    common.FarsiMSGBox.Show("براي عضو با شماره پرسنلي " + row["PersonelCode"].ToString() + " در منطقه او حساب پاره سهام تعريف نشده است");
+                    return;
+                }
+            }
+
 
             System.Windows.Forms.Application.DoEvents();
 
@@ -401,8 +413,8 @@ namespace AccountingEngin
                 pro.progressBar1.Value++;
                 System.Windows.Forms.Application.DoEvents();
                 long amount1 = long.Parse(row["debt"].ToString());
-                // Every row needs a ParehSahamAccountId. A member with no IsGhest=0 account in the
-                // region gives DBNull here, and long.Parse throws on its empty text.
+                // Every row has a ParehSahamAccountId here; members without one were turned away
+                // above.
                 drNew[0] = dw.createDocRow(doc.orgId, long.Parse(row["ParehSahamAccountId"].ToString()), false, amount1, doc.issueDate, rowcount++, null, "");
                 docRows = dw.MergDocRows(docRows, drNew,false);
             }

@@ -483,6 +483,29 @@ namespace LoanCenter.Tests
             Assert.Single(App.Table("SELECT * FROM Form3Behind WHERE PersonCode=7700003 AND KasrCode=772").Rows);
         }
 
+        [Fact]
+        public void TheErrorCheckStopsWithAMessageForACreditFeeMemberWithoutAShareAccount()
+        {
+            Start();
+            Dictionary<int, long> acc;
+            MiscMember(7700004, 770004, 770004, out acc);
+            // this member has no share account of his region
+            App.Sql("DELETE FROM MemberAcountIDs WHERE PersonelCode=7700004 AND KossoratCodeID=7702");
+            long feeCode = Convert.ToInt64(App.Table("SELECT accountCode FROM accounts WHERE accountId=" + acc[773]).Rows[0][0]);
+            NewDoc(D(4, 11), "برگشت کارمزد بی سپرده آزمون", cash.accountCode, "", 200000, 0, feeCode, "", 0, 200000);
+
+            frmCheckErrors check = App.Open<frmCheckErrors>(main, "AcountingDocsError");
+            List<string> shown = Dialogs.Run(() => App.Call(check, "btnCreateKarmozdErrorDoc_Click", check, EventArgs.Empty));
+            Assert.Contains(shown, s => s.Contains("7700004") && s.Contains("حساب پاره سهام تعريف نشده است"));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is common.frmProgress);
+            Assert.Empty(App.Table("SELECT f.accountId FROM docs d JOIN docRows r ON r.docId=d.docId JOIN docMiddles m ON m.docRowId=r.docRowId JOIN docFormals f ON f.docMiddleId=m.docMiddleId WHERE d.DocType=N'" +
+                AccountingVariables.DocType_DocEslah + "' AND f.accountId=" + acc[773]).Rows);
+            check.Close();
+
+            // the fee is put back, so the member leaves the correction list
+            NewDoc(D(4, 12), "اصلاح برگشت کارمزد بی سپرده آزمون", feeCode, "", 200000, 0, cash.accountCode, "", 0, 200000);
+        }
+
         /// <summary>A page report drawn onto an A4 bitmap, page by page, as a print preview would draw it.</summary>
         static int Pages(Func<PrintPageEventArgs, common.PrintManager> make, out Bitmap first)
         {
