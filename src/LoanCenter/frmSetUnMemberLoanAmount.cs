@@ -159,23 +159,23 @@ namespace LoanCenter
                     accountId = obj.AccountID;
             }
             var db = commonFunction.getDB();
-            // This runs before the confirmation prompt, so an account created here stays even if
-            // the user answers No.
-            if (!(accountId > 0))
-            {
-                accountId =
-                    LoanManager.CreateMemberAccount(
-                        CurrentMember.PersonCode, CurrentMember.MemberId,
-                        0, 0, KasrCode, CurrentMember.firstName + " " + CurrentMember.lastName,
-                        Kossoorat.accountId,
-                        Kossoorat.ID, "LoanAccount", db, false);
-            }
 
             if (FarsiMSGBox.Show(lblComment.Text + "\nآيا از ثبت مانده وام مطمئن هستيد؟",
                                  "",
                                  FarsiMSGBoxButtons.YES_NO,
                                  FarsiMSGBoxDefaultButtons.NO) == DialogResult.Yes)
             {
+                // The account is created only after the user confirms, so answering No leaves
+                // nothing behind.
+                if (!(accountId > 0))
+                {
+                    accountId =
+                        LoanManager.CreateMemberAccount(
+                            CurrentMember.PersonCode, CurrentMember.MemberId,
+                            0, 0, KasrCode, CurrentMember.firstName + " " + CurrentMember.lastName,
+                            Kossoorat.accountId,
+                            Kossoorat.ID, "LoanAccount", db, false);
+                }
                 var docWorker = new DocWorker();
                 // DocWorker may start without a connection. One is supplied here so SaveDoc has a
                 // db to use.

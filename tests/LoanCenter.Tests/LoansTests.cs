@@ -482,6 +482,34 @@ namespace LoanCenter.Tests
             Assert.Equal(new[] { "1096:9000000:0", "1097:0:9000000" }, Rows(v["docId"]));
         }
 
+        [Fact]
+        public void LoanOfAMiscPersonAnsweredNoCreatesNoAccount()
+        {
+            // a loan deduction code of its own, on which the misc person has no account yet
+            App.Sql("INSERT INTO KossooratCodes (ID, Code, accountId, IsGhest, RegionId, Comment, PareSahamMinValue, MaxParesahmOnweb, MaxAllPayVamOnweb, FromDateMaxAllPayVamOnweb, ToDateMaxAllPayVamOnweb, FromTimeMaxAllPayVamOnweb, ToTimeMaxAllPayVamOnweb, WaitingForRequestVam, CanSendThisKasrCode) VALUES (9605, 9605, 109620, 1, 1096, N'کد 9605', 0, 0, 0, 0, 0, 0, 0, 0, 1)");
+            try
+            {
+                frmSetUnMemberLoanAmount f = App.Open<frmSetUnMemberLoanAmount>(main, "SetUnMemberLoanAmount");
+                App.Field<System.FaDate>(f, "faDate1").SetDate(13960625);
+                App.Field<common.SearchBox>(f, "person").SelectedValue = 96010;
+                App.Field<common.NumberBox>(f, "numVam").Value = 6000000;
+                App.Field<common.NumberBox>(f, "numRemain").Value = 3000000;
+                App.Field<common.NumberBox>(f, "numGhest").Value = 500000;
+                ComboBox k = App.Field<ComboBox>(f, "cmbKasrCode");
+                k.SelectedIndex = k.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == "9605");
+                Dialogs.Run(() => App.Call(f, "Repeal_Click", f, EventArgs.Empty), d => DialogResult.No);
+                Assert.Empty(App.Table("SELECT AccountID FROM MemberAcountIDs WHERE MemberId=9610 AND KossoratCodeID=9605").Rows);
+                Assert.Empty(App.Table("SELECT accountId FROM accounts WHERE accountCode=9601096051096").Rows);
+                Assert.Empty(App.Table("SELECT ID FROM Vams WHERE MemberID=9610 AND GhestCode=9605").Rows);
+            }
+            finally
+            {
+                App.Sql("DELETE FROM MemberAcountIDs WHERE KossoratCodeID=9605");
+                App.Sql("DELETE FROM accounts WHERE accountCode=9601096051096");
+                App.Sql("DELETE FROM KossooratCodes WHERE ID=9605");
+            }
+        }
+
         // ---------------------------------------------------------------- J17
         [Fact]
         public void StatementDifferenceIsListedAndMendedInItsEditDialog()
