@@ -55,12 +55,13 @@ namespace LoanCenter
 		
 		/// <summary>
 		/// Used when the state combo is at index 3. It reads capital-decrease accounting documents
-		/// instead of Esterdads and sums rr.debtor per document. The constant columns (0 as ID, 0
-		/// as EsterdadState and so on) keep the result shaped like the Esterdads queries, so the
-		/// grid and slip code bind to either.
+		/// instead of Esterdads and sums rr.debtor per document. ID is a docFormalId of the row,
+		/// which PrintFish looks up for that row's slip. The constant columns (0 as EsterdadState
+		/// and so on) keep the result shaped like the Esterdads queries, so the grid and slip code
+		/// bind to either.
 		/// </summary>
 		string SelectSQLMemberBardashtSarmaye="SELECT     dbo.Personnel.PersonnelCode,  dbo.Personnel.LastName + ' ' + dbo.Personnel.FirstName AS NameAndFamily,  dbo.Personnel.OrganizationalUnitDesc,   "+
-                            " dbo.Personnel.AcountNum, dbo.ActiveRegions.Title AS RegionName,  dbo.ActiveRegions.Code AS RegionCode,  dbo.ActiveRegions.ID AS RegionId ,0 as ID,  Member.ID as MemberID,-1 as HeirId,0 as ReqNum,0 as RequestDate ,0 as EsterdadState,0 as OrderNumber,   "+
+                            " dbo.Personnel.AcountNum, dbo.ActiveRegions.Title AS RegionName,  dbo.ActiveRegions.Code AS RegionCode,  dbo.ActiveRegions.ID AS RegionId ,max(rr.docFormalId) as ID,  Member.ID as MemberID,-1 as HeirId,0 as ReqNum,0 as RequestDate ,0 as EsterdadState,0 as OrderNumber,   "+
 							" sum(rr.debtor) as PaymentAmount, rr.issueDate as PayDate,rr.docId,- 1 AS HeirRow,Member.MemberNum  FROM "+
 							" dbo.Member INNER JOIN  dbo.Personnel ON dbo.Member.PersonelCode = dbo.Personnel.PersonnelCode INNER JOIN  dbo.ActiveRegions ON dbo.Personnel.AreaCodeID = dbo.ActiveRegions.ID inner join  "+
                             " dbo.MemberAcountIDs on dbo.Member.ID=dbo.MemberAcountIDs.MemberId inner join  dbo.kossooratCodes on dbo.MemberAcountIDs.KossoratCodeID=dbo.kossooratCodes.ID inner join  " +
@@ -75,7 +76,7 @@ namespace LoanCenter
 		private string groupbyMember=" group by PersonnelCode,  LastName,FirstName , OrganizationalUnitDesc ,AcountNum,ActiveRegions.Title, ActiveRegions.Code, ActiveRegions.ID, Member.ID,docId,MemberNum,issueDate";
 		string SelectSQLHeirBardashtSarmaye="SELECT     dbo.Personnel.PersonnelCode,  dbo.Heir.LastName + ' ' + dbo.Heir.FirstName AS NameAndFamily,   dbo.Personnel.OrganizationalUnitDesc,   "+
                             " dbo.Heir.AccountNum AS AcountNum, dbo.ActiveRegions.Title AS RegionName,  "+
-							" dbo.ActiveRegions.Code AS RegionCode, dbo.ActiveRegions.ID AS RegionId  ,0 as ID,  Heir.ID as MemberID,Heir.ID as HeirId,0 as ReqNum,0 as RequestDate ,0 as EsterdadState,0 as OrderNumber,   "+
+							" dbo.ActiveRegions.Code AS RegionCode, dbo.ActiveRegions.ID AS RegionId  ,max(rr.docFormalId) as ID,  Heir.ID as MemberID,Heir.ID as HeirId,0 as ReqNum,0 as RequestDate ,0 as EsterdadState,0 as OrderNumber,   "+
 							" sum(rr.debtor) as PaymentAmount, rr.issueDate as PayDate,rr.docId,dbo.Heir.HeirRow,Heir.HeirNum as MemberNum  FROM dbo.Heir INNER JOIN  "+
                            " dbo.Personnel ON dbo.Heir.ParentPersonnelCode = dbo.Personnel.PersonnelCode INNER JOIN  dbo.ActiveRegions ON dbo.Personnel.AreaCodeID = dbo.ActiveRegions.ID INNER JOIN  "+
                             " dbo.HeirAcountIDs on dbo.Heir.ID=dbo.HeirAcountIDs.HeirID inner join  dbo.kossooratCodes on dbo.HeirAcountIDs.KossoratCodeID=dbo.kossooratCodes.ID inner join    "+

@@ -357,6 +357,30 @@ namespace LoanCenter.Tests
             Assert.Contains(slips, t => t.StartsWith(common.commonFunction.getFarsiText("91008,")) && t.Contains(common.commonFunction.getFarsiText("100,000")));
         }
 
+        [Fact]
+        public void SlipOfOnePartialDepositRefundPrintsForTheClickedRowOnly()
+        {
+            Ready();
+            App.Voucher("برداشت 91", AccountingEngin.AccountingVariables.DocType_DecreaseCapital, false, day, new long[] { Deposit[91008], 230000, 0 }, new long[] { Bank, 0, 230000 });
+            App.Voucher("برداشت 91", AccountingEngin.AccountingVariables.DocType_DecreaseCapital, false, day, new long[] { Deposit[91008], 170000, 0 }, new long[] { Bank, 0, 170000 });
+
+            frmReturnCapitalPayed f = App.Open<frmReturnCapitalPayed>(main, "ReturnCapitalsList");
+            App.Field<System.FaDate>(f, "faDate1").SetDate(day);
+            App.Field<System.FaDate>(f, "faDate2").SetDate(day);
+            App.Field<Combo.Combo>(f, "cmbRegion").selectedValue = 91;
+            App.Field<ComboBox>(f, "cmbEsterdadState").SelectedIndex = 3;     // partial refunds of the deposit
+            Janus.Windows.GridEX.GridEX g = App.Field<Janus.Windows.GridEX.GridEX>(f, "dgv1");
+            g.MoveTo(Array.FindIndex(g.GetRows(), r => Convert.ToInt64(r.Cells["PaymentAmount"].Value) == 230000));
+            Dialogs.Run(() => App.Call(f, "GEXPayedList_LinkClicked", g, new Janus.Windows.GridEX.ColumnActionEventArgs(g.RootTable.Columns["PrintFish"])));
+
+            Form preview = Application.OpenForms.Cast<Form>().Last(w => w.GetType().Name == "StiPreviewForm");
+            string[] slips = preview.Controls[0].Controls.OfType<DataGridView>().SelectMany(x => x.Rows.Cast<DataGridViewRow>())
+                .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).Where(t => t.StartsWith(common.commonFunction.getFarsiText("910"))).ToArray();
+            preview.Close();
+            Assert.Single(slips);
+            Assert.Contains(common.commonFunction.getFarsiText("230,000"), slips[0]);
+        }
+
         // ---- the program as it runs: the main window, its menu, the modal windows answered ----
 
         // the windows the menu opens with ShowDialog are shown here without it, so the test can fill them
