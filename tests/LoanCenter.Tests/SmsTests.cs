@@ -193,6 +193,22 @@ namespace LoanCenter.Tests
         }
 
         [Fact]
+        public void CancelledMembershipTextsTakeALostMemberWithNoEndDate()
+        {
+            App.Sql("UPDATE Member SET SuspendState=2, MembershipEndDate=NULL WHERE ID=14002");
+            try
+            {
+                RequestAndDownload(2);
+                CreateTexts();
+                Assert.Equal(new[] { "عضویت شما از صندوق آزمایشی از تاریخ  لغو شد و مانده سرمایه شما پس از گذشت مدت انتظار به شما عودت خواهد شد." }, TextsTo(9121400002));
+            }
+            finally
+            {
+                App.Sql("UPDATE Member SET SuspendState=1 WHERE ID=14002");
+            }
+        }
+
+        [Fact]
         public void SendingGoesOutInBatchesOfFiveAndThenTheRest()
         {
             for (int i = 0; i < 7; i++)

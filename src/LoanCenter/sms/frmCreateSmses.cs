@@ -555,8 +555,9 @@ namespace LoanCenter.sms
 						continue;
 					string st2=str.Replace("'نام صندوق'",AppSetting.LoanCenterName);
 					// MembershipEndDate is held as a long and shown through
-					// DateTimeManager.ChangeDate.
-					st2=st2.Replace("'تاریخ'",System.DateTimeManager.ChangeDate(long.Parse(dr["MembershipEndDate"].ToString())));
+					// DateTimeManager.ChangeDate. A Lost or Pension member with no end date is
+					// passed as 0, which ChangeDate shows as empty text.
+					st2=st2.Replace("'تاریخ'",System.DateTimeManager.ChangeDate(dr["MembershipEndDate"]==System.DBNull.Value?0:long.Parse(dr["MembershipEndDate"].ToString())));
 					dgv2.Rows.Add();
 					DataGridViewRow r=dgv2.Rows[dgv2.Rows.Count-1];
 					if(r.Index % 2 == 1)
