@@ -355,10 +355,10 @@ namespace LoanCenter
                         {
                             abghat = true;
 
-                            // This tests dr[5] of the salary row but reads the date from column 5
-                            // of the deduction row.
-                            if (dr[5] != null)
-                                if (!dr[5].ToString().Equals(""))
+                            // The date is read from column 5 of the deduction row, and only when
+                            // that column holds one.
+                            if (dtKosoorat.Rows[L][5] != null)
+                                if (!dtKosoorat.Rows[L][5].ToString().Equals(""))
                                     oldshredshareDate = dtKosoorat.Rows[L][5].ToString();
                         }
                         if (sahmExist & abghat)
