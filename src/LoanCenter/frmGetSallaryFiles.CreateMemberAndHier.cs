@@ -396,8 +396,9 @@ namespace LoanCenter
             Int64 heirFirstname;
             Int64 newAccountID;
 
-            // Insert failures are counted in errorNumber and errMsg rather than thrown, so the
-            // method still returns true after a failed insert.
+            // A failed Heir insert is thrown on to the import, so no account is made for a missing
+            // heir. Failures of the account inserts are counted in errorNumber and errMsg rather
+            // than thrown.
             int errorNumber = 90;
             string errMsg = "";
 
@@ -464,6 +465,7 @@ namespace LoanCenter
                 {
                     errMsg = ex.Message;
                     errorNumber ++;
+                    throw;
                 }
 
                 newAccountID = -1;
