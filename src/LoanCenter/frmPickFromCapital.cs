@@ -280,13 +280,17 @@ namespace LoanCenter
             txtCurrentCapital.Text = currentCreditor.ToString();
             txtCurrentDebtor.Text = currentDebtor.ToString();
 
-            // The maximum withdrawable amount is the whole current capital shown above, taken from
-            // the creditor account's balance for the current fiscal year.
-            txtMaxAmount.Text = txtCurrentCapital.Text;
+            // As the form's notes say, the maximum withdrawable amount is the capital less 1.2 times
+            // the minimum capital of the paid loans (minCapital) and of the pending ones
+            // (minCapitalSum), and nothing while the debt is half of the paid loans or more.
+            long maxAmount = currentCreditor - (long)(1.2m * ((payedLoansCount > 0 ? minCapital : 0) + minCapitalSum));
+            if (maxAmount < 0 || (currentDebtor > 0 && currentDebtor * 2 >= loansSum))
+                maxAmount = 0;
+            txtMaxAmount.Text = maxAmount.ToString();
 
             // The max-amount text has already been formatted as currency by its TextChanged
             // handler, so separators are stripped before parsing. The suggested amount starts at
-            // the full withdrawable capital.
+            // the maximum withdrawable amount.
             txtAmount.Value = Convert.ToInt64(common.commonFunction.removeNonNumericChar(txtMaxAmount.Text));
         }
 
