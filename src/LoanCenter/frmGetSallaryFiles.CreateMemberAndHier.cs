@@ -396,9 +396,9 @@ namespace LoanCenter
             Int64 heirFirstname;
             Int64 newAccountID;
 
-            // A failed Heir insert is thrown on to the import, so no account is made for a missing
-            // heir. Failures of the account inserts are counted in errorNumber and errMsg rather
-            // than thrown.
+            // A failed Heir or debtor account insert is thrown on to the import, so no account is
+            // made for a missing heir and no heir is linked to a missing account. Failures of the
+            // account link inserts are counted in errorNumber and errMsg rather than thrown.
             int errorNumber = 90;
             string errMsg = "";
 
@@ -542,6 +542,7 @@ namespace LoanCenter
                         {
                             errMsg = ex.Message;
                             errorNumber ++;
+                            throw;
                         }
                         //************ fill dataset for Heir
 
@@ -707,6 +708,7 @@ namespace LoanCenter
                             {
                                 errMsg = ex.Message;
                                 errorNumber++;
+                                throw;
                             }
                         }
                         else
